@@ -1,0 +1,17 @@
+namespace Eldanix {
+   namespace Schema {
+      using System;
+      using System.ComponentModel;
+
+      /// <summary>
+      /// Lets an entity expand into its member rows in a property grid.
+      /// </summary>
+      public class SEntityConverter : ExpandableObjectConverter {
+         private Type containerType;
+         public SEntityConverter(Type type) : base() {
+
+            containerType = type;
+         }
+      }
+   }
+}

@@ -1,0 +1,3 @@
+namespace Eldanix.Schema.IFC
+{
+}
