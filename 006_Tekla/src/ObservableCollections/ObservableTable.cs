@@ -8,7 +8,7 @@ namespace Tekla.ObservableCollections
   /// <summary>
   /// An <see cref="ICollection{TValue}"/> with efficient dictionary-like access.
   /// </summary>
-  public class ObservableTable<TKey, TValue> : Table<TKey, TValue>, INotifyCollectionModified<TValue>, INotifyPropertyChanged
+  public class ObservableTable<TKey, TValue> : Table<TKey, TValue>, IObservableEnumerable<TValue>, INotifyPropertyChanged
   {
     public ObservableTable(Func<TValue, TKey> keySelector)
       : base(keySelector)

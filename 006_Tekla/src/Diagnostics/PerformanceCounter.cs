@@ -1,0 +1,9 @@
+namespace Tekla.Diagnostics
+{
+  /// <summary>
+  /// An element of <see cref="PerformanceCounterCollection"/>.
+  /// </summary>
+  public sealed class PerformanceCounter
+  {
+  }
+}
