@@ -23,6 +23,16 @@ namespace Tekla.ModelSharingFoundation.Data
         /// <summary>
         /// Spatial hash. For example MD5.
         /// </summary>
-        SpatialHash
+        SpatialHash,
+
+        /// <summary>
+        /// Type 1 object with no guid of its own (degree below 64): old-format ids number it by index.
+        /// </summary>
+        IDegLt64_RObType1_NoGuid,
+
+        /// <summary>
+        /// Type 1 object with no guid of its own (degree 64 or more): old-format ids number it by index.
+        /// </summary>
+        IDegGtEq64_RObType1_NoGuid
     }
 }
