@@ -246,15 +246,15 @@ namespace Tekla.ModelSharingFoundation.Data
                         // weighs small volume changes more heavily. Volumes 1000 and 990 give
                         // sqrt(0.01) = 0.1 for that term.
                         delta = GetDeltaForSolid(other, delta);
-                        delta += GetDeltaForGeometry(other, delta);
-                        delta += GetDeltaForBoundingBox(other, delta);
+                        delta = GetDeltaForGeometry(other, delta);
+                        delta = GetDeltaForBoundingBox(other, delta);
                         break;
                     }
 
                 case GeometryClassificationType.Geometry:
                     {
                         delta = GetDeltaForGeometry(other, delta);
-                        delta += GetDeltaForBoundingBox(other, delta);
+                        delta = GetDeltaForBoundingBox(other, delta);
                         break;
                     }
 
@@ -286,7 +286,7 @@ namespace Tekla.ModelSharingFoundation.Data
         {
             return _volume.GetHashCode() ^
                 _boundingBoxSize.GetHashCode() ^
-                _distances.GetHashCode() ^
+                ((System.Collections.IStructuralEquatable)_distances).GetHashCode(EqualityComparer<double>.Default) ^
                 _centeroid.GetHashCode();
         }
 
