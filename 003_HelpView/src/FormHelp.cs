@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 
@@ -116,11 +117,11 @@ namespace HelpView
         private void webBrowser_Navigated( object sender, WebBrowserNavigatedEventArgs e )
         {
             string url = e.Url.ToString();
-            // Everything after "/helpfile/" is taken as a path relative to the help root. If the
-            // marker is absent, IndexOf returns -1 and the substring starts at index 9. That
+            // Everything after "/help/" is taken as a path relative to the help root. If the
+            // marker is absent, IndexOf returns -1 and the substring starts at index 5. That
             // almost never matches a root node name, so the walk stops at once.
-            int helpfileIndex = url.IndexOf( "/helpfile/" );
-            string path = url.Substring( helpfileIndex + 10 );
+            int helpfileIndex = url.IndexOf( "/help/" );
+            string path = url.Substring( helpfileIndex + 6 );
 
             // Walks the tree one URL segment at a time, matching each segment against the node
             // Name, which holds the file or folder name with its extension. A folder that was
@@ -242,8 +243,8 @@ namespace HelpView
         }
 
         /// <summary>
-        /// Adds one level only: .htm pages first, then subfolders, each in the order the file
-        /// system returns them. Subfolders stay empty until they are clicked or navigated into. A
+        /// Adds one level only: .htm pages first, then subfolders, each in name order, as NTFS
+        /// returns them. Subfolders stay empty until they are clicked or navigated into. A
         /// missing folder adds nothing.
         /// </summary>
         private void InitTree( TreeNode topnode, string url )
@@ -254,7 +255,7 @@ namespace HelpView
                 return;
             }
 
-            foreach( FileInfo fi in di.GetFiles() )
+            foreach( FileInfo fi in di.GetFiles().OrderBy( f => f.Name, StringComparer.OrdinalIgnoreCase ) )
             {
                 // The comparison is case-sensitive, so ".HTM" files and "Index.htm" are not
                 // treated as pages or as the excluded index. index.htm is left out because it is
@@ -290,7 +291,7 @@ namespace HelpView
                 }
             }
 
-            foreach( DirectoryInfo dir in di.GetDirectories() )
+            foreach( DirectoryInfo dir in di.GetDirectories().OrderBy( d => d.Name, StringComparer.OrdinalIgnoreCase ) )
             {
                 if( !dir.Name.Equals("images", StringComparison.OrdinalIgnoreCase ) )
                 { 
