@@ -43,6 +43,8 @@ namespace Tekla.ModelSharingFoundation.Data
         /// <summary>
         /// IFC Zone
         /// </summary>
-        IfcZone
+        IfcZone,
+
+        HR_Unknown = Unknown, HR_Aggregation = IfcSpatialHierarchy, HR_Composition = IfcSpatialContainment, HR_Expands = IfcContainment, HR_Extends = IfcElementAssembly, HR_Grouping = IfcGroup, HR_Implementation = IfcSystem, HR_Specification = IfcZone
     }
 }

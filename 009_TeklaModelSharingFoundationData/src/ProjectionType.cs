@@ -13,6 +13,8 @@ namespace Tekla.ModelSharingFoundation.Data
         /// <summary>
         /// Perspective.
         /// </summary>
-        Perspective = 1
+        Perspective = 1,
+
+        ProjectionOrthogonal = Orthogonal, ProjectionPerspective = Perspective
     }
 }

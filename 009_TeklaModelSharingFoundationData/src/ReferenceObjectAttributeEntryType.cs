@@ -91,6 +91,10 @@ namespace Tekla.ModelSharingFoundation.Data
         /// <summary>
         /// IFC 2x3 MaterialLayerSetUsage for structural members
         /// </summary>
-        Ifc2X3MaterialLayerSetUsage
+        Ifc2X3MaterialLayerSetUsage,
+
+        CShapeProfile = Ifc2X3CShapeProfile, CircleHollowProfile = Ifc2X3CircleHollowProfile, CircleProfile = Ifc2X3CircleProfile, EllipseProfile = Ifc2X3EllipseProfile, IShapeProfile = Ifc2X3IShapeProfile, LShapeProfile = Ifc2X3LShapeProfile,
+        RectangleHollowProfile = Ifc2X3RectangleHollowProfile, RectangleProfile = Ifc2X3RectangleProfile, TShapeProfile = Ifc2X3TShapeProfile, UShapeProfile = Ifc2X3UShapeProfile, ZShapeProfile = Ifc2X3ZShapeProfile,
+        CustomProfile = Ifc2X3ArbitraryClosedProfile, CustomPropertySet = Ifc2X3PropertySet, WebViewerXml = WebViewerXmlAttributes, Material = Ifc2X3Material, MaterialLayerSetUsage = Ifc2X3MaterialLayerSetUsage
     }
 }

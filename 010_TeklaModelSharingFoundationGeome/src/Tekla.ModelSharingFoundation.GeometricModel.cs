@@ -101,7 +101,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
                     }
                     break;
                 case NotifyCollectionChangedAction.Remove:
-                    foreach (object o in e.NewItems)
+                    foreach (object o in e.OldItems)
                     {
                         var referenceObjectMaterial = o as ReferenceObjectMaterial;
 

@@ -1,5 +1,6 @@
 // Stand-in for the outside geometry library Tekla.Common.Geometry: segments, lines, planes, rays, rectangles and boxes.
 using System;
+using System.Collections.Generic;
 
 namespace Tekla.Common.Geometry
 {
@@ -111,8 +112,13 @@ namespace Tekla.Common.Geometry
 
 namespace Tekla.Common.Geometry.Topology
 {
-    /// <summary>Named by the callers as a type only.</summary>
-    public class Contour2 { }
+    /// <summary>A closed contour through its points.</summary>
+    public class Contour2
+    {
+        private readonly List<Vector2> _points;
+
+        public Contour2(IEnumerable<Vector2> points) { _points = new List<Vector2>(points); }
+    }
 }
 
 namespace Tekla.Common.Geometry.Primitives

@@ -19,7 +19,9 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         WireframeHighlightedSelected,
         TransparentHighlighted,
         TransparentSelected,
-        TransparentHighlightedSelected
+        TransparentHighlightedSelected,
+        StateBitHighlight = Highlighted, StateBitPick = Selected, StateBitScreenHighlight = HighlightedSelected, StateBitWireframe = Wireframe, StateBitHide = Hidden, StateBitTransparent = Transparent, StateBitWireframeTransparent = Ghost,
+        StateBitWireframeHighlight = WireframeHighlighted, StateBitWireframePick = WireframeSelected, StateBitWireframeScreenHighlight = WireframeHighlightedSelected, StateBitTransparentHighlight = TransparentHighlighted, StateBitTransparentPick = TransparentSelected, StateBitTransparentScreenHighLight = TransparentHighlightedSelected
     }
 
     public enum ClashCheckClassification
@@ -51,7 +53,9 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         ZKitHandClosed = 15,
         ZKitCircle = 16,
         ZKitCross = 17,
-        ZKitNone = 18
+        ZKitNone = 18,
+        ApplicationStarting = WindowsApplicationStarting, Cross = WindowsCross, IBeam = WindowsIBeam, Help = WindowsHelp, Hand = WindowsHand, SlashedCircle = WindowsNo, SizeAll = WindowsSizeAll, SizeNortheastSouthwest = WindowsSizeNorthEastSouthWest,
+        SizeNorthSouth = WindowsSizeNorthSouth, SizeNorthwestSoutheast = WindowsSizeNorthWestSouthEast, SizeWestEast = WindowsSizeWestEast, Wait = WindowsWait, ZKitHand_closed = ZKitHandClosed
     }
     
     public enum ReferenceObjectMaterialId
@@ -64,14 +68,16 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         Hidden,
         Normal,
         Highlighted,
-        Selected
+        Selected,
+        RedlineStateNone = Hidden, RedlineStateNormal = Normal, RedlineStateHighlight = Highlighted, RedlineStateSelect = Selected
     }
 
     public enum DynamicClippingPlaneState
     {
         Normal,
         Selected,
-        Dragging
+        Dragging,
+        Default = Normal
     }
 
     public enum MaterialShininess
@@ -91,7 +97,9 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         RedlineWidth8 = 8,
         RedlineWidth4 = 4,
         RedlineWidth2 = 2,
-        RedlineWidth1 = 1
+        RedlineWidth1 = 1,
+        RedlineWidth1pix = 1, RedlineWidth2pix = 2, RedlineWidth4pix = 4, RedlineWidth8pix = 8,
+        WidthScreen1 = 1, WidthScreen2 = 2, WidthScreen3 = 3, WidthScreen4 = 4, WidthScreen5 = 5, WidthScreen6 = 6, WidthScreen7 = 7, WidthScreen8 = 8
     }
 
     public enum ProgressStatus

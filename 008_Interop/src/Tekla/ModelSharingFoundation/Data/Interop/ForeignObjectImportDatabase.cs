@@ -92,7 +92,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                 // indexer throw KeyNotFoundException.
                 ReferenceObject childObject = this._foreignObjectImportDatabase._referenceObjectsById[childObjectID];
                 ReferenceObject parentObject = this._foreignObjectImportDatabase._referenceObjectsById[parentObjectID];
-                this.m_hierarchyRelationship = new ReferenceObjectHierarchyRelationship(childObject, parentObject, relationshipType);
+                this.m_hierarchyRelationship = new ReferenceObjectHierarchyRelationship(parentObject, childObject, relationshipType);
+                Module1.AdvanceHierarchyCursor(this.m_pHierarchyCursor);
                 bResult = true;
             }
             return System.Convert.ToBoolean(bResult);

@@ -10,7 +10,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
   /// When a new GeometricModel is needed, it can be instantiated by the constructor,
   /// and when the GeometricModel is no more used, Dispose() function should be called to release the resource.
   /// </summary>
-  public class GeometricModel : IDisposable
+  public partial class GeometricModel : IDisposable
   {
     /// <summary>
     /// Creates the native model first and the picker second, because the picker is attached to the

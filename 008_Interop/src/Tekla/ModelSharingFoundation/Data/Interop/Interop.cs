@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 
 using Tekla.Common.Geometry;
 using Tekla.ModelSharingFoundation.Data;
-using Tekla.ModelSharingFoundation.Data.Primitives;
 
 namespace Tekla.ModelSharingFoundation.Data.Interop
 {
@@ -213,10 +212,13 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                     }
                     catch (Exception)
                     {
-                        // The continue jumps straight to the loop test without an explicit
-                        // advance, so this relies on the getter calls having already moved the
-                        // cursor.
+                        // The finally below moves the cursor on before the loop test.
                         continue;
+                    }
+                    finally
+                    {
+                        // Every attribute read, used or skipped, moves the cursor on by one.
+                        Module1.AdvanceAttributeCursor(m_pAttributeCursor);
                     }
 
                     // A null value covers unhandled content types and wrappers that return

@@ -8,7 +8,7 @@ using Tekla.Common.Geometry;
 
 namespace Tekla.ModelSharingFoundation.Data.Interop
 {
-  public class Redline : IDisposable
+  public partial class Redline : IDisposable
   {
     /// <summary>
     /// Copies the given native redline into a new block owned by this object; the RedliningZkit

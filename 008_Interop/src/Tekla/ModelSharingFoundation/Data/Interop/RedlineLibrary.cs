@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 // C# internal definitions
 using Tekla.Common.Geometry;
-using Tekla.Common.Geometry.Primitives;
 using Tekla.Common.Geometry.Topology;
 
 namespace Tekla.ModelSharingFoundation.Data.Interop
@@ -15,7 +14,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
     /// Owns one native redlining object and every Redline it creates, keyed by GUID. It stays
     /// unusable until Initialize succeeds, and a world ID of zero means "not initialized".
     /// </summary>
-    public class RedlineLibrary : IDisposable
+    public partial class RedlineLibrary : IDisposable
     {
         private Dictionary<string, Redline> m_redlines;
         private dz_world_t m_worldID;

@@ -6,7 +6,7 @@ using Tekla.Common.Geometry;
 
 namespace Tekla.ModelSharingFoundation.Data.Interop
 {
-  public class SymbolLibrary2D : IDisposable
+  public partial class SymbolLibrary2D : IDisposable
   {
     /// <summary>
     /// Uses the same guard as GeometricModel: the raw block is freed only when the attach call
