@@ -224,12 +224,6 @@ internal partial class Module1
         return NativeObject<SceneModel>(model).Objects.Keys.ToArray();
     }
 
-    internal static unsafe int GetModelObjectMaterial(ZKitModel* model, ReferenceObjectId id)
-    {
-        SceneObject sceneObject;
-        return NativeObject<SceneModel>(model).Objects.TryGetValue(id, out sceneObject) ? sceneObject.MaterialId : 0;
-    }
-
     /// <summary>
     /// Materials are numbered from 1; 0 is the engine's default material.
     /// </summary>
@@ -417,12 +411,6 @@ internal partial class Module1
         {
             plane.State = state;
         }
-    }
-
-    internal static unsafe DynamiClippingPlaneState_e GetClippingPlaneState(ZKitClippingPlanes* planes, int id)
-    {
-        ClippingPlane plane;
-        return NativeObject<ClippingPlanes>(planes).Planes.TryGetValue(id, out plane) ? plane.State : DynamiClippingPlaneState_e.DynamiClippingPlaneState_Normal;
     }
 
     /// <summary>

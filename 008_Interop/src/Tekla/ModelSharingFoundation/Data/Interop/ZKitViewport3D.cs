@@ -194,13 +194,12 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             if (new IntPtr(hCursor) != new IntPtr(-1))
             {
                 int nCursors = this.m_nCursors;
-                // The array grows in blocks of 64 whenever the count is a multiple of 64. The byte
-                // size is count·4 + 256, which assumes 4-byte handles. For example, 64 cursors
-                // reallocate to 512 bytes, which holds 128 handles. A failed realloc returns 0 and
-                // leaves the array unchanged.
+                // The array grows in blocks of 64 whenever the count is a multiple of 64: room for
+                // count + 64 handles of the pointer size. For example, 64 cursors reallocate to hold
+                // 128 handles. A failed realloc returns 0 and leaves the array unchanged.
                 if (0 == (nCursors & 0x3F))
                 {
-                    void* m_pNewCursors = Module1.realloc(this.m_aCursors, (uint)(nCursors * 4 + 256));
+                    void* m_pNewCursors = Module1.realloc(this.m_aCursors, (uint)((nCursors + 64) * sizeof(HICON__*)));
                     if (null == m_pNewCursors)
                         return 0;
                     this.m_aCursors = (HICON__**)m_pNewCursors;
