@@ -1,4 +1,4 @@
-using Dorsavia.Patterns;
+using Tenduke.Patterns;
 using System;
 
 namespace Tekla.Network.Services

@@ -5,7 +5,7 @@ using System.Net.Security;
 using System.ComponentModel.Composition;
 
 namespace Tekla.Network.Services{
-    using Dorsavia.Patterns;
+    using Tenduke.Patterns;
 
     /// <summary>
     /// Base class for network services.

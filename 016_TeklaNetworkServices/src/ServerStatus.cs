@@ -9,7 +9,7 @@ using System.Net;
 namespace Tekla.Network.Services
 {
     using ArrowheadOnline.Client;
-    using Dorsavia.Patterns;
+    using Tenduke.Patterns;
 
     /// <summary>
     /// Monitors the availability of the Arrowhead Online server.

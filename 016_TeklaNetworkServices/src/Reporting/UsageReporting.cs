@@ -2,7 +2,7 @@ using System;
 using Tekla.ArrowheadOnline.Client.ReportEntry;
 using Tekla.ArrowheadOnline.Client;
 using System.ComponentModel.Composition;
-using Dorsavia.Diagnostics;
+using Tenduke.Diagnostics;
 
 namespace Tekla.Network.Services.Reporting
 {
