@@ -33,7 +33,7 @@ namespace Tenduke.ServerInterface
 			{
 				foreach (object item in list)
 				{
-					element.Add(Write("item", item, 0));
+					element.Add(item == null ? new XElement("item") : Write("item", item, 0));
 				}
 			}
 			else
