@@ -21,7 +21,7 @@ namespace Tekla.WPF
 	/// Helpers for dispatcher calls, tree walking, screen capture and change tracking, used as
 	/// extension methods.
 	/// </summary>
-	public static class Extensions
+	public static partial class Extensions
 	{
 		public static void InvokeLater(this DispatcherObject dispatcherObject, Action action, DispatcherPriority priority = DispatcherPriority.Background)
 		{
