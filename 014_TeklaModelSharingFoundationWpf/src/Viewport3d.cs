@@ -30,7 +30,7 @@ namespace Tekla.ModelSharingFoundation.Wpf
         /// Viewport3D constructor
         /// </summary>
         /// <param name="viewBinding">View binding</param>
-        public Viewport3D(ViewBinding viewBinding)
+        public Viewport3D(GeometricModel.ViewBinding viewBinding)
         {
             // ViewSize starts at zero, so hit tests fail until the first WM_SIZE arrives.
             ViewSize = new Vector2();
@@ -133,9 +133,9 @@ namespace Tekla.ModelSharingFoundation.Wpf
         /// <param name="projectionType">Projection type</param>
         public void SetProjectionType(ProjectionType projectionType)
         {
-            // Only Parallel and Perspective change the mode. Any other value leaves the current
+            // Only Orthogonal and Perspective change the mode. Any other value leaves the current
             // projection untouched.
-            if (projectionType == ProjectionType.Parallel)
+            if (projectionType == ProjectionType.Orthogonal)
             {
                 _zkitViewport3D.SetOrthogonalMode();
             }
@@ -261,7 +261,7 @@ namespace Tekla.ModelSharingFoundation.Wpf
                 case BitmapCursor.SizeNorthWestSouthEast:
                     return _zkitViewport3D.CreateCursor(Data.Interop.BitmapCursor.SizeNorthwestSoutheast);
                 case BitmapCursor.SizeWestEast:
-                    return _zkitViewport3D.CreateCursor(Data.Interop.BitmapCursor.SizeNorthwestSoutheast);
+                    return _zkitViewport3D.CreateCursor(Data.Interop.BitmapCursor.SizeWestEast);
                 case BitmapCursor.Wait:
                     return _zkitViewport3D.CreateCursor(Data.Interop.BitmapCursor.Wait);
                 case BitmapCursor.ZKitHand:
