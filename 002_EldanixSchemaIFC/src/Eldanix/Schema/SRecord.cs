@@ -1,5 +1,6 @@
 namespace Eldanix.Schema {
    using System;
+   using System.Collections.Generic;
    using System.Runtime.Serialization;
 
    /// <summary>
@@ -43,14 +44,31 @@ namespace Eldanix.Schema {
       }
    }
 
+   /// <summary>
+   /// The header record naming the exchange file: its name, when, by whom and with what it was made.
+   /// </summary>
    [Serializable, DataContract]
    public class FILE_NAME : SHeader {
+      [DataMember(Order = 0)] public string name;
+      [DataMember(Order = 1)] public string time_stamp;
+      [DataMember(Order = 2)] public List<string> author;
+      [DataMember(Order = 3)] public List<string> organization;
+      [DataMember(Order = 4)] public string preprocessor_version;
+      [DataMember(Order = 5)] public string originating_system;
+      [DataMember(Order = 6)] public string authorization;
+
       public FILE_NAME() : base() {
       }
    }
 
+   /// <summary>
+   /// The header record describing the exchange file's content and its conformance level.
+   /// </summary>
    [Serializable, DataContract]
    public class FILE_DESCRIPTION : SHeader {
+      [DataMember(Order = 0)] public List<string> description;
+      [DataMember(Order = 1)] public string implementation_level;
+
       public FILE_DESCRIPTION() : base() {
       }
    }

@@ -21,8 +21,9 @@ namespace Eldanix.Schema.IFC
     public abstract class IfcRoot : SRoot
     {
         [DataMember(Order = 0)] public IfcGloballyUniqueId GlobalId;
-        [DataMember(Order = 1)] public IfcLabel? Name;
-        [DataMember(Order = 2)] public IfcText? Description;
+        [DataMember(Order = 1)] public IfcOwnerHistory OwnerHistory;
+        [DataMember(Order = 2)] public IfcLabel? Name;
+        [DataMember(Order = 3)] public IfcText? Description;
 
         protected IfcRoot() : base() { }
 
@@ -186,6 +187,10 @@ namespace Eldanix.Schema.IFC
         public IfcStructuralLoadPlanarForce() : base() { }
     }
 
+    /// <summary>
+    /// Who made and changed a rooted object, and when; every rooted object of a STEP file names one second.
+    /// </summary>
+    [Serializable, DataContract] public class IfcOwnerHistory : SResource { }
     [Serializable, DataContract] public class IfcMaterial : SResource { }
     [Serializable, DataContract] public class IfcOrganization : SResource { }
     [Serializable, DataContract] public class IfcCalendarDate : SResource { }
