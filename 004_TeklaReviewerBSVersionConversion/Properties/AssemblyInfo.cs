@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests drive the internal converters directly, since ConversionManager needs WPF.
+[assembly: InternalsVisibleTo("Tekla.Reviewer.Tests")]
