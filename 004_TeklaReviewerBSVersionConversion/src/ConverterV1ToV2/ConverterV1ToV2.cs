@@ -597,8 +597,8 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
             {
                 var modelIdentifiers = snapshot.PartModels.ToList();
 
-                var visibleBits = new SortedList<string, byte[]>();
-                var selectedBits = new SortedList<string, byte[]>();
+                var visibleBits = (byte[][])snapshot.VisibleParts.Clone();
+                var selectedBits = (byte[][])snapshot.SelectedParts.Clone();
 
                 foreach (ModelFile model in _modelFileLoader.LoadedModelFiles)
                 {
@@ -615,19 +615,18 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
                         // the sorted dictionary's values give that order; a plain dictionary would
                         // scramble which bit maps to which object.
                         visibleRefObjSet.UnionWith(GetReferenceObjectsMatchingMask(_referenceObjectsSortedByV1Identifier.Values, model, snapshot.VisibleParts[partIndex].AsBitArray()));
-                        visibleBits.Add(model.Identifier, GetMatchingMask(model, visibleRefObjSet).AsBytes());
+                        visibleBits[partIndex] = GetMatchingMask(model, visibleRefObjSet).AsBytes();
                     }
                     if (partIndex > -1 && partIndex < snapshot.SelectedParts.Length)
                     {
                         selectedRefObjSet.UnionWith(GetReferenceObjectsMatchingMask(_referenceObjectsSortedByV1Identifier.Values, model, snapshot.SelectedParts[partIndex].AsBitArray()));
-                        selectedBits.Add(model.Identifier, GetMatchingMask(model, selectedRefObjSet).AsBytes());
+                        selectedBits[partIndex] = GetMatchingMask(model, selectedRefObjSet).AsBytes();
                     }
                 }
-                // Masks are re-emitted in the order of the model identifiers as SortedList keys,
-                // not the snapshot's PartModels order, and a model with no old mask entry gets no
-                // new entry.
-                snapshot.VisibleParts = visibleBits.Values.ToArray();
-                snapshot.SelectedParts = selectedBits.Values.ToArray();
+                // Each new mask takes its model's place in PartModels, the order masks are read
+                // in; the mask of a model that was not loaded stays as it was.
+                snapshot.VisibleParts = visibleBits;
+                snapshot.SelectedParts = selectedBits;
                 snapshot.SchemaVersion = SchemaVersion;
             }
 
