@@ -98,8 +98,8 @@ namespace Tekla.ModelSharingFoundation.Interactor
 		}
 
         /// <summary>
-        /// Returns an azimuth for the up vector on the axes and in quadrants; a zero X and Y gives
-        /// -π/2.
+        /// Returns the azimuth of the up vector (its angle from +X toward +Y), so SphericalToEuler
+        /// rebuilds the same up vector; a zero X and Y gives -π/2.
         /// </summary>
         private static double CalculateAngle(UnitVector3 upVector)
         {
@@ -112,12 +112,12 @@ namespace Tekla.ModelSharingFoundation.Interactor
                     if (upVector.Y < 0)
                         return buffer + Math.PI;
                     else
-                        return buffer + Math.PI/2;
+                        return Math.PI - buffer;
                 }
                 else
                 {
                     if (upVector.Y < 0)
-                        return buffer + Math.PI*3/2;
+                        return Math.PI*2 - buffer;
                     else
                         return buffer;
                 }

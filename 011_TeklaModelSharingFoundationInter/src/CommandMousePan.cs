@@ -57,7 +57,7 @@ namespace Tekla.ModelSharingFoundation.Interactor {
 			// The projection is captured here so later mouse moves use the same pan action even if
 			// the camera's projection changes mid-drag.
 			_startProjectionMode = interactorCamera.ProjectionType;
-			if (_startProjectionMode == ProjectionType.ORTHOGONAL) {
+			if (_startProjectionMode == ProjectionType.Orthogonal) {
 			    _actionOrthogonalMousePan.Activate(
 			        mousePos,
 			        interactorCamera.CameraLocation,
@@ -100,7 +100,7 @@ namespace Tekla.ModelSharingFoundation.Interactor {
 
 				// Deactivates the same action that Activate chose, based on the captured
 				// projection mode.
-				if(_startProjectionMode == ProjectionType.ORTHOGONAL)
+				if(_startProjectionMode == ProjectionType.Orthogonal)
 					_actionOrthogonalMousePan.InActivate();
 				else
 					_actionPerspectiveMousePan.InActivate();
@@ -122,12 +122,12 @@ namespace Tekla.ModelSharingFoundation.Interactor {
 			// Moves before Activate or after InActivate are ignored; a projection that is neither
 			// orthogonal nor perspective also leaves the camera unchanged.
 			if (_isActive) {
-				if (_startProjectionMode == ProjectionType.ORTHOGONAL) {
+				if (_startProjectionMode == ProjectionType.Orthogonal) {
 					Vector3 viewPoint;
 					_actionOrthogonalMousePan.OnMouseMove(mousePos, out viewPoint);
 					_interactor.UpdateCamera(interactorCamera, viewPoint, interactorCamera.CameraDirection, interactorCamera.CameraUpVector);
 				}
-				else if (_startProjectionMode == ProjectionType.PERSPECTIVE) {
+				else if (_startProjectionMode == ProjectionType.Perspective) {
 					Vector3 viewPoint;
 					_actionPerspectiveMousePan.OnMouseMove(mousePos, out viewPoint);
 					_interactor.UpdateCamera(interactorCamera, viewPoint, interactorCamera.CameraDirection, interactorCamera.CameraUpVector);
