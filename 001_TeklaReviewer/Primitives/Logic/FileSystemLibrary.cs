@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Xml.Serialization;
 
 namespace Tekla.Reviewer.Primitives.Logic
@@ -64,7 +65,7 @@ namespace Tekla.Reviewer.Primitives.Logic
             var primitivesAssembly = typeof(Primitive).Assembly;
             var extraTypes = (from assembly in AppDomain.CurrentDomain.GetAssemblies()
                               where assembly == primitivesAssembly || assembly.GetReferencedAssemblies().Any(p => p.FullName == primitivesAssembly.FullName)
-                              from type in assembly.GetTypes()
+                              from type in GetTypes(assembly)
                               where !type.IsAbstract && (typeof(ConstrainCriteria).IsAssignableFrom(type) || typeof(IssueDetails).IsAssignableFrom(type))
                               select type).ToArray();
             var key = typeof(T).FullName + string.Concat(extraTypes.Select(p => ";" + p.AssemblyQualifiedName));
@@ -77,6 +78,21 @@ namespace Tekla.Reviewer.Primitives.Logic
                     Serializers.Add(key, serializer);
                 }
                 return serializer;
+            }
+        }
+
+        /// <summary>
+        /// Types whose base types cannot be loaded here (e.g. WPF ones under Mono) are passed over.
+        /// </summary>
+        private static IEnumerable<Type> GetTypes(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException exception)
+            {
+                return exception.Types.Where(p => p != null);
             }
         }
     }
