@@ -14,6 +14,11 @@ namespace Tekla.Reviewer.Primitives
 
         public Project() : base(CreateIdentifier(LibraryName)) { }
 
+        /// <summary>
+        /// Gets or sets the name the project is shown by.
+        /// </summary>
+        public string Name { get; set; }
+
         public string DirectoryPath
         {
             get { return Path.Combine(DefaultFolder, ShortIdentifier); }

@@ -24,9 +24,9 @@ namespace Tekla.Network.Services
         public static readonly EvaluationStatus ExpiredEvaluation = new EvaluationStatus { NumberOfStartUps = AllowedStartUps + 1 };
 
         /// <summary>
-        /// Represents a fresh installation.
+        /// Represents a fresh installation: a new status each time, as the caller consumes start-ups on it.
         /// </summary>
-        public static readonly EvaluationStatus FreshInstallation = new EvaluationStatus { NumberOfStartUps = 0 };
+        public static EvaluationStatus FreshInstallation { get { return new EvaluationStatus { NumberOfStartUps = 0 }; } }
 
         /// <summary>
         /// Evaluation is allowed to do 10 start ups.

@@ -22,6 +22,7 @@ namespace Tekla.Reviewer.Tests.NetworkServices
     /// Each test has the server stand-in on a free loopback port, a registry key of its own, and the services
     /// composed as the program composes them, over the assembly of NetworkService.
     /// </summary>
+    [Collection(OnlineServerCollection.Name)]
     public sealed class NetworkServicesTests : IDisposable
     {
         private const string Anna = "anna@example.com", AnnaPassword = "anna-secret";
