@@ -23,30 +23,9 @@ namespace Tekla.Reviewer.Tests.NetworkServices
     /// composed as the program composes them, over the assembly of NetworkService.
     /// </summary>
     [Collection(OnlineServerCollection.Name)]
-    public sealed class NetworkServicesTests : IDisposable
+    public sealed class NetworkServicesTests : OnlineServerTest
     {
         private const string Anna = "anna@example.com", AnnaPassword = "anna-secret";
-        private readonly string _registryKey = @"Software\Tekla.Reviewer.Tests." + Guid.NewGuid().ToString("N");
-        private readonly List<CompositionContainer> _containers = new List<CompositionContainer>();
-        private OnlineServer _server;
-
-        public NetworkServicesTests()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            ClientSettings.ServerUrl = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
-            _server = new OnlineServer(ClientSettings.ServerUrl, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.sql"));
-            ClientConfiguration.CurrentUserRegistryKey = _registryKey;
-            SignOut();
-        }
-
-        public void Dispose()
-        {
-            _containers.ForEach(container => container.Dispose());
-            _server?.Dispose();
-            Registry.CurrentUser.DeleteSubKeyTree(_registryKey, false);
-        }
 
         /// <summary>The services of one start of the program.</summary>
         private CompositionContainer Compose()
@@ -54,18 +33,6 @@ namespace Tekla.Reviewer.Tests.NetworkServices
             var container = new CompositionContainer(new AssemblyCatalog(typeof(NetworkService).Assembly));
             _containers.Add(container);
             return container;
-        }
-
-        /// <summary>As at a new start of the program: no one signed in, stored settings kept.</summary>
-        private static void SignOut()
-        {
-            typeof(User).GetProperty("LoggedInProfile").GetSetMethod(true).Invoke(null, new object[] { null });
-        }
-
-        private void StopServer()
-        {
-            _server.Dispose();
-            _server = null;
         }
 
         [Fact]

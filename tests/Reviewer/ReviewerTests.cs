@@ -32,36 +32,14 @@ namespace Tekla.Reviewer.Tests.Reviewer
     /// the user's project folder under guids of their own and are deleted afterwards.
     /// </summary>
     [Collection(OnlineServerCollection.Name)]
-    public sealed class ReviewerTests : IDisposable
+    public sealed class ReviewerTests : OnlineServerTest
     {
         private readonly string _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
-        private readonly string _registryKey = @"Software\Tekla.Reviewer.Tests." + Guid.NewGuid().ToString("N");
-        private readonly List<CompositionContainer> _containers = new List<CompositionContainer>();
         private readonly List<string> _projectFolders = new List<string>();
-        private OnlineServer _server;
 
-        public ReviewerTests()
+        public override void Dispose()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            ClientSettings.ServerUrl = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
-            _server = new OnlineServer(ClientSettings.ServerUrl, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.sql"));
-            ClientConfiguration.CurrentUserRegistryKey = _registryKey;
-            SignOut();
-        }
-
-        /// <summary>As at a new start of the program: no one signed in, stored settings kept.</summary>
-        private static void SignOut()
-        {
-            typeof(User).GetProperty("LoggedInProfile").GetSetMethod(true).Invoke(null, new object[] { null });
-        }
-
-        public void Dispose()
-        {
-            _containers.ForEach(container => container.Dispose());
-            _server?.Dispose();
-            Registry.CurrentUser.DeleteSubKeyTree(_registryKey, false);
+            base.Dispose();
             _projectFolders.Concat(new[] { _folder }).Where(Directory.Exists).ToList().ForEach(folder => Directory.Delete(folder, true));
         }
 
@@ -183,8 +161,7 @@ namespace Tekla.Reviewer.Tests.Reviewer
             Compose().GetExportedValue<IAuthentication>().BeginSession("anna@example.com", "anna-secret");
             // A new start of the program, with the server gone.
             SignOut();
-            _server.Dispose();
-            _server = null;
+            StopServer();
             var principal = Compose().GetExportedValue<TeklaPrincipal>();
             principal.RestoreUserIdentityOnStartup();
             Assert.Equal("anna@example.com", principal.Profile.Email);
