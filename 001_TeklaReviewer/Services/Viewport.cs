@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Tekla.Common.Geometry;
 using Tekla.ModelSharingFoundation.Data;
 using Tekla.ModelSharingFoundation.Data.Interop;
@@ -10,15 +11,14 @@ namespace Tekla.Reviewer.Services
 {
 	/// <summary>
 	/// The camera and cursor of one 3D view: keeps the camera state, forwards every change to the
-	/// native viewport and the observers, picks through the view, and converts between world and
-	/// view positions (pixels, Y growing down, origin at the top-left).
+	/// native viewport and the observers (the cursor to those that show it), picks through the view,
+	/// and converts between world and view positions (pixels, Y growing down, origin at the top-left).
 	/// </summary>
 	public class Viewport : IInteractorCamera, IInteractorCursor, IDisposable
 	{
 		private readonly View _view;
 		private readonly ZKitViewport3D _zkitViewport3D;
 		private readonly List<IInteractorCameraObserver> _observers = new List<IInteractorCameraObserver>();
-		private readonly Dictionary<Cursor2D, int> _cursorIds = new Dictionary<Cursor2D, int>();
 
 		/// <summary>
 		/// Starts orthogonal, looking down the Z axis with Y up, one world unit per pixel and a
@@ -175,20 +175,19 @@ namespace Tekla.Reviewer.Services
 
 		#region IInteractorCursor
 
+		/// <summary>
+		/// The cursor goes to the observers that show it (the window's native view).
+		/// </summary>
 		public void SetCursor2D(Cursor2D cursor2D)
 		{
-			int cursorId;
-			if (!_cursorIds.TryGetValue(cursor2D, out cursorId))
-			{
-				cursorId = _zkitViewport3D.CreateCursor(ToBitmapCursor(cursor2D));
-				_cursorIds[cursor2D] = cursorId;
-			}
-			_zkitViewport3D.SetCursor(cursorId);
+			foreach (var cursor in _observers.OfType<IInteractorCursor>().ToArray())
+				cursor.SetCursor2D(cursor2D);
 		}
 
 		public void SetCursorLines3D(IEnumerable<Segment3> cursorLines)
 		{
-			_zkitViewport3D.SetCustomCursorLines(cursorLines);
+			foreach (var cursor in _observers.OfType<IInteractorCursor>().ToArray())
+				cursor.SetCursorLines3D(cursorLines);
 		}
 
 		#endregion
@@ -208,37 +207,6 @@ namespace Tekla.Reviewer.Services
 			if (height > width)
 				angle = 2.0 * Math.Atan(Math.Tan(angle / 2.0) * (width / height));
 			return width / 2.0 / Math.Tan(angle / 2.0);
-		}
-
-		/// <summary>
-		/// The native cursor shown for each interactor cursor.
-		/// </summary>
-		private static BitmapCursor ToBitmapCursor(Cursor2D cursor2D)
-		{
-			switch (cursor2D)
-			{
-				case Cursor2D.PanMode:
-					return BitmapCursor.ZKitHand;
-				case Cursor2D.PanActive:
-					return BitmapCursor.ZKitHandClosed;
-				case Cursor2D.DragMode:
-				case Cursor2D.DragActive:
-					return BitmapCursor.WindowsSizeAll;
-				case Cursor2D.ZoomIn:
-				case Cursor2D.ZoomOut:
-				case Cursor2D.RotateTolerateMode:
-				case Cursor2D.RotateMode:
-				case Cursor2D.RotateActive:
-				case Cursor2D.RotateCameraActive:
-					return BitmapCursor.ZKitCircle;
-				case Cursor2D.CustomMarkerDisabled:
-					return BitmapCursor.WindowsNo;
-				case Cursor2D.None:
-					return BitmapCursor.ZKitNone;
-				default:
-					// Selectors, pick and the enabled marker.
-					return BitmapCursor.ZKitCross;
-			}
 		}
 	}
 }

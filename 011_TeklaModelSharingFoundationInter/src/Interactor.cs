@@ -138,11 +138,12 @@ namespace Tekla.ModelSharingFoundation.Interactor
 					break;
 
 				case InputDeviceEventType.MouseMove:
-					if (MouseMove != null)
-						MouseMove(camera, mousePos, viewSize, keys);
-					// While highlighting is off the handler is told to clear it.
+					// While highlighting is off the handler is told to clear it, before the commands
+					// move, so that a pick's own highlighting stays.
 					if (RollOverHighlight != null)
 						RollOverHighlight(camera, mousePos, viewSize, !RollOverHightlightEnabled);
+					if (MouseMove != null)
+						MouseMove(camera, mousePos, viewSize, keys);
 					break;
 
 				case InputDeviceEventType.MouseLeave:

@@ -39,8 +39,9 @@ namespace Tekla.Reviewer.ViewModel.Projects
 		/// <summary>
 		/// Turns the project file at path into a project of the project library, identified by the
 		/// file's project guid, with one model file for each reference file of the last version of each
-		/// model (file names relative to the project file's folder). Returns null when no file is at
-		/// path, or when the file can't be read as a project file, which is then kept as an error.
+		/// model (file names relative to the project file's folder), in place of those of an earlier
+		/// import. Returns null when no file is at path, or when the file can't be read as a project
+		/// file, which is then kept as an error.
 		/// </summary>
 		public Project Import(string path)
 		{
@@ -59,6 +60,11 @@ namespace Tekla.Reviewer.ViewModel.Projects
 				};
 
 				var folder = Path.GetDirectoryName(Path.GetFullPath(path));
+				var modelFilesFolder = Path.Combine(project.DirectoryPath, ModelFile.LibraryName);
+				if (Directory.Exists(modelFilesFolder))
+				{
+					Directory.Delete(modelFilesFolder, true);
+				}
 				var modelFiles = new FileSystemLibrary<ModelFile>(project.DirectoryPath, ModelFile.LibraryName);
 				foreach (var referenceFile in xmlProject.Models.Select(model => model.Versions.LastOrDefault()).Where(version => version != null).SelectMany(version => version.ReferenceFiles))
 				{
