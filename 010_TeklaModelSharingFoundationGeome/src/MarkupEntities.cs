@@ -1369,8 +1369,8 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
                 }
             }
 
-            // No segment crosses the clipping volume boundary; the segments may still lie completely inside it.
-            return AreaPick3DSegments(segments, true, planes);
+            // No segment crosses the clipping volume boundary; one segment lying completely inside it is enough.
+            return !segments.Any() || segments.Any(segment => AreaPick3DSegments(new[] { segment }, true, planes));
         }
 
         /// <summary>

@@ -237,15 +237,16 @@ namespace Tekla.WPF
 		}
 
 		/// <summary>
-		/// Shared by the bulk set operations. The change is judged by Count alone, and one Reset
-		/// plus one Count notification replace per-item events.
+		/// Shared by the bulk set operations. The change is judged by the contents, as a symmetric
+		/// except can swap items and keep Count, and one Reset plus one Count notification replace
+		/// per-item events.
 		/// </summary>
 		private void Modify(Action action)
 		{
-			var originalCount = _set.Count;
+			var original = new HashSet<TItem>(_set);
 			
 			action();
-			if (originalCount != _set.Count)
+			if (!_set.SetEquals(original))
 			{
 				CollectionChanged.RaiseReset(this);
 				PropertyChanged.Raise(this, "Count");

@@ -1,9 +1,14 @@
+using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
+using System.Text;
 using System.Xml.Serialization;
 using Eldanix.Format.Custom;
 using Eldanix.Format.Custom.Collada;
 using Eldanix.Format.Custom.OMG;
+using Eldanix.Format.ISO;
+using Eldanix.Schema.IFC;
 using Project = Eldanix.Format.Custom.Microsoft.Project;
 using Xunit;
 
@@ -90,6 +95,37 @@ namespace Tekla.Reviewer.Tests.EldanixSchemaIFC
             Assert.Equal(2, task.UID);
             Assert.Equal("PT16H0M0S", task.Duration);
             Assert.Single(task.Baseline);
+        }
+
+        [Fact]
+        public void IfczipReadsADoubledBackslashAsOneAndANumberOutOfRangeAsBrokenData()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".ifczip");
+            Func<string, string, LibraryIFZ> load = (id, objectType) =>
+            {
+                using (var zip = new ZipArchive(File.Create(file), ZipArchiveMode.Create))
+                using (Stream entry = zip.CreateEntry("library.ifc").Open())
+                {
+                    byte[] bytes = Encoding.ASCII.GetBytes("ISO-10303-21;\nHEADER;\nENDSEC;\nDATA;\n" + id +
+                        "=IFCPROJECTLIBRARY('2O2Fr$t4X7Zf8NOew3FLOH',$,'Share \\\\SRV01\\\\Libraries',$," + objectType + ",$,$,$,$);\nENDSEC;\nEND-ISO-10303-21;\n");
+                    entry.Write(bytes, 0, bytes.Length);
+                }
+                var format = new LibraryIFZ { URL = file };
+                format.Load();
+                return format;
+            };
+            try
+            {
+                Assert.Equal(@"Share \SRV01\Libraries", ((IfcProjectLibrary)load("#1", "$").Target).Name.Value.Value);
+                // An integer, a real and an instance name too large to hold.
+                Assert.Equal("Line 5: number out of range.", Assert.Throws<InvalidDataException>(() => load("#1", "99999999999999999999")).Message);
+                Assert.Equal("Line 5: number out of range.", Assert.Throws<InvalidDataException>(() => load("#1", "1.0E400")).Message);
+                Assert.Equal("Line 5: number out of range.", Assert.Throws<InvalidDataException>(() => load("#99999999999999999999", "$")).Message);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }

@@ -229,6 +229,24 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationGeometricModel
         }
 
         [Fact]
+        public void APartialMarkupPickNeedsOnlyOneSegmentInside()
+        {
+            // Within -100 <= x <= 1500 the first segment lies wholly, the second not at all, and
+            // neither crosses a plane.
+            var markup = new MarkupEntityGeneric(null);
+            markup.AddSegments3(new[]
+            {
+                new Segment3(new Vector3(0, 0, 1000), new Vector3(1000, 0, 1000)),
+                new Segment3(new Vector3(2000, 0, 1000), new Vector3(3000, 0, 1000)),
+            });
+            _view.AttachMarkupEntity(MarkupEntityType.Annotation, markup);
+            var planes = new[] { Plane(1500, 0, 0, UnitVector3.UnitX), Plane(-100, 0, 0, -UnitVector3.UnitX) };
+
+            Assert.Same(markup, _view.MarkupEntityPickOrthogonal(Camera, Down, Up, 10, ViewSize, false, planes).Single());
+            Assert.Empty(_view.MarkupEntityPickOrthogonal(Camera, Down, Up, 10, ViewSize, true, planes));
+        }
+
+        [Fact]
         public void SymbolsAreCreatedMovedAndDeleted()
         {
             var symbols = Module1.NativeObjects.Values.OfType<Module1.SymbolLibrary>().Single(library => library.World == _view.ViewBinding.InternalBinding.WorldId);

@@ -40,6 +40,18 @@ namespace Tekla.Reviewer.Tests.TeklaWPF
         }
 
         [Fact]
+        public void ASymmetricExceptThatKeepsTheCountStillRaisesTheChange()
+        {
+            var set = new ObservableSet<string>(new[] { "a" });
+            var log = Record(set);
+
+            set.SymmetricExceptWith(new[] { "a", "b" });
+
+            Assert.Equal(new[] { "b" }, set);
+            Assert.Equal(new[] { "Reset", "Count" }, log);
+        }
+
+        [Fact]
         public void ProxyForwardsToItsTargetAndRaisesAsItself()
         {
             var set = new ObservableSet<string>();

@@ -25,7 +25,7 @@ namespace Tekla.Diagnostics
         var folder = Path.GetDirectoryName(fileName);
         if (!string.IsNullOrEmpty(folder))
           Directory.CreateDirectory(folder);
-        File.AppendAllText(fileName, string.Format("{0:u} {1}{2}", DateTime.Now, text, Environment.NewLine));
+        File.AppendAllText(fileName, string.Format("{0:u} {1}{2}", DateTime.UtcNow, text, Environment.NewLine));
       }
     }
   }

@@ -371,7 +371,7 @@ namespace Eldanix.Format.ISO
                 if (m_position >= m_text.Length || m_text[m_position] != '#')
                     throw Error("instance name expected");
                 m_position++;
-                return long.Parse(Digits(), CultureInfo.InvariantCulture);
+                return (long)Parse(Digits(), false);
             }
 
             /// <summary>Reads a parenthesised list of parameters.</summary>
@@ -449,13 +449,25 @@ namespace Eldanix.Format.ISO
                         m_position++;
                     Digits();
                 }
-                string number = m_text.Substring(start, m_position - start);
-                if (real)
-                    return double.Parse(number, NumberStyles.Float, CultureInfo.InvariantCulture);
-                return long.Parse(number, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture);
+                return Parse(m_text.Substring(start, m_position - start), real);
             }
 
-            /// <summary>A quoted string: '' is a quote, \X2\…\X0\ and \X\hh encode characters by their code.</summary>
+            /// <summary>A number out of the range of double or long breaks the exchange structure.</summary>
+            object Parse(string number, bool real)
+            {
+                try
+                {
+                    if (real)
+                        return double.Parse(number, NumberStyles.Float, CultureInfo.InvariantCulture);
+                    return long.Parse(number, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture);
+                }
+                catch (OverflowException)
+                {
+                    throw Error("number out of range");
+                }
+            }
+
+            /// <summary>A quoted string: '' is a quote, \\ a backslash, \X2\…\X0\ and \X\hh encode characters by their code.</summary>
             string String()
             {
                 StringBuilder builder = new StringBuilder();
@@ -489,6 +501,8 @@ namespace Eldanix.Format.ISO
                         m_position += 2;
                         builder.Append((char)Hex(2));
                     }
+                    else if (c == '\\' && m_position < m_text.Length && m_text[m_position] == '\\')
+                        builder.Append(m_text[m_position++]);
                     else
                         builder.Append(c);
                 }
