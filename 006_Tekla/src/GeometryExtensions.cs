@@ -66,8 +66,7 @@ namespace Tekla
         /// </remarks>
         public static bool IsParallel(this UnitVector3 given, UnitVector3 other)
         {
-            // This relies on exact equality of the unit vectors, with no tolerance.
-            return given.Equals(other) || given.Equals(other.Inverted());
+            return ((Vector3)given).IsParallel((Vector3)other);
         }
 
         /// <summary>
@@ -102,9 +101,9 @@ namespace Tekla
         /// </remarks>
         public static bool IsParallel(this Vector3 given, Vector3 other)
         {
-            // Parallel when |a·b| equals |a||b|; the tolerance is double.Epsilon, so rounding
-            // error usually makes this false for non-axis vectors.
-            return Math.Abs(Math.Abs(given.Dot(other)) - (given.Length*other.Length))<double.Epsilon;
+            // Parallel when |a·b| equals |a||b| within 1e-12 of |a||b|: enough for rounding error,
+            // while an angle of 1.5e-6 rad or more already misses it.
+            return Math.Abs(Math.Abs(given.Dot(other)) - (given.Length*other.Length)) <= 1e-12*given.Length*other.Length;
         }
 
         /// <summary>
@@ -118,10 +117,9 @@ namespace Tekla
         public static bool IsInLine(this Segment3 given, Segment3 other)
         {
             // Collinear when directions are parallel and the offset between origins lies along the
-            // same direction; identical origins give a zero offset, which is not parallel, so only
-            // an exact match passes.
+            // same direction; identical origins (a zero offset, which has no direction) count too.
             return given.Equals(other) ||
-                   (given.IsParallel(other) && given.Direction.IsParallel(given.Origin - other.Origin));
+                   (given.IsParallel(other) && (given.Origin == other.Origin || given.Direction.IsParallel(given.Origin - other.Origin)));
         }
 
         public static Vector3 Project(this Vector3 point3, Line3 line3)

@@ -79,8 +79,8 @@ namespace Tekla.ModelSharingFoundation.Interactor
 		{
 			double y = 0;
 			// Looking straight along Z makes atan2 undefined, so the azimuth is taken from the up
-			// vector instead.
-			if (Math.Abs(vector.X) < double.Epsilon && Math.Abs(vector.Y) < double.Epsilon)
+			// vector instead; the 1e-12 lets rounding noise in X and Y count as straight.
+			if (Math.Abs(vector.X) < 1e-12 && Math.Abs(vector.Y) < 1e-12)
 			{
 				if (vector.Z > 0)
 					y = MaxAngle + CalculateAngle(upVector);

@@ -168,7 +168,7 @@ namespace Tekla.ModelSharingFoundation.Interactor
                 {
                     _isAreaSelecting = true;
                     _interactor.RollOverHightlightEnabled = false;
-                    _interactor.CustomAreaSelector.OnStartAreaSelection(interactorCamera, mousePos, viewSize);
+                    _interactor.CustomAreaSelector.OnStartAreaSelection(interactorCamera, _startPosition, viewSize);
                 }
             }
 

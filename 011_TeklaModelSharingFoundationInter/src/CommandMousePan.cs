@@ -91,12 +91,13 @@ namespace Tekla.ModelSharingFoundation.Interactor {
 		}
 
 		/// <summary>
-		/// Restores highlighting, resets the cursor and asks to be popped from the stack even when
-		/// the command was not active.
+		/// Resets the cursor and asks to be popped from the stack even when the command was not
+		/// active; restores highlighting only when it was, as only Activate saved it.
 		/// </summary>
 		public override void InActivate(IInteractorCamera interactorCamera, Vector2 mousePos, Vector2 viewSize) {
 			if (_isActive) {
 				_isActive = false;
+				_interactor.RollOverHightlightEnabled = RollOverHilightState;
 
 				// Deactivates the same action that Activate chose, based on the captured
 				// projection mode.
@@ -105,7 +106,6 @@ namespace Tekla.ModelSharingFoundation.Interactor {
 				else
 					_actionPerspectiveMousePan.InActivate();
 			}
-            _interactor.RollOverHightlightEnabled = RollOverHilightState;
             _interactor.UpdateCursorLines(Cursor2D.PanMode, new List<Segment3>());
 			_interactor.RemovePrimaryCommand(this);
 		}

@@ -115,12 +115,11 @@ namespace Tekla.ModelSharingFoundation.Interactor
             // set the default cursor
             Interactor.UpdateCursorLines(Cursor2D.RotateMode, new List<Segment3>());
 
-            // Restored before the IsCommandActive check, so even a stray release brings back the
-            // saved highlight state.
-            Interactor.RollOverHightlightEnabled = RollOverHighlightState;
-
             if (IsCommandActive)
             {
+                // Only an active command has saved the highlight state to bring back.
+                Interactor.RollOverHightlightEnabled = RollOverHighlightState;
+
                 if (DoSelection && interactorCamera != null)
                 {
                     // Do selection procedure!

@@ -11,7 +11,7 @@ namespace Tekla.ModelSharingFoundation.Interactor
         /// Event for start area selection
         /// </summary>
         /// <param name="interactorCamera">camera information</param>
-        /// <param name="cursorStartPosition">cursor position</param>
+        /// <param name="cursorStartPosition">cursor position at the press, where the area starts</param>
         /// <param name="viewSize">client size</param>
         void OnStartAreaSelection(IInteractorCamera interactorCamera, Vector2 cursorStartPosition, Vector2 viewSize);
 

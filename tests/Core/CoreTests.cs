@@ -179,5 +179,18 @@ namespace Tekla.Reviewer.Tests.Core
             Assert.Equal(new Vector3(10, 0, 0), a.ClosestPoint(beyond));
             Assert.True(new Segment3(Vector3.Zero, new Vector3(2, 0, 0)).IsParallel(new Segment3(new Vector3(0, 1, 0), new Vector3(-3, 1, 0))));
         }
+
+        [Fact]
+        public void GeometryExtensionsTellParallelAndInLineDespiteRounding()
+        {
+            Assert.True(new Vector3(1, 1, 0).IsParallel(new Vector3(2, 2, 0)));
+            Assert.True(new Vector3(1500, 0, 3000).IsParallel(new Vector3(-500, 0, -1000)));
+            Assert.True(new Vector3(0.3, 0.6, 0.9).GetNormalized().IsParallel(new Vector3(1, 2, 3).GetNormalized()));
+            Assert.False(new Vector3(1, 0, 0).IsParallel(new Vector3(1, 1e-5, 0)));
+            // Two segments on the X axis sharing their start point: the offset between origins is zero.
+            var line = new Segment3(Vector3.Zero, new Vector3(10000, 0, 0));
+            Assert.True(line.IsInLine(new Segment3(Vector3.Zero, new Vector3(5000, 0, 0))));
+            Assert.False(line.IsInLine(new Segment3(new Vector3(0, 1, 0), new Vector3(5000, 1, 0))));
+        }
     }
 }

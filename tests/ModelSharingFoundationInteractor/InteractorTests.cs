@@ -144,6 +144,32 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationInteractor
 		}
 
 		[Fact]
+		public void RotateDragFromStraightDownWithRoundingNoiseTiltsWithoutRolling()
+		{
+			// Straight down but for cos(π/2)'s 6.1e-17 in X: one pixel up tilts the view a quarter
+			// degree about its right vector; the up vector keeps pointing along +Y.
+			_viewport.SetCameraOrientation(new Vector3(500, 500, 10000), new UnitVector3(6.1e-17, 0, -1), UnitVector3.UnitY);
+			_interactor.PrimaryCommand = MouseInteractor.PrimaryCommandEnum.Rotate;
+
+			Drag(50, 50, 50, 49);
+
+			double tilt = Math.PI / 720;
+			AssertClose(new Vector3(0, Math.Cos(tilt), Math.Sin(tilt)), _viewport.CameraUpVector);
+			AssertClose(new Vector3(0, Math.Sin(tilt), -Math.Cos(tilt)), _viewport.CameraDirection);
+		}
+
+		[Fact]
+		public void ReleaseWithoutPressLeavesRollOverHighlightingOn()
+		{
+			foreach (var command in new[] { MouseInteractor.PrimaryCommandEnum.Rotate, MouseInteractor.PrimaryCommandEnum.RotateCamera, MouseInteractor.PrimaryCommandEnum.Pan })
+			{
+				_interactor.PrimaryCommand = command;
+				Send(InputDeviceEventType.MouseLeftButtonUp, 50, 50);
+				Assert.True(_interactor.RollOverHightlightEnabled, command.ToString());
+			}
+		}
+
+		[Fact]
 		public void RotateCameraTurnsTheCameraInPlace()
 		{
 			_interactor.PrimaryCommand = MouseInteractor.PrimaryCommandEnum.RotateCamera;
@@ -188,6 +214,41 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationInteractor
 			Click(250, 50);
 			Assert.Equal(Tuple.Create(Object(2), SelectorType.Normal), _selections.Last());
 			Assert.Equal(MouseInteractor.PrimaryCommandEnum.None, _interactor.PrimaryCommand);
+		}
+
+		[Fact]
+		public void AreaSelectionStartsAtThePressPoint()
+		{
+			var recorder = new AreaSelectionRecorder();
+			_interactor.CustomAreaSelector = recorder;
+			_interactor.PrimaryCommand = MouseInteractor.PrimaryCommandEnum.CustomAreaSelector;
+
+			Send(InputDeviceEventType.MouseLeftButtonDown, 20, 30);
+			Send(InputDeviceEventType.MouseMove, 40, 50);
+			Send(InputDeviceEventType.MouseMove, 80, 90);
+			Send(InputDeviceEventType.MouseLeftButtonUp, 80, 90);
+
+			Assert.Equal(new[] { "start (20, 30)", "changed (20, 30) (40, 50)", "changed (20, 30) (80, 90)", "ended (20, 30) (80, 90)" }, recorder.Calls);
+		}
+
+		private class AreaSelectionRecorder : ICommandCustomAreaSelectorEvents
+		{
+			public readonly List<string> Calls = new List<string>();
+
+			public void OnStartAreaSelection(IInteractorCamera interactorCamera, Vector2 cursorStartPosition, Vector2 viewSize)
+			{
+				Calls.Add("start " + cursorStartPosition);
+			}
+
+			public void OnAreaSelectionChanged(IInteractorCamera interactorCamera, Vector2 startPosition, Vector2 currentPosition, Vector2 viewSize, SelectorType selectorType)
+			{
+				Calls.Add("changed " + startPosition + " " + currentPosition);
+			}
+
+			public void OnAreaSelectionEnded(IInteractorCamera interactorCamera, Vector2 startPosition, Vector2 endPosition, Vector2 viewSize, SelectorType selectorType)
+			{
+				Calls.Add("ended " + startPosition + " " + endPosition);
+			}
 		}
 
 		[Fact]
