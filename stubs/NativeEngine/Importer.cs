@@ -4,6 +4,11 @@
 //   object|id|format|class|guid|guidType|minX minY minZ|maxX maxY maxZ[|layer]
 //   attribute|objectId|content|fields...
 //   hierarchy|relation|childId|parentId
+// id is the object's reference within its file, which the file's attribute and hierarchy records
+// use (objectId, childId, parentId); it must be unique in the file. As the engine does, the
+// importer gives every object it reads a new id, unique among all files loaded in the process and
+// consecutive in the order of the file's object records, and maps the file's references to it; an
+// attribute or relation naming no object of the file gets id 0, which no object has.
 // format is a ReferenceObjectFormat name, class the object's class number in that format, guidType
 // a ReferenceObjectGuidType number, lengths in millimetres. content is an attribute content name
 // (RectangleProfile, Material, ...; see ForeignObjectImport.AttributeCursorContentType_e) and its
@@ -22,6 +27,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Threading;
 using Tekla.ModelSharingFoundation.Data;
 
 internal partial class Module1
@@ -31,6 +37,8 @@ internal partial class Module1
         public readonly List<IntPtr> Objects = new List<IntPtr>();
         public readonly List<Tuple<ForeignObjectImport.ForeignObjectID_e, ForeignObjectImport.AttributeCursorContentType_e, IntPtr>> Attributes = new List<Tuple<ForeignObjectImport.ForeignObjectID_e, ForeignObjectImport.AttributeCursorContentType_e, IntPtr>>();
         public readonly List<Tuple<ForeignObjectImport.HierarchyRelationType_e, ForeignObjectImport.ForeignObjectID_e, ForeignObjectImport.ForeignObjectID_e>> Relations = new List<Tuple<ForeignObjectImport.HierarchyRelationType_e, ForeignObjectImport.ForeignObjectID_e, ForeignObjectImport.ForeignObjectID_e>>();
+        /// <summary>The file's own ids of the objects read so far, to find one used twice.</summary>
+        public readonly HashSet<ForeignObjectImport.ForeignObjectID_e> FileIds = new HashSet<ForeignObjectImport.ForeignObjectID_e>();
         /// <summary>Every block the records use, freed when the database closes.</summary>
         public readonly List<IntPtr> Blocks = new List<IntPtr>();
 
@@ -83,6 +91,7 @@ internal partial class Module1
                     throw new InvalidDataException(string.Format(CultureInfo.InvariantCulture, "{0}({1}): {2}", fileName, lineNumber, exception.Message), exception);
                 }
             }
+            Renumber(importDatabase);
         }
         catch
         {
@@ -122,6 +131,35 @@ internal partial class Module1
         return (ForeignObjectImport.ForeignObject_s*)NativeObject<ImportDatabase>(database).Objects[index];
     }
 
+    /// <summary>The last object id given in the process; ids start at 1.</summary>
+    private static int _lastObjectId;
+
+    /// <summary>
+    /// Gives the objects read the engine's ids, a block of new ones in the order of the object
+    /// records, and maps the file's ids in the attribute and hierarchy records to them (0 for an id
+    /// that names no object of the file).
+    /// </summary>
+    private static unsafe void Renumber(ImportDatabase database)
+    {
+        int count = database.Objects.Count;
+        int first = Interlocked.Add(ref _lastObjectId, count) - count + 1;
+        var ids = new Dictionary<ForeignObjectImport.ForeignObjectID_e, ForeignObjectImport.ForeignObjectID_e>();
+        for (int index = 0; index < count; index++)
+        {
+            var record = (ForeignObjectImport.ForeignObject_s*)database.Objects[index];
+            var id = (ForeignObjectImport.ForeignObjectID_e)(first + index);
+            ids.Add(record->id, id);
+            record->id = id;
+        }
+        Func<ForeignObjectImport.ForeignObjectID_e, ForeignObjectImport.ForeignObjectID_e> map = id => ids.TryGetValue(id, out var mapped) ? mapped : 0;
+        var attributes = database.Attributes.Select(a => Tuple.Create(map(a.Item1), a.Item2, a.Item3)).ToList();
+        database.Attributes.Clear();
+        database.Attributes.AddRange(attributes);
+        var relations = database.Relations.Select(r => Tuple.Create(r.Item1, map(r.Item2), map(r.Item3))).ToList();
+        database.Relations.Clear();
+        database.Relations.AddRange(relations);
+    }
+
     private static double Number(string text)
     {
         return double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture);
@@ -151,6 +189,10 @@ internal partial class Module1
                 {
                     var record = database.Record<ForeignObjectImport.ForeignObject_s>();
                     record->id = Id(fields[1]);
+                    if (!database.FileIds.Add(record->id))
+                    {
+                        throw new FormatException("object id " + fields[1] + " used twice");
+                    }
                     record->format = (int)(ReferenceObjectFormat)Enum.Parse(typeof(ReferenceObjectFormat), fields[2]);
                     record->objectClass = int.Parse(fields[3], CultureInfo.InvariantCulture);
                     byte[] guid = Guid.Parse(fields[4]).ToByteArray();

@@ -52,18 +52,20 @@ namespace Tekla.Reviewer.Tests.BSVersionConversion
         public void SchemaOneProjectIsConvertedAndWritten()
         {
             // Model a numbers its objects by index (no guid of their own): 10, 11, 12 are a/0, a/1,
-            // a/2 in schema 1, while schema 2 orders them by guid: 11, 12, 10. Model b has a guid.
+            // a/2 in schema 1, while schema 2 orders them by guid: 11, 12, 10. Model b uses the same
+            // ids in its file: its 10 has a guid, its 11 is b/1.
             Write(ModelFile.LibraryName,
                 Model("a", "10|Ifc|5|00000000-0000-0000-0000-000000000003|4", "11|Ifc|5|00000000-0000-0000-0000-000000000001|4", "12|Ifc|5|00000000-0000-0000-0000-000000000002|4"),
-                Model("b", "1|Ifc|5|00000000-0000-0000-0000-000000000009|1"));
+                Model("b", "10|Ifc|5|00000000-0000-0000-0000-000000000009|1", "11|Ifc|5|00000000-0000-0000-0000-000000000008|4"));
             var note = new V1.Note { Topic = "Leak", SchemaVersion = 1 };
-            // Masks follow PartModels (b, then a): a's first object in schema-1 order is visible.
+            // Masks follow PartModels (b, then a): the first object of each in schema-1 order is
+            // visible, b's guid one (b/0000...9 sorts before b/1; second by guid) and a's 10.
             var snapshot = new Snapshot { PartModels = new[] { "modelfiles/b", "modelfiles/a" }, VisibleParts = new[] { new byte[] { 1 }, new byte[] { 1 } }, SelectedParts = new byte[0][], SchemaVersion = 1 };
             var first = new V1.Comment { Note = note.Identifier, Created = new DateTime(2020, 1, 1), Text = "first", Presentation = new Presentation { Snapshots = { snapshot }, SchemaVersion = 1 }, SchemaVersion = 1 };
             var second = new V1.Comment { Note = note.Identifier, Created = new DateTime(2020, 1, 2), Text = "second", Presentation = new Presentation(), SchemaVersion = 1 };
             Write(V1.Note.LibraryName, note);
             Write(V1.Comment.LibraryName, second, first);
-            Write(Association.LibraryName, new Association { Items = new[] { first.Identifier, "modelfiles/a/2" }, SchemaVersion = 1 });
+            Write(Association.LibraryName, new Association { Items = new[] { first.Identifier, "modelfiles/a/2", "modelfiles/b/1", "modelfiles/a/1" }, SchemaVersion = 1 });
             var objectB = "modelfiles/b/00000000-0000-0000-0000-000000000009";
             var criteria = new ClashingObjectsCriteria { EntitySets = new[] { new EntitySelector { Terms = new SearchTerm[] { new IdentifierSearchTerm { Identifiers = new[] { "modelfiles/a/0" } } } } } };
             var issue = new Issue { Details = new ClashDetails { Clash = new Clash { FirstEntity = "modelfiles/a/1", SecondEntity = objectB } }, Entities = new[] { objectB } };
@@ -85,10 +87,10 @@ namespace Tekla.Reviewer.Tests.BSVersionConversion
             var converted = Assert.Single(libraries[Note.LibraryName].Cast<Note>());
             Assert.Equal(new object[] { note.Identifier, "Leak", first.Created }, new object[] { converted.Identifier, converted.Text, converted.Created });
             var convertedSnapshot = Assert.Single(converted.Presentation.Snapshots);
-            Assert.Equal(new[] { new byte[] { 1 }, new byte[] { 4 } }, convertedSnapshot.VisibleParts);
+            Assert.Equal(new[] { new byte[] { 2 }, new byte[] { 4 } }, convertedSnapshot.VisibleParts);
             var comment = Assert.Single(libraries[Comment.LibraryName].Cast<Comment>());
             Assert.Equal(new[] { "second", note.Identifier }, new[] { comment.Text, comment.ParentId });
-            Assert.Equal(new[] { note.Identifier, V2("a", '2') }, Assert.Single(libraries[Association.LibraryName].Cast<Association>()).Items);
+            Assert.Equal(new[] { note.Identifier, V2("a", '2'), V2("b", '8'), V2("a", '1') }, Assert.Single(libraries[Association.LibraryName].Cast<Association>()).Items);
             var constrain = Assert.Single(libraries[Constrain.LibraryName].Cast<Constrain>());
             var clash = ((ClashDetails)constrain.Issues[0].Details).Clash;
             var identifiers = ((IdentifierSearchTerm)((ClashingObjectsCriteria)constrain.Criteria).EntitySets[0].Terms[0]).Identifiers;

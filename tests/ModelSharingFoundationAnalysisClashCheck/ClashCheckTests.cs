@@ -68,9 +68,14 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationAnalysisClashCheck
             return results;
         }
 
+        /// <summary>
+        /// The file's object id: the importer numbers objects anew, consecutively in the order of
+        /// their records.
+        /// </summary>
         private static ReferenceObject Object(ReferenceFile file, int id)
         {
-            return file.ReferenceObjectCollection.Single(o => o.ReferenceObjectId == (ReferenceObjectId)id);
+            var objects = file.ReferenceObjectCollection;
+            return objects.Single(o => o.ReferenceObjectId == objects.Min(p => p.ReferenceObjectId) + (id - 1));
         }
 
         [Fact]

@@ -48,9 +48,14 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationGeometricModel
             File.Delete(_fileName);
         }
 
+        /// <summary>
+        /// The file's object id: the importer numbers objects anew, consecutively in the order of
+        /// their records.
+        /// </summary>
         private ReferenceObject Object(int id)
         {
-            return _referenceFile.ReferenceObjectCollection.Single(o => o.ReferenceObjectId == (ReferenceObjectId)id);
+            var objects = _referenceFile.ReferenceObjectCollection;
+            return objects.Single(o => o.ReferenceObjectId == objects.Min(p => p.ReferenceObjectId) + (id - 1));
         }
 
         private void AddObjects(params string[] disabledLayers)
@@ -77,18 +82,19 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationGeometricModel
         {
             var boxes = new List<AxisAlignedBox3>();
             _view.BoundingBoxChanged = boxes.Add;
-            var foreign = new ReferenceObject((ReferenceObjectId)9, null, new AxisAlignedBox3(0, 1, 0, 1, 0, 1), null, default(ReferenceObjectGuid), default(GeometryClassification));
+            var foreign = new ReferenceObject((ReferenceObjectId)0, null, new AxisAlignedBox3(0, 1, 0, 1, 0, 1), null, default(ReferenceObjectGuid), default(GeometryClassification));
 
             _view.AddReferenceObjects(_referenceFile, new Transform3(), new[] { Object(1), Object(2), foreign }, null, null);
 
-            // The object the file does not hold is left out.
-            Assert.Equal(new[] { 1, 2 }, _view.GetReferenceObjects(_referenceFile).Select(o => (int)o.ReferenceObjectId).OrderBy(i => i));
+            // The object the file does not hold (id 0, which the importer gives no object) is left
+            // out.
+            Assert.Equal(new[] { Object(1), Object(2) }, _view.GetReferenceObjects(_referenceFile).OrderBy(o => o.ReferenceObjectId));
             Assert.Equal(new AxisAlignedBox3(0, 3000, 0, 1000, 0, 1000), _view.CalculateWorldBoundingBox());
             Assert.Equal(_view.CalculateWorldBoundingBox(), boxes.Single());
 
             var red = new Material(Color.Red, Color.Black, MaterialShininess.High, false, true, true, false);
             _view.UpdateReferenceObjects(_referenceFile, new Transform3(), new[] { Object(2) }, null, new[] { new KeyValuePair<ReferenceObject, Material>(Object(2), red) });
-            Assert.NotEqual(0, Scene.Objects[(ReferenceObjectId)2].MaterialId);
+            Assert.NotEqual(0, Scene.Objects[Object(2).ReferenceObjectId].MaterialId);
             Assert.Throws<ArgumentException>(() => _view.UpdateReferenceObjects(_referenceFile, new Transform3(), new[] { Object(3) }, null, null));
 
             _view.RemoveReferenceObjects(new[] { Object(2) });

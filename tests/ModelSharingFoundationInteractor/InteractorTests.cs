@@ -67,9 +67,14 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationInteractor
 			File.Delete(_fileName);
 		}
 
+		/// <summary>
+		/// The file's object id: the importer numbers objects anew, consecutively in the order of
+		/// their records.
+		/// </summary>
 		private ReferenceObject Object(int id)
 		{
-			return _referenceFile.ReferenceObjectCollection.Single(o => o.ReferenceObjectId == (ReferenceObjectId)id);
+			var objects = _referenceFile.ReferenceObjectCollection;
+			return objects.Single(o => o.ReferenceObjectId == objects.Min(p => p.ReferenceObjectId) + (id - 1));
 		}
 
 		private void Send(InputDeviceEventType type, double x, double y, bool shift = false)
