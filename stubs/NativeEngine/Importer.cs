@@ -5,10 +5,10 @@
 //   attribute|objectId|content|fields...
 //   hierarchy|relation|childId|parentId
 // id is the object's reference within its file, which the file's attribute and hierarchy records
-// use (objectId, childId, parentId); it must be unique in the file. As the engine does, the
-// importer gives every object it reads a new id, unique among all files loaded in the process and
-// consecutive in the order of the file's object records, and maps the file's references to it; an
-// attribute or relation naming no object of the file gets id 0, which no object has.
+// use (objectId, childId, parentId). As the engine does, the importer gives every object it reads a
+// new id, unique among all files loaded in the process and consecutive in the order of the file's
+// object records, and maps the file's references to it; an attribute or relation naming no object
+// of the file gets id 0, which no object has.
 // format is a ReferenceObjectFormat name, class the object's class number in that format, guidType
 // a ReferenceObjectGuidType number, lengths in millimetres. content is an attribute content name
 // (RectangleProfile, Material, ...; see ForeignObjectImport.AttributeCursorContentType_e) and its
@@ -37,8 +37,6 @@ internal partial class Module1
         public readonly List<IntPtr> Objects = new List<IntPtr>();
         public readonly List<Tuple<ForeignObjectImport.ForeignObjectID_e, ForeignObjectImport.AttributeCursorContentType_e, IntPtr>> Attributes = new List<Tuple<ForeignObjectImport.ForeignObjectID_e, ForeignObjectImport.AttributeCursorContentType_e, IntPtr>>();
         public readonly List<Tuple<ForeignObjectImport.HierarchyRelationType_e, ForeignObjectImport.ForeignObjectID_e, ForeignObjectImport.ForeignObjectID_e>> Relations = new List<Tuple<ForeignObjectImport.HierarchyRelationType_e, ForeignObjectImport.ForeignObjectID_e, ForeignObjectImport.ForeignObjectID_e>>();
-        /// <summary>The file's own ids of the objects read so far, to find one used twice.</summary>
-        public readonly HashSet<ForeignObjectImport.ForeignObjectID_e> FileIds = new HashSet<ForeignObjectImport.ForeignObjectID_e>();
         /// <summary>Every block the records use, freed when the database closes.</summary>
         public readonly List<IntPtr> Blocks = new List<IntPtr>();
 
@@ -148,7 +146,7 @@ internal partial class Module1
         {
             var record = (ForeignObjectImport.ForeignObject_s*)database.Objects[index];
             var id = (ForeignObjectImport.ForeignObjectID_e)(first + index);
-            ids.Add(record->id, id);
+            ids[record->id] = id;
             record->id = id;
         }
         Func<ForeignObjectImport.ForeignObjectID_e, ForeignObjectImport.ForeignObjectID_e> map = id => ids.TryGetValue(id, out var mapped) ? mapped : 0;
@@ -189,10 +187,6 @@ internal partial class Module1
                 {
                     var record = database.Record<ForeignObjectImport.ForeignObject_s>();
                     record->id = Id(fields[1]);
-                    if (!database.FileIds.Add(record->id))
-                    {
-                        throw new FormatException("object id " + fields[1] + " used twice");
-                    }
                     record->format = (int)(ReferenceObjectFormat)Enum.Parse(typeof(ReferenceObjectFormat), fields[2]);
                     record->objectClass = int.Parse(fields[3], CultureInfo.InvariantCulture);
                     byte[] guid = Guid.Parse(fields[4]).ToByteArray();

@@ -80,9 +80,6 @@ namespace Tekla.Reviewer.Tests.Interop
                 }
                 File.WriteAllText(fileName, "object|1|Ifc|5|not a guid|1|0 0 0|1 1 1");
                 Assert.Throws<InvalidDataException>(() => new Tekla.ModelSharingFoundation.Data.ReferenceFile(fileName));
-                // A file's ids are its own references to its objects: one used twice is malformed.
-                File.WriteAllLines(fileName, Lines.Take(2).Concat(Lines.Take(1)));
-                Assert.Throws<InvalidDataException>(() => new Tekla.ModelSharingFoundation.Data.ReferenceFile(fileName));
             }
             finally
             {

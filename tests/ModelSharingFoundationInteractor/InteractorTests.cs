@@ -18,10 +18,10 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationInteractor
 	/// at the origin (object 1) and a slab at x 2000..3000 (object 2). The camera looks down -Z from
 	/// (500, 500, 10000) on a 100 × 100 pixel view; orthogonal pixels cover 10 mm, so pixel (x, y)
 	/// sees (500 + 10(x - 50), 500 - 10(y - 50)) and the view centre the cube's top at z 1000.
-	/// The handlers below play the program's part: they select, draw and erase on the view.
+	/// The handlers below record what the interactor tells them; the program's own handlers (the view
+	/// model's InteractorEvents) are tested with the program's window in ReviewerTests.
 	/// </summary>
-	public class InteractorTests : IDisposable, ICommandCustomAreaSelectorEvents, ICommandCustomDragEvents,
-		ICommandCustomMarkupEvents, ICommandCustomMarkupEraserEvents, ICommandPickEvents
+	public class InteractorTests : IDisposable, ICommandCustomAreaSelectorEvents, ICommandCustomDragEvents
 	{
 		private static readonly Vector2 ViewSize = new Vector2(100, 100);
 		private static readonly Vector3 Top = new Vector3(500, 500, 1000);
@@ -33,7 +33,6 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationInteractor
 		private readonly MouseInteractor _interactor;
 		private readonly List<Tuple<ReferenceObject, SelectorType>> _selections = new List<Tuple<ReferenceObject, SelectorType>>();
 		private readonly List<string> _calls = new List<string>();
-		private readonly List<Vector3> _stroke = new List<Vector3>();
 
 		public InteractorTests()
 		{
@@ -53,10 +52,7 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationInteractor
 			{
 				SingleSelector = (camera, position, size, type) => _selections.Add(Tuple.Create(
 					_view.SingleSelectorOrthogonal(camera.CameraLocation, camera.CameraDirection, camera.CameraUpVector, position, size, camera.CameraViewScale, 0), type)),
-				CustomAreaSelector = this,
-				CustomMarkupFreehand = this,
-				CustomMarkupFreehandEraser = this,
-				CustomPick = this
+				CustomAreaSelector = this
 			};
 		}
 
@@ -205,55 +201,22 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationInteractor
 		}
 
 		[Fact]
-		public void AreaSelectionPicksTheObjectsInsideTheRectangle()
+		public void AreaSelectionRunsFromThePressPointAndStaysWhileShiftIsHeld()
 		{
 			_interactor.PrimaryCommand = MouseInteractor.PrimaryCommandEnum.CustomAreaSelector;
 
-			// World x -100..1100 and y -100..1100 hold the cube only; Shift adds and keeps the tool.
-			Drag(-10, 110, 110, -10, true);
+			Send(InputDeviceEventType.MouseLeftButtonDown, 20, 30, true);
+			Send(InputDeviceEventType.MouseMove, 40, 50, true);
+			Send(InputDeviceEventType.MouseMove, 80, 90, true);
+			Send(InputDeviceEventType.MouseLeftButtonUp, 80, 90, true);
 
-			Assert.Equal(new[] { Tuple.Create(Object(1), SelectorType.Add) }, _selections);
+			Assert.Equal(new[] { "area start (20, 30)", "area (20, 30) (40, 50) Add", "area (20, 30) (80, 90) Add", "area ended (20, 30) (80, 90) Add" }, _calls);
 			Assert.Equal(MouseInteractor.PrimaryCommandEnum.CustomAreaSelector, _interactor.PrimaryCommand);
 			// Without a drag, and with Shift let go, a click selects one object and ends the tool.
 			Send(InputDeviceEventType.MouseModifierKey, 250, 50);
 			Click(250, 50);
-			Assert.Equal(Tuple.Create(Object(2), SelectorType.Normal), _selections.Last());
+			Assert.Equal(Tuple.Create(Object(2), SelectorType.Normal), _selections.Single());
 			Assert.Equal(MouseInteractor.PrimaryCommandEnum.None, _interactor.PrimaryCommand);
-		}
-
-		[Fact]
-		public void AreaSelectionStartsAtThePressPoint()
-		{
-			var recorder = new AreaSelectionRecorder();
-			_interactor.CustomAreaSelector = recorder;
-			_interactor.PrimaryCommand = MouseInteractor.PrimaryCommandEnum.CustomAreaSelector;
-
-			Send(InputDeviceEventType.MouseLeftButtonDown, 20, 30);
-			Send(InputDeviceEventType.MouseMove, 40, 50);
-			Send(InputDeviceEventType.MouseMove, 80, 90);
-			Send(InputDeviceEventType.MouseLeftButtonUp, 80, 90);
-
-			Assert.Equal(new[] { "start (20, 30)", "changed (20, 30) (40, 50)", "changed (20, 30) (80, 90)", "ended (20, 30) (80, 90)" }, recorder.Calls);
-		}
-
-		private class AreaSelectionRecorder : ICommandCustomAreaSelectorEvents
-		{
-			public readonly List<string> Calls = new List<string>();
-
-			public void OnStartAreaSelection(IInteractorCamera interactorCamera, Vector2 cursorStartPosition, Vector2 viewSize)
-			{
-				Calls.Add("start " + cursorStartPosition);
-			}
-
-			public void OnAreaSelectionChanged(IInteractorCamera interactorCamera, Vector2 startPosition, Vector2 currentPosition, Vector2 viewSize, SelectorType selectorType)
-			{
-				Calls.Add("changed " + startPosition + " " + currentPosition);
-			}
-
-			public void OnAreaSelectionEnded(IInteractorCamera interactorCamera, Vector2 startPosition, Vector2 endPosition, Vector2 viewSize, SelectorType selectorType)
-			{
-				Calls.Add("ended " + startPosition + " " + endPosition);
-			}
 		}
 
 		[Fact]
@@ -267,50 +230,6 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationInteractor
 			Assert.Equal(Object(1), _selections.Single().Item1);
 			Assert.Equal(MouseInteractor.PrimaryCommandEnum.CustomDrag, _interactor.PrimaryCommand);
 			Send(InputDeviceEventType.MouseMove, 56, 50);
-			Assert.Equal(MouseInteractor.PrimaryCommandEnum.None, _interactor.PrimaryCommand);
-		}
-
-		[Fact]
-		public void FreehandMarkupDrawsAStrokeOverTheGeometry()
-		{
-			_interactor.PrimaryCommand = MouseInteractor.PrimaryCommandEnum.CustomMarkup;
-
-			Send(InputDeviceEventType.MouseLeftButtonDown, 50, 50);
-			Send(InputDeviceEventType.MouseMove, 60, 50);
-			Send(InputDeviceEventType.MouseMove, 60, 40);
-			Send(InputDeviceEventType.MouseLeftButtonUp, 60, 40);
-			// Moves after the release draw nothing.
-			Send(InputDeviceEventType.MouseMove, 70, 40);
-
-			var markup = (MarkupEntityGeneric)_view.GetMarkupEntityCollection(MarkupEntityType.Freehand).Single();
-			Assert.Equal(new[] { new Segment3(Top, new Vector3(600, 500, 1000)), new Segment3(new Vector3(600, 500, 1000), new Vector3(600, 600, 1000)) }, markup.Segments3);
-			_interactor.PrimaryCommand = MouseInteractor.PrimaryCommandEnum.None;
-			Assert.Equal(new[] { "markup start", "markup end" }, _calls);
-		}
-
-		[Fact]
-		public void EraserRemovesTheMarkupsItIsDraggedOver()
-		{
-			var markup = new MarkupEntityGeneric(new PositionVector(500, 0, 1000));
-			markup.AddSegments3(new[] { new Segment3(new Vector3(0, 0, 1000), new Vector3(1000, 0, 1000)) });
-			_view.AttachMarkupEntity(MarkupEntityType.Freehand, markup);
-			_interactor.PrimaryCommand = MouseInteractor.PrimaryCommandEnum.CustomMarkupEraser;
-
-			// The line shows at pixel row 100; a move over it with the button up erases nothing.
-			Send(InputDeviceEventType.MouseMove, 50, 99);
-			Assert.Single(_view.GetMarkupEntityCollection(MarkupEntityType.Freehand));
-			Drag(50, 50, 50, 99);
-			Assert.Empty(_view.GetMarkupEntityCollection(MarkupEntityType.Freehand));
-		}
-
-		[Fact]
-		public void PickReportsTheGeometryPointAndEnds()
-		{
-			_interactor.PrimaryCommand = MouseInteractor.PrimaryCommandEnum.Pick;
-			Send(InputDeviceEventType.MouseMove, 150, 50);
-			Click(60, 50);
-
-			Assert.Equal(new[] { "hover (150, 50)", "pick (600, 500, 1000)" }, _calls);
 			Assert.Equal(MouseInteractor.PrimaryCommandEnum.None, _interactor.PrimaryCommand);
 		}
 
@@ -338,34 +257,21 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationInteractor
 			AssertClose(new Vector3(500, 500, 8200), _viewport.CameraLocation);
 		}
 
-		#region The program's handlers
+		#region Recording handlers
 
 		public void OnStartAreaSelection(IInteractorCamera interactorCamera, Vector2 cursorStartPosition, Vector2 viewSize)
 		{
+			_calls.Add("area start " + cursorStartPosition);
 		}
 
 		public void OnAreaSelectionChanged(IInteractorCamera interactorCamera, Vector2 startPosition, Vector2 currentPosition, Vector2 viewSize, SelectorType selectorType)
 		{
+			_calls.Add("area " + startPosition + " " + currentPosition + " " + selectorType);
 		}
 
-		/// <summary>
-		/// Selects the objects wholly inside the planes through the rectangle's sides.
-		/// </summary>
 		public void OnAreaSelectionEnded(IInteractorCamera camera, Vector2 startPosition, Vector2 endPosition, Vector2 viewSize, SelectorType selectorType)
 		{
-			Vector3 a, b;
-			UnitVector3 direction;
-			camera.ConvertViewToWorld(ref startPosition, ref viewSize, out a, out direction);
-			camera.ConvertViewToWorld(ref endPosition, ref viewSize, out b, out direction);
-			var planes = new List<DynamicClippingPlane>();
-			foreach (var axis in new[] { camera.CameraRightVector, camera.CameraUpVector })
-			{
-				bool aLow = a.Dot(axis) < b.Dot(axis);
-				planes.Add(new DynamicClippingPlane(aLow ? b : a, axis));
-				planes.Add(new DynamicClippingPlane(aLow ? a : b, -axis));
-			}
-			foreach (var referenceObject in _view.ReferenceObjectPickOrthogonal(camera.CameraLocation, camera.CameraDirection, camera.CameraUpVector, true, camera.CameraViewScale, planes))
-				_selections.Add(Tuple.Create(referenceObject, selectorType));
+			_calls.Add("area ended " + startPosition + " " + endPosition + " " + selectorType);
 		}
 
 		public void OnDragStart(IInteractorCamera interactorCamera, Vector2 mousePosition, Vector2 viewSize)
@@ -381,77 +287,6 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationInteractor
 		public void OnDragEnd(IInteractorCamera interactorCamera, Vector2 mousePosition, Vector2 viewSize)
 		{
 			_calls.Add("end " + mousePosition);
-		}
-
-		public bool OnInquireCursor(IInteractorCamera interactorCamera, Vector2 mousePosition, Vector2 viewSize)
-		{
-			Vector3 position;
-			return interactorCamera.GeometryPick(mousePosition, viewSize, out position);
-		}
-
-		public void OnStart()
-		{
-			_calls.Add("markup start");
-		}
-
-		public void OnMarkingStart(IInteractorCamera interactorCamera, Vector2 mousePosition, Vector2 viewSize)
-		{
-			_stroke.Clear();
-			OnMarking(interactorCamera, mousePosition, viewSize);
-		}
-
-		public void OnMarking(IInteractorCamera interactorCamera, Vector2 mousePosition, Vector2 viewSize)
-		{
-			Vector3 position;
-			if (interactorCamera.GeometryPick(mousePosition, viewSize, out position))
-				_stroke.Add(position);
-		}
-
-		public void OnMarkingEnd(IInteractorCamera interactorCamera, Vector2 mousePosition, Vector2 viewSize)
-		{
-			var markup = new MarkupEntityGeneric(new PositionVector(_stroke[0].X, _stroke[0].Y, _stroke[0].Z));
-			markup.AddSegments3(_stroke.Skip(1).Select((point, index) => new Segment3(_stroke[index], point)).ToList());
-			_view.AttachMarkupEntity(MarkupEntityType.Freehand, markup);
-		}
-
-		public void OnEnd()
-		{
-			_calls.Add("markup end");
-		}
-
-		public void OnEraserStart(IInteractorCamera interactorCamera, Vector2 mousePosition, Vector2 viewSize)
-		{
-		}
-
-		/// <summary>
-		/// Erases the markup within 3 pixels of the cursor.
-		/// </summary>
-		public void OnEraserMove(IInteractorCamera camera, Vector2 mousePosition, Vector2 viewSize)
-		{
-			double distance;
-			var markup = _view.HitTestMarkupEntityOrthogonal(camera.CameraLocation, camera.CameraDirection, camera.CameraUpVector, mousePosition, viewSize, camera.CameraViewScale, out distance);
-			if (markup != null && distance <= 3)
-				_view.DetachMarkupEntity(MarkupEntityType.Freehand, markup);
-		}
-
-		public void OnEraserEnd(IInteractorCamera interactorCamera, Vector2 mousePosition, Vector2 viewSize)
-		{
-		}
-
-		public void OnRolloverHighlight(IInteractorCamera interactorCamera, Vector2 cursorPosition, Vector2 viewSize, System.Windows.Input.ModifierKeys modifierKeys)
-		{
-			_calls.Add("hover " + cursorPosition);
-		}
-
-		public void OnPickActivated(IInteractorCamera interactorCamera, Vector2 cursorPosition, Vector2 viewSize)
-		{
-		}
-
-		public void OnPickEnded(IInteractorCamera interactorCamera, Vector2 cursorPosition, Vector2 viewSize)
-		{
-			Vector3 position;
-			if (interactorCamera.GeometryPick(cursorPosition, viewSize, out position))
-				_calls.Add("pick " + position);
 		}
 
 		#endregion
