@@ -10,6 +10,11 @@ using Tekla.ArrowheadOnline.Client;
 using Tenduke.Client.Client;
 using Xunit;
 
+// The program uses WinForms, GDI+ and the engine stand-in from one thread; under Mono, test classes run
+// side by side crash the test host now and then (GDI+ text measuring through pango is not thread-safe),
+// so the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tekla.Reviewer.Tests
 {
     /// <summary>
