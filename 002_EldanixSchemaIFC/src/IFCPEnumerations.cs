@@ -236,7 +236,7 @@ namespace Eldanix.Schema.IFC
 		TWOSPEED = 4,
 		DISCHARGEDAMPER = 5,
 		OTHER = -1,
-		NOTKNOWN = 2,
+		NOTKNOWN = -2,
 		UNSET = 0,
 	};
 
@@ -274,7 +274,7 @@ namespace Eldanix.Schema.IFC
 		BELTDRIVE = 2,
 		COUPLING = 3,
 		OTHER = -1,
-		NOTKNOWN = 2,
+		NOTKNOWN = -2,
 		UNSET = 0,
 	};
 
@@ -640,7 +640,7 @@ namespace Eldanix.Schema.IFC
 	{
 		Fog = 1,
 		StraightStream = 2,
-		Other = 2,
+		Other = -2,
 		NotKnown = -1,
 		Unset = 0,
 	};
@@ -1058,7 +1058,7 @@ namespace Eldanix.Schema.IFC
 	{
 		Proportional = 1,
 		ProportionalIntegral = 2,
-		ProportionalIntegralDerivative = 2,
+		ProportionalIntegralDerivative = 3,
 		Other = -1,
 		NotKnown = -2,
 		Unset = 0,
@@ -1379,7 +1379,7 @@ namespace Eldanix.Schema.IFC
 		RecessedPendant = 5,
 		Sidewall = 6,
 		Upright = 7,
-		Other = 2,
+		Other = -2,
 		NotKnown = -1,
 		Unset = 0,
 	};
@@ -1459,10 +1459,10 @@ namespace Eldanix.Schema.IFC
 
 	public enum PEnum_SwitchFunctionType
 	{
-		OnOffSwitch = 0,
+		OnOffSwitch = 3,
 		IntermediateSwitch = 1,
 		DoubleThrowSwitch = 2,
-		Other = 1,
+		Other = -2,
 		NotKnown = -1,
 		Unset = 0,
 	};
