@@ -9,7 +9,7 @@ namespace Eldanix.Schema.IFC
       PERPENDICULAR = 2,
       ADJUSTABLE = 3,
       OTHER = -1,
-      NOTKNOWN = -1,
+      NOTKNOWN = -2,
       UNSET = 0
    }
 }
