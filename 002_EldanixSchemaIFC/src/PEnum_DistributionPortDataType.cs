@@ -9,7 +9,7 @@ namespace Eldanix.Schema.IFC
       DSUB = 2,
       INFRARED = 3,
       RJ = 4,
-      RADIO = 4,
+      RADIO = 6,
       USB = 5
    }
 }
