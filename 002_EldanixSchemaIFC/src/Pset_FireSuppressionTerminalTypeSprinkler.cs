@@ -15,7 +15,7 @@ public interface Pset_FireSuppressionTerminalTypeSprinkler {
   /// Every member here is get-only, so code holding this contract can read sprinkler data but
   /// cannot assign it.
   /// </summary>
-  PEnum_StarterType SprinklerType { get; }
+  PEnum_SprinklerType SprinklerType { get; }
   PEnum_SprinklerActivation SprinklerActivation { get; }
   PEnum_SprinklerResponse SprinklerResponse { get; }
   IfcThermodynamicTemperatureMeasure ActivationTemperature { get; }
