@@ -75,7 +75,15 @@ namespace Tekla.Reviewer.BSVersionConversion
             }
             // The backup must exist before the first converter starts, since a cancel restores
             // from it.
-            CopyDirectory(_projectPath, Path.Combine(_backupPath, project.ShortIdentifier));
+            try
+            {
+                CopyDirectory(_projectPath, Path.Combine(_backupPath, project.ShortIdentifier));
+            }
+            catch
+            {
+                Clear();
+                throw;
+            }
             // Throws if the list is empty; GetConverters always adds at least one converter.
             ConvertVersion(project, _versionConvertersList[0],
                 string.Format(_conversionDialogText, _versionConvertersList[0].VersionText,
@@ -151,8 +159,8 @@ namespace Tekla.Reviewer.BSVersionConversion
         }    
 
         /// <summary>
-        /// Existing files in the target are overwritten. Any exception is only logged, so a failed
-        /// copy leaves a partial tree and the caller is not told.
+        /// Existing files in the target are overwritten. Any exception is logged and rethrown, so a
+        /// failed copy leaves a partial tree and the caller is told.
         /// </summary>
         private static void CopyRecursively(DirectoryInfo sourceDirectory, DirectoryInfo targetDirectory)
         {
@@ -173,6 +181,7 @@ namespace Tekla.Reviewer.BSVersionConversion
             catch (Exception e)
             {
                 DebugOutput.WriteLine("ConversionManager", e.Message);
+                throw;
             }
         }
         #endregion

@@ -271,6 +271,33 @@ namespace Tekla.Reviewer.Tests.Reviewer
         }
 
         [Fact]
+        public void An_older_project_whose_backup_cannot_be_copied_is_not_converted()
+        {
+            var container = Compose();
+            var projectManagement = container.GetExportedValue<ProjectManagement>();
+            var project = projectManagement.Import(WriteProject(Cube));
+            project.SchemaVersion = 1;
+            // A file stands where the conversion's backup folder goes.
+            var backup = Path.Combine(Primitive.DefaultRootFolder, "projectsV1", project.ShortIdentifier);
+            Directory.CreateDirectory(Path.GetDirectoryName(backup));
+            File.WriteAllText(backup, "");
+            try
+            {
+                projectManagement.Open(project);
+            }
+            finally
+            {
+                File.Delete(backup);
+            }
+
+            container.GetExportedValue<ProjectLoadImportErrors>().ShowAllProjectErrorsAndClear();
+            var shown = Assert.Single(Shown(container));
+            Assert.StartsWith(project.DirectoryPath + ": ", shown);
+            Assert.Contains(backup, shown);
+            Assert.Equal(1, project.SchemaVersion);
+        }
+
+        [Fact]
         public void The_licence_is_valid_during_the_evaluation_and_not_after_it()
         {
             for (int startUp = 1; startUp <= EvaluationStatus.AllowedStartUps + 1; startUp++)

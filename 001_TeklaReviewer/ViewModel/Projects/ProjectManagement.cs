@@ -88,13 +88,21 @@ namespace Tekla.Reviewer.ViewModel.Projects
 
 		/// <summary>
 		/// Shows the project in the first viewport: a project of an older schema is converted first and
-		/// loaded when the conversion completes.
+		/// loaded when the conversion completes. A conversion that fails, as when its backup can't be
+		/// copied, is kept as an error.
 		/// </summary>
 		public void Open(Project project)
 		{
 			if (project.SchemaVersion < Primitive.CurrentSchemaVersion)
 			{
-				_conversionManager.ConvertProject(project);
+				try
+				{
+					_conversionManager.ConvertProject(project);
+				}
+				catch (Exception exception)
+				{
+					_projectLoadImportErrors.Add(project.DirectoryPath, exception.Message);
+				}
 				return;
 			}
 
