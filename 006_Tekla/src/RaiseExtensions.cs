@@ -171,10 +171,10 @@ namespace Tekla
       object sender,
       string propertyName)
     {
-      // A null name makes GetOrAdd throw ArgumentNullException, but only when there are
-      // subscribers.
+      // A null name is not cached, since the dictionary rejects null keys; it gets a fresh
+      // instance instead.
       if (eventHandler != null)
-        eventHandler(sender, propertyChangedEventArgs.GetOrAdd(
+        eventHandler(sender, propertyName == null ? new PropertyChangedEventArgs(null) : propertyChangedEventArgs.GetOrAdd(
           propertyName, key => new PropertyChangedEventArgs(key)));
     }
   }
