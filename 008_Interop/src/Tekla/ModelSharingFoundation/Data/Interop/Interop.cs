@@ -263,10 +263,11 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                 ForeignObjectImport.AttributeCursor* pUnmanaged = m_pAttributeCursor;
                 Module1.AdvanceAttributeCursor(pUnmanaged);
                 Module1.delete(pUnmanaged);
+                m_pAttributeCursor = null;
             }
 
             // Same allocate-then-find sequence as the constructor. If FindAttribute throws, the
-            // old pointer has already been freed but not cleared.
+            // old pointer has already been freed and cleared.
             ForeignObjectImport.AttributeCursor* pNewCursor = (ForeignObjectImport.AttributeCursor*)Module1.@new(4u);
             bool constructed = false;
             ForeignObjectImport.AttributeCursor* pAttributeCursor;
