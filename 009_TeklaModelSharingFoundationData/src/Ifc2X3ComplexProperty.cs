@@ -62,7 +62,7 @@ namespace Tekla.ModelSharingFoundation.Data
         public bool Equals(Ifc2X3ComplexProperty other)
         {
             return (_name.Equals(other._name) && 
-                    _description.Equals(other._description) &&
+                    string.Equals(_description, other._description) &&
                     _propertyCollection.Equals(other._propertyCollection));
         }
 
@@ -72,7 +72,7 @@ namespace Tekla.ModelSharingFoundation.Data
             // The hash uses the same three members that Equals compares, so instances equal by
             // Equals hash alike as long as those members' own hashes are consistent.
             return (_name.GetHashCode() ^
-                    _description.GetHashCode() ^
+                    (_description == null ? 0 : _description.GetHashCode()) ^
                     _propertyCollection.GetHashCode());
         }
 
