@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Tekla.ModelSharingFoundation.Data
 {
@@ -74,20 +75,22 @@ namespace Tekla.ModelSharingFoundation.Data
                     _direction.Equals(other._direction) &&
                     _sense.Equals(other._sense) &&
                     _offsetFromReferenceLine.Equals(other._offsetFromReferenceLine) &&
-                    _materialLayers.Equals(other._materialLayers));
+                    (_materialLayers == other._materialLayers ||
+                     (_materialLayers != null && other._materialLayers != null &&
+                      _materialLayers.SequenceEqual(other._materialLayers))));
         }
 
         /// <summary>Returns the hashcode for this instance.</summary>
         public override int GetHashCode()
         {
-            // The hash combines the same five members that Equals compares. Instances that are
-            // equal by Equals therefore hash alike, as long as each member's own Equals and
-            // GetHashCode agree.
+            // The hash combines the same five members that Equals compares, the layers by their
+            // count. Instances that are equal by Equals therefore hash alike, as long as each
+            // member's own Equals and GetHashCode agree.
             return (_layerSetName.GetHashCode() ^
                     _direction.GetHashCode() ^
                     _sense.GetHashCode() ^
                     _offsetFromReferenceLine.GetHashCode() ^
-                    _materialLayers.GetHashCode());
+                    _materialLayers.Count().GetHashCode());
         }
 
         /// <summary>Evaluates equality with other object.</summary>
