@@ -69,7 +69,7 @@ namespace Tekla.ModelSharingFoundation.Data
             // The name and description comparisons are ordinal and case-sensitive.
             return this._propertySetValue.Equals(other._propertySetValue) &&
                 this._name.Equals(other._name) && 
-                this._description.Equals(other._description) &&
+                String.Equals(this._description, other._description) &&
                 this._propertyCollection.Equals(other._propertyCollection);
         }
 
@@ -80,7 +80,7 @@ namespace Tekla.ModelSharingFoundation.Data
             // XOR of the four field hashes, matching the fields that Equals compares.
             int result = this._propertySetValue.GetHashCode();
             result ^= this._name.GetHashCode();
-            result ^= this._description.GetHashCode();
+            result ^= this._description == null ? 0 : this._description.GetHashCode();
             result ^= this._propertyCollection.GetHashCode();
             return result;
         }
