@@ -5,8 +5,8 @@ using System.Collections.Generic;
 namespace Tekla.ModelSharingFoundation.Data
 {
 	/// <summary>
-	/// Equality ignores order but not multiplicity in a strict sense: [a,a,b] equals [a,b,b]
-	/// because only counts and membership are compared.
+	/// Equality ignores order but respects multiplicity: [a,a,b] does not equal [a,b,b]
+	/// because each item is matched once against the other collection.
 	/// </summary>
 	public sealed class Ifc2X3PropertyCollection : IEnumerable<object>, IEquatable<Ifc2X3PropertyCollection>
 	{
@@ -37,10 +37,12 @@ namespace Tekla.ModelSharingFoundation.Data
 				return false;
 			}
 
+			var remaining = new List<object>(other._properties);
+
 			foreach (object property in _properties)
 			{
 				// Each lookup is linear, so comparing two collections costs O(n²).
-				if (!other._properties.Contains(property))
+				if (!remaining.Remove(property))
 				{
 					return false;
 				}
