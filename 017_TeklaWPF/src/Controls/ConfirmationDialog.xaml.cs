@@ -188,6 +188,8 @@ namespace Tekla.WPF.Controls
 				ResizeMode = ResizeMode.NoResize
 			};
 
+			_result = ConfirmationDialogResults.Cancel;
+
 			// Blocks until a button handler or the title bar closes the window.
 			_window.ShowDialog();
 			
