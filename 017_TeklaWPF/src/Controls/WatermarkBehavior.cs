@@ -80,32 +80,33 @@ namespace Tekla.WPF.Controls
 			// Update the Adorner's visibility based on events that change its visibility.
 			var isFocusedDescriptor = DependencyPropertyDescriptor.FromProperty( UIElement.IsFocusedProperty, typeof( FrameworkElement ) );
 			if ( isFocusedDescriptor != null )
-				isFocusedDescriptor.AddValueChanged( _control, ( sender, args ) => UpdateAdorner() );
+				isFocusedDescriptor.AddValueChanged( _control, OnWatermarkStateChanged );
 			var isKeyboardFocusedDescriptor = DependencyPropertyDescriptor.FromProperty( UIElement.IsKeyboardFocusedProperty, typeof( FrameworkElement ) );
 			if ( isKeyboardFocusedDescriptor != null )
-				isKeyboardFocusedDescriptor.AddValueChanged( _control, ( sender, args ) => UpdateAdorner() );
+				isKeyboardFocusedDescriptor.AddValueChanged( _control, OnWatermarkStateChanged );
 			var isKeyboardFocusWithinDescriptor = DependencyPropertyDescriptor.FromProperty( UIElement.IsKeyboardFocusWithinProperty, typeof( FrameworkElement ) );
 			if ( isKeyboardFocusWithinDescriptor != null )
-				isKeyboardFocusWithinDescriptor.AddValueChanged( _control, ( sender, args ) => UpdateAdorner() );
+				isKeyboardFocusWithinDescriptor.AddValueChanged( _control, OnWatermarkStateChanged );
 
 			var textDescriptor = DependencyPropertyDescriptor.FromProperty( ComboBox.TextProperty, typeof( ComboBox ) );
 			if ( textDescriptor != null )
-				textDescriptor.AddValueChanged( _control ,( sender, args ) => UpdateAdorner() );
+				textDescriptor.AddValueChanged( _control , OnWatermarkStateChanged );
 			var selectedIndexDescriptor = DependencyPropertyDescriptor.FromProperty( Selector.SelectedIndexProperty, typeof( ComboBox ) );
 			if ( selectedIndexDescriptor != null )
-				selectedIndexDescriptor.AddValueChanged( _control , ( sender, args ) => UpdateAdorner() );
+				selectedIndexDescriptor.AddValueChanged( _control , OnWatermarkStateChanged );
 			var selectedItemDescriptor = DependencyPropertyDescriptor.FromProperty( Selector.SelectedItemProperty, typeof( ComboBox ) );
 			if ( selectedItemDescriptor != null )
-				selectedItemDescriptor.AddValueChanged( _control , ( sender , args ) => UpdateAdorner() );
+				selectedItemDescriptor.AddValueChanged( _control , OnWatermarkStateChanged );
 			// HasText flips only when emptiness changes, so typing more characters does not
 			// refresh the adorner.
 			var hasTextDescriptor = DependencyPropertyDescriptor.FromProperty( HasTextProperty, typeof( TextBoxBase ) );
 			if ( hasTextDescriptor != null )
-				hasTextDescriptor.AddValueChanged( _control, ( sender, args ) => UpdateAdorner() );
+				hasTextDescriptor.AddValueChanged( _control, OnWatermarkStateChanged );
 
 			// Listen out for TextBox-specific events.
 			_control.DragEnter += OnTextBoxDragEnter;
 			_control.DragLeave += OnTextBoxDragLeave;
+			_control.Unloaded += OnControlUnloaded;
 
 			TextBoxBase textBox = _control as TextBoxBase;
 			if ( textBox != null )
@@ -122,7 +123,7 @@ namespace Tekla.WPF.Controls
 				itemsControl.ItemContainerGenerator.ItemsChanged += ItemsChanged;
 				// Keyed by the generator because ItemsChanged is raised by the generator, not by
 				// the control.
-				ItemsControls.Add( itemsControl.ItemContainerGenerator, itemsControl );
+				ItemsControls[ itemsControl.ItemContainerGenerator ] = itemsControl;
 
 				// Listen to when ItemsSource is set to update adorned control.
 				var dpd = DependencyPropertyDescriptor.FromProperty( ItemsControl.ItemsSourceProperty, itemsControl.GetType() );
@@ -143,9 +144,9 @@ namespace Tekla.WPF.Controls
 			if ( comboBox != null )
 				return string.IsNullOrEmpty( comboBox.Text ) && comboBox.SelectedIndex == -1 && comboBox.SelectedItem == null;
 
-			var text = c as TextBoxBase;
+			var text = c as TextBox;
 			if ( text != null )
-				return String.IsNullOrEmpty( ( ( TextBox ) c ).Text );
+				return String.IsNullOrEmpty( text.Text );
 
 			ItemsControl items = c as ItemsControl;
 			if ( items != null )
@@ -176,6 +177,46 @@ namespace Tekla.WPF.Controls
 			Control control = ( Control ) sender;
 			var behavior = new WatermarkBehavior( control );
 			behavior.Init();
+		}
+
+		private void OnWatermarkStateChanged( object sender, EventArgs e )
+		{
+			UpdateAdorner();
+		}
+
+		private void RemoveValueChanged( DependencyProperty property, Type targetType )
+		{
+			var descriptor = DependencyPropertyDescriptor.FromProperty( property, targetType );
+			if ( descriptor != null )
+				descriptor.RemoveValueChanged( _control, OnWatermarkStateChanged );
+		}
+
+		private void OnControlUnloaded( object sender, RoutedEventArgs e )
+		{
+			_control.Unloaded -= OnControlUnloaded;
+			RemoveValueChanged( UIElement.IsFocusedProperty, typeof( FrameworkElement ) );
+			RemoveValueChanged( UIElement.IsKeyboardFocusedProperty, typeof( FrameworkElement ) );
+			RemoveValueChanged( UIElement.IsKeyboardFocusWithinProperty, typeof( FrameworkElement ) );
+			RemoveValueChanged( ComboBox.TextProperty, typeof( ComboBox ) );
+			RemoveValueChanged( Selector.SelectedIndexProperty, typeof( ComboBox ) );
+			RemoveValueChanged( Selector.SelectedItemProperty, typeof( ComboBox ) );
+			RemoveValueChanged( HasTextProperty, typeof( TextBoxBase ) );
+			_control.DragEnter -= OnTextBoxDragEnter;
+			_control.DragLeave -= OnTextBoxDragLeave;
+			TextBoxBase textBox = _control as TextBoxBase;
+			if ( textBox != null )
+				textBox.TextChanged -= OnTextBoxTextChanged;
+			ItemsControl itemsControl = _control as ItemsControl;
+			if ( itemsControl != null && !( itemsControl is ComboBox ) )
+			{
+				itemsControl.ItemContainerGenerator.ItemsChanged -= ItemsChanged;
+				ItemsControls.Remove( itemsControl.ItemContainerGenerator );
+				var dpd = DependencyPropertyDescriptor.FromProperty( ItemsControl.ItemsSourceProperty, itemsControl.GetType() );
+				dpd.RemoveValueChanged( itemsControl, ItemsSourceChanged );
+			}
+			// Rebuilds the behavior when the control is loaded again.
+			_control.Loaded -= OnControlLoaded;
+			_control.Loaded += OnControlLoaded;
 		}
 
 		private void OnTextBoxDragLeave( object sender, DragEventArgs e )
