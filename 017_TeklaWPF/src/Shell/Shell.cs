@@ -62,11 +62,12 @@ namespace Tekla.WPF.Shell
 		{
 			var shellInfo = new NativeMethods.ShellFileInfo();
 
-			// The shell answers from the extension alone, since no attributes are passed. A zero
+			// The shell answers from the extension alone, since UseFileAttributes is passed. A zero
 			// return means no description, which gives an empty string.
 			if (NativeMethods.SHGetFileInfo(fileExtension,
 					(NativeMethods.FileAttributes) 0, ref shellInfo,
-					NativeMethods.ShellFileInfo.Size, NativeMethods.FileInfoFlags.TypeName) == new IntPtr())
+					NativeMethods.ShellFileInfo.Size, NativeMethods.FileInfoFlags.TypeName |
+					NativeMethods.FileInfoFlags.UseFileAttributes) == new IntPtr())
 			{
 				return string.Empty;
 			}
@@ -202,7 +203,7 @@ namespace Tekla.WPF.Shell
 				return Icon.ExtractAssociatedIcon(path);
 			}
 
-			return Icon.FromHandle(shellInfo.IconHandle);
+			return TakeIcon(shellInfo.IconHandle);
 		}
 
 		private static BitmapSource GetFromCache(this Dictionary<string, BitmapSource> cache, string path, Func<string, BitmapSource> create)
@@ -304,10 +305,24 @@ namespace Tekla.WPF.Shell
 					NativeMethods.FileInfoFlags.UseFileAttributes) != new IntPtr() &&
 					imageList.GetIcon(shellInfo.IconIndex, 1, out hIcon) == 0)
 			{
-				return Icon.FromHandle(hIcon);
+				return TakeIcon(hIcon);
 			}
 
 			return Icon.ExtractAssociatedIcon(path);
+		}
+
+		/// <summary>
+		/// An icon made from a handle doesn't own it: the icon returned owns a copy, and the handle is
+		/// destroyed.
+		/// </summary>
+		private static Icon TakeIcon(IntPtr hIcon)
+		{
+			using (Icon icon = Icon.FromHandle(hIcon))
+			{
+				Icon copy = (Icon) icon.Clone();
+				NativeMethods.DestroyIcon(hIcon);
+				return copy;
+			}
 		}
 
 		/// <summary>
