@@ -31,14 +31,14 @@ namespace Tekla.ModelSharingFoundation.Data
 		}
 
 		/// <summary>
-		/// Null name, description or value on this side, or a null other, throws rather than
-		/// comparing unequal.
+		/// A null name or value on this side, or a null other, throws rather than comparing unequal;
+		/// the optional description may be null.
 		/// </summary>
 		public bool Equals(Ifc2X3PropertySingleValue other)
 		{
 			return
 				_name.Equals(other._name) &&
-				_description.Equals(other._description) &&
+				string.Equals(_description, other._description) &&
 				_value.Equals(other._value);
 		}
 
@@ -48,7 +48,7 @@ namespace Tekla.ModelSharingFoundation.Data
 			// allowed since Equals still separates them.
 			return
 				_name.GetHashCode() ^
-				_description.GetHashCode() ^
+				(_description == null ? 0 : _description.GetHashCode()) ^
 				_value.GetHashCode();
 		}
 
