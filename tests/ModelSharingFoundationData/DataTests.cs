@@ -32,6 +32,21 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationData
         }
 
         [Fact]
+        public void PropertySetsWithoutDescriptionsCompareByValueAndByRepeatCounts()
+        {
+            var guid = Guid.NewGuid();
+            Func<object[], Ifc2X3PropertySet> set = properties => new Ifc2X3PropertySet(guid, "Pset_Beam", null, properties);
+            Func<string, Ifc2X3ComplexProperty> joint = size => new Ifc2X3ComplexProperty("J", null, "Joint", new object[] { new Ifc2X3PropertySingleValue("Size", null, size) });
+            var twice20 = set(new object[] { joint("20"), joint("20"), joint("30") });
+            var again = set(new object[] { joint("30"), joint("20"), joint("20") });
+
+            Assert.True(twice20.Equals(again));
+            Assert.Equal(twice20.GetHashCode(), again.GetHashCode());
+            // The same items, other repeat counts.
+            Assert.False(twice20.Equals(set(new object[] { joint("20"), joint("30"), joint("30") })));
+        }
+
+        [Fact]
         public void MarkupEntitiesHandOutIdsAcrossSegmentsAndTexts()
         {
             var markup = new MarkupEntityMultiMaterial(null);
