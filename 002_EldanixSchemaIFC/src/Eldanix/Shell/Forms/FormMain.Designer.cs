@@ -5,7 +5,7 @@ namespace Eldanix.Shell.Forms
 {
     partial class FormMain
     {
-        private System.ComponentModel.IContainer ej3twLgP48 = null;
+        private System.ComponentModel.IContainer components = null;
         private RibbonControl ribbonControl;
         private RibbonTabItem ribbonTabHome;
         private RibbonPanel ribbonPanelHome;
@@ -22,7 +22,7 @@ namespace Eldanix.Shell.Forms
 
         private void InitializeComponent()
         {
-            this.ej3twLgP48 = new System.ComponentModel.Container();
+            this.components = new System.ComponentModel.Container();
             this.ribbonControl = new RibbonControl();
             this.ribbonTabHome = new RibbonTabItem();
             this.ribbonPanelHome = new RibbonPanel();

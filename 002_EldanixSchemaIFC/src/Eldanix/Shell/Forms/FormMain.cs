@@ -8,7 +8,7 @@ namespace Eldanix.Shell.Forms
         protected override void Dispose(bool disposing)
         {
             // Dispose managed members only when disposing, never during finalization.
-            if (disposing && ej3twLgP48 != null) ej3twLgP48.Dispose();
+            if (disposing && components != null) components.Dispose();
             base.Dispose(disposing);
         }
     }
