@@ -12,8 +12,8 @@ namespace Eldanix.Schema.IFC
 		{
 		}
 
-		public IfcClosedShell(IfcFace[] a)
-			: base(a)
+		public IfcClosedShell(IfcFace[] cfsFaces)
+			: base(cfsFaces)
 		{
 		}
 	}

@@ -4,16 +4,16 @@ namespace Eldanix.Schema.IFC
 	[System.ComponentModel.DisplayName("Face Outer Bound")]
 	public class IfcFaceOuterBound : IfcFaceBound
 	{
-		public IfcFaceOuterBound(IfcLoop a, bool b)
-			: base(a, b)
+		public IfcFaceOuterBound(IfcLoop bound, bool orientation)
+			: base(bound, orientation)
 		{
 		}
 
 		/// <summary>
 		/// Omitting the flag passes true to the base constructor.
 		/// </summary>
-		public IfcFaceOuterBound(IfcLoop a)
-			: base(a, true)
+		public IfcFaceOuterBound(IfcLoop bound)
+			: base(bound, true)
 		{
 		}
 	} // class
