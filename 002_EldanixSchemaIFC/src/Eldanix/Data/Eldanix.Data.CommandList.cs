@@ -10,10 +10,10 @@ namespace Eldanix.Data {
         /// <summary>
         /// Passes null as the victim when the change to the list has none.
         /// </summary>
-        public CommandList( SEntity aHost, FieldInfo aField, object bNew ) : base( aHost, aField, bNew, null ) {
+        public CommandList( SEntity host, FieldInfo field, object newValue ) : base( host, field, newValue, null ) {
         }
 
-        public CommandList( SEntity aHost, FieldInfo aField, object bNew, object cVictim ) : base( aHost, aField, bNew, cVictim ) {
+        public CommandList( SEntity host, FieldInfo field, object newValue, object victim ) : base( host, field, newValue, victim ) {
         }
         #endregion
     } //CommandList

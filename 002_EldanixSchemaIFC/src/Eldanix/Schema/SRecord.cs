@@ -100,11 +100,11 @@ namespace Eldanix.Data {
       protected readonly object New;
       protected readonly object Victim;
 
-      protected CommandChange( SEntity aHost, FieldInfo aField, object bNew, object cVictim ) {
-         Host = aHost;
-         Field = aField;
-         New = bNew;
-         Victim = cVictim;
+      protected CommandChange( SEntity host, FieldInfo field, object newValue, object victim ) {
+         Host = host;
+         Field = field;
+         New = newValue;
+         Victim = victim;
       }
    }
 
