@@ -24,7 +24,7 @@ namespace Eldanix.Schema.IFC
     public class IfcDraughtingPreDefinedCurveFont : IfcPreDefinedCurveFont // ENTITY
     {
 
-        public IfcDraughtingPreDefinedCurveFont( string a ) : base(@a)
+        public IfcDraughtingPreDefinedCurveFont( string name ) : base(name)
         {
         }
     }
