@@ -40,10 +40,10 @@ IfcCostControl()
 /// subclasses use this form or the parameterless one.
 /// </summary>
 public
-IfcCostControl  ( IfcGloballyUniqueId   a ,	IfcLabel? name ,
+IfcCostControl  ( IfcGloballyUniqueId   globalId ,	IfcLabel? name ,
 		          IfcText? desc , IfcLabel? type , 
                   IfcIdentifier? id )
-	: base(a, name, desc, type,id)
+	: base(globalId, name, desc, type,id)
 
 {
 }

@@ -46,12 +46,12 @@ IfcScopeControl(IfcLabel? name):
 /// </summary>
 public
 IfcScopeControl
-        ( IfcGloballyUniqueId    a ,
+        ( IfcGloballyUniqueId    globalId ,
           IfcLabel?     name ,
           IfcText?      desc ,
           IfcLabel?     type , 
           IfcIdentifier? identification )
-	: base(a, name, desc, type, identification)
+	: base(globalId, name, desc, type, identification)
 
 {
 }
