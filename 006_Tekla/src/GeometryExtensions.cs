@@ -135,10 +135,10 @@ namespace Tekla
         /// </summary>
         public static Vector3 ClosestPoint(this Segment3 segment3, Segment3 other)
         {
-            Vector3 a;
-            Vector3 b;
-            segment3.ClosestPoints(other, out a, out b);
-            return a;
+            Vector3 pointThis;
+            Vector3 pointOther;
+            segment3.ClosestPoints(other, out pointThis, out pointOther);
+            return pointThis;
         }
 
         /// <summary>
@@ -165,8 +165,8 @@ namespace Tekla
             // 1·4 - 2² = 0.
             double f = (a*c) - (b*b);
 
-            var s = f;
-            var t = f;
+            var sDenominator = f;
+            var tDenominator = f;
 
             // We first compute the line-to-line distance, pretending that both segment's are infinite
             double sNumerator;
@@ -176,9 +176,9 @@ namespace Tekla
             if (f < double.Epsilon)
             {
                 sNumerator = 0.0;
-                s = 1.0;
+                sDenominator = 1.0;
                 tNumerator = e;
-                t = c;
+                tDenominator = c;
             }
             else
             {
@@ -190,17 +190,17 @@ namespace Tekla
                 {
                     sNumerator = 0.0;
                     tNumerator = e;
-                    t = c;
+                    tDenominator = c;
                 }
                 else
                 {
                     // Above the denominator means s past 1; s is clamped to the end, adding b to e
                     // for that end.
-                    if (sNumerator > s)
+                    if (sNumerator > sDenominator)
                     {
-                        sNumerator = s;
+                        sNumerator = sDenominator;
                         tNumerator = e + b;
-                        t = c;
+                        tDenominator = c;
                     }
                 }
             }
@@ -219,20 +219,20 @@ namespace Tekla
                 {
                     if ((-d) > a)
                     {
-                        sNumerator = s;
+                        sNumerator = sDenominator;
                     }
                     else
                     {
                         sNumerator = -d;
-                        s = a;
+                        sDenominator = a;
                     }
                 }
             }
             else
             {
-                if (tNumerator > t)
+                if (tNumerator > tDenominator)
                 {
-                    tNumerator = t;
+                    tNumerator = tDenominator;
                     if ((-d + b) < 0.0)
                     {
                         sNumerator = 0;
@@ -241,20 +241,20 @@ namespace Tekla
                     {
                         if ((-d + b) > a)
                         {
-                            sNumerator = s;
+                            sNumerator = sDenominator;
                         }
                         else
                         {
                             sNumerator = -d + b;
-                            s = a;
+                            sDenominator = a;
                         }
                     }
                 }
             }
 
             // finally do the division to get sc and tc
-            double sc = Math.Abs(sNumerator) < double.Epsilon ? 0.0 : sNumerator/s;
-            double tc = Math.Abs(tNumerator) < double.Epsilon ? 0.0 : tNumerator/t;
+            double sc = Math.Abs(sNumerator) < double.Epsilon ? 0.0 : sNumerator/sDenominator;
+            double tc = Math.Abs(tNumerator) < double.Epsilon ? 0.0 : tNumerator/tDenominator;
 
             // get the difference of the two closest points
             Vector3 cvThis = sc*directionThis;
