@@ -95,9 +95,9 @@ namespace Tekla.Search
             {
                 // Removal scans every word bucket because the words of the item are not
                 // recomputed; emptied buckets stay as keys and still show in Words.
-                foreach (HashSet<T> words in this.wordToItems.Values)
+                foreach (HashSet<T> itemsOfWord in this.wordToItems.Values)
                 {
-                    words.Remove(item);
+                    itemsOfWord.Remove(item);
                 }
 
                 return true;
