@@ -297,9 +297,9 @@ namespace Tekla.WPF
 				{
 					case NotifyCollectionChangedAction.Remove:
 					case NotifyCollectionChangedAction.Replace:
-						foreach (var addedItem in e.OldItems)
+						foreach (var removedItem in e.OldItems)
 						{
-							itemRemoved(addedItem);
+							itemRemoved(removedItem);
 						}
 						break;
 				}
