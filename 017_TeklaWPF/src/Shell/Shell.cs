@@ -235,11 +235,11 @@ namespace Tekla.WPF.Shell
 
 			// The key includes the size, for example ".txt+256", so different sizes do not
 			// collide.
-			string extension = string.Format("{0}+{1}", Path.GetExtension(path), size);
+			string key = string.Format("{0}+{1}", Path.GetExtension(path), size);
 			BitmapSource iconImage;
-			if (!cache.TryGetValue(extension, out iconImage))
+			if (!cache.TryGetValue(key, out iconImage))
 			{
-				cache.Add(extension, iconImage = create(path, size));
+				cache.Add(key, iconImage = create(path, size));
 			}
 
 			return iconImage;
@@ -333,10 +333,10 @@ namespace Tekla.WPF.Shell
 		{
 			// The popup child has no presentation source until the popup is open, and then nothing
 			// is focused.
-			var idPopup = (HwndSource) PresentationSource.FromVisual(popup.Child);
-			if (idPopup != null)
+			var popupSource = (HwndSource) PresentationSource.FromVisual(popup.Child);
+			if (popupSource != null)
 			{
-				IntPtr hwndPopup = idPopup.Handle;
+				IntPtr hwndPopup = popupSource.Handle;
 				NativeMethods.SetForegroundWindow(hwndPopup);
 			}
 		}
