@@ -36,12 +36,12 @@ namespace Tekla.WPF.Controls
 			edge1.Freeze();
 			var edge2 = new LineSegment( new Point( 0, 5 ), false );
 			edge2.Freeze();
-			var seg1 = new PathFigure() { StartPoint = new Point( 5, 0 ) };
-			seg1.Segments.Add( edge1 );
-			seg1.Segments.Add( edge2 );
-			seg1.Freeze();
+			var figure = new PathFigure() { StartPoint = new Point( 5, 0 ) };
+			figure.Segments.Add( edge1 );
+			figure.Segments.Add( edge2 );
+			figure.Freeze();
 			triangle = new PathGeometry();
-			triangle.Figures.Add( seg1 );
+			triangle.Figures.Add( figure );
 			triangle.Freeze();
 		}
 
