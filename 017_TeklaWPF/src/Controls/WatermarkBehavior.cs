@@ -144,13 +144,13 @@ namespace Tekla.WPF.Controls
 			if ( comboBox != null )
 				return string.IsNullOrEmpty( comboBox.Text ) && comboBox.SelectedIndex == -1 && comboBox.SelectedItem == null;
 
-			var text = c as TextBox;
-			if ( text != null )
-				return String.IsNullOrEmpty( text.Text );
+			var textBox = c as TextBox;
+			if ( textBox != null )
+				return String.IsNullOrEmpty( textBox.Text );
 
-			ItemsControl items = c as ItemsControl;
-			if ( items != null )
-				return items.Items.Count == 0;
+			ItemsControl itemsControl = c as ItemsControl;
+			if ( itemsControl != null )
+				return itemsControl.Items.Count == 0;
 
 			// Other control types never show the watermark.
 			return false;
