@@ -42,7 +42,7 @@ namespace Tekla.WPF.Controls
 
 		public object MessageText
 		{
-			get { return (object)this.GetValue(MessageTextProperty); }
+			get { return this.GetValue(MessageTextProperty); }
 			set { this.SetValue(MessageTextProperty, value); }
 		}
 
