@@ -336,8 +336,7 @@ namespace Tekla.WPF.Shell
 			var popupSource = (HwndSource) PresentationSource.FromVisual(popup.Child);
 			if (popupSource != null)
 			{
-				IntPtr hwndPopup = popupSource.Handle;
-				NativeMethods.SetForegroundWindow(hwndPopup);
+				NativeMethods.SetForegroundWindow(popupSource.Handle);
 			}
 		}
 	}
