@@ -412,39 +412,39 @@ namespace Tekla.ModelSharingFoundation.Data
         /// <returns>The delta between this classification and the new one</returns>
         private double GetDeltaForSolid(GeometryClassification other, double delta)
         {
-            var larger1 = _volume;
-            var larger2 = other._volume;
+            var larger = _volume;
+            var smaller = other._volume;
             // Dividing by the larger value makes the term the same whichever instance is the
             // receiver.
-            if (larger2 > larger1)
+            if (smaller > larger)
             {
-                var mid = larger2;
-                larger2 = larger1;
-                larger1 = mid;
+                var swap = smaller;
+                smaller = larger;
+                larger = swap;
             }
 
             // When the larger volume is within 1e-20 of zero, the term is skipped rather than
             // divided by.
-            if (Math.Abs(larger1) > 1e-20)
+            if (Math.Abs(larger) > 1e-20)
             {
-                delta += Math.Sqrt(Math.Abs((larger2 - larger1) / larger1));
+                delta += Math.Sqrt(Math.Abs((smaller - larger) / larger));
             }
 
             // Centroid components use the plain relative difference, with no square root.
             for (var i = 0; i < 3; i++)
             {
-                double larger1Member = _centeroid[i];
-                double larger2Member = other._centeroid[i];
-                if (larger2Member > larger1Member)
+                double largerMember = _centeroid[i];
+                double smallerMember = other._centeroid[i];
+                if (smallerMember > largerMember)
                 {
-                    var mid = larger2Member;
-                    larger2Member = larger1Member;
-                    larger1Member = mid;
+                    var swap = smallerMember;
+                    smallerMember = largerMember;
+                    largerMember = swap;
                 }
 
-                if (Math.Abs(larger1Member) > 1e-10)
+                if (Math.Abs(largerMember) > 1e-10)
                 {
-                    delta += Math.Abs((larger2Member - larger1Member) / larger1Member);
+                    delta += Math.Abs((smallerMember - largerMember) / largerMember);
                 }
             }
 
@@ -461,20 +461,20 @@ namespace Tekla.ModelSharingFoundation.Data
         {
             for (var i = 0; i < 8; i++)
             {
-                var larger1 = _distances[i];
-                var larger2 = other._distances[i];
-                if (larger2 > larger1)
+                var larger = _distances[i];
+                var smaller = other._distances[i];
+                if (smaller > larger)
                 {
-                    var mid = larger2;
-                    larger2 = larger1;
-                    larger1 = mid;
+                    var swap = smaller;
+                    smaller = larger;
+                    larger = swap;
                 }
 
                 // A component whose larger value is within 1e-10 of zero adds nothing, so two zero
                 // distances count as equal.
-                if (Math.Abs(larger1) > 1e-10)
+                if (Math.Abs(larger) > 1e-10)
                 {
-                    delta += Math.Abs((larger2 - larger1) / larger1);
+                    delta += Math.Abs((smaller - larger) / larger);
                 }
             }
 
@@ -491,19 +491,19 @@ namespace Tekla.ModelSharingFoundation.Data
         {
             for (var i = 0; i < 3; i++)
             {
-                double larger1Size = _boundingBoxSize[i];
-                double larger2Size = other._boundingBoxSize[i];
+                double largerSize = _boundingBoxSize[i];
+                double smallerSize = other._boundingBoxSize[i];
 
-                if (larger2Size > larger1Size)
+                if (smallerSize > largerSize)
                 {
-                    var mid = larger2Size;
-                    larger2Size = larger1Size;
-                    larger1Size = mid;
+                    var swap = smallerSize;
+                    smallerSize = largerSize;
+                    largerSize = swap;
                 }
 
-                if (Math.Abs(larger1Size) > 1e-10)
+                if (Math.Abs(largerSize) > 1e-10)
                 {
-                    delta += Math.Abs((larger2Size - larger1Size) / larger1Size);
+                    delta += Math.Abs((smallerSize - largerSize) / largerSize);
                 }
             }
 
