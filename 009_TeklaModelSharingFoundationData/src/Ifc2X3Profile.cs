@@ -11,7 +11,7 @@ namespace Tekla.ModelSharingFoundation.Data
 	{
         private readonly PositionVector _origin;
         private readonly UnitVector _referenceAxis;
-        private readonly DirectionVector _extrusionDirectionDirection;
+        private readonly DirectionVector _extrusionDirection;
         private readonly LengthMeasure _extrusionLength;
         private readonly String _profileName;
 
@@ -22,7 +22,7 @@ namespace Tekla.ModelSharingFoundation.Data
 	    {
            _origin = origin;
            _referenceAxis = referenceAxis;
-           _extrusionDirectionDirection = extrusionDirection;
+           _extrusionDirection = extrusionDirection;
             _extrusionLength = extrusionLength;
             _profileName = profileName;
 	    }
@@ -39,7 +39,7 @@ namespace Tekla.ModelSharingFoundation.Data
 
         public DirectionVector ExtrusionDirection
         {
-            get { return _extrusionDirectionDirection; }
+            get { return _extrusionDirection; }
         }
 
         public LengthMeasure ExtrusionLength
