@@ -15,14 +15,14 @@ namespace Tekla.ModelSharingFoundation.Data
         /// Class containing information about an Ifc Property set.
         /// </summary>
 
-        private readonly Guid _propertySetValue;
+        private readonly Guid _propertySetGuid;
         private readonly String _name;
         private readonly String _description;
         private readonly Ifc2X3PropertyCollection _propertyCollection;
 
-        public Ifc2X3PropertySet(Guid propertySetValue, String name, String description, IEnumerable<Object> properties)
+        public Ifc2X3PropertySet(Guid propertySetGuid, String name, String description, IEnumerable<Object> properties)
         {
-            _propertySetValue = propertySetValue;
+            _propertySetGuid = propertySetGuid;
             _name = name;
             _description = description;
             // The properties are wrapped in Ifc2X3PropertyCollection, whose Equals and GetHashCode
@@ -35,7 +35,7 @@ namespace Tekla.ModelSharingFoundation.Data
         /// </summary>
         public Guid PropertySetGuid
         {
-            get { return _propertySetValue; }
+            get { return _propertySetGuid; }
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace Tekla.ModelSharingFoundation.Data
         public bool Equals(Ifc2X3PropertySet other)
         {
             // The name and description comparisons are ordinal and case-sensitive.
-            return this._propertySetValue.Equals(other._propertySetValue) &&
+            return this._propertySetGuid.Equals(other._propertySetGuid) &&
                 this._name.Equals(other._name) && 
                 String.Equals(this._description, other._description) &&
                 this._propertyCollection.Equals(other._propertyCollection);
@@ -78,7 +78,7 @@ namespace Tekla.ModelSharingFoundation.Data
         public override int GetHashCode()
         {
             // XOR of the four field hashes, matching the fields that Equals compares.
-            int result = this._propertySetValue.GetHashCode();
+            int result = this._propertySetGuid.GetHashCode();
             result ^= this._name.GetHashCode();
             result ^= this._description == null ? 0 : this._description.GetHashCode();
             result ^= this._propertyCollection.GetHashCode();
