@@ -408,14 +408,14 @@ namespace Tekla.ModelSharingFoundation.Data
         /// emit one attribute named prefix plus property name. Any other node type yields nothing,
         /// so unknown property kinds are dropped without error.
         /// </summary>
-        private static IEnumerable<ReferenceObjectAttribute> GetAttributes(string name, object source)
+        private static IEnumerable<ReferenceObjectAttribute> GetAttributes(string prefix, object source)
         {
             var propertyCollection = source as Ifc2X3PropertyCollection;
             if (propertyCollection != null)
             {
                 foreach (object property in propertyCollection)
                 {
-                    foreach (ReferenceObjectAttribute attribute in GetAttributes(name, property))
+                    foreach (ReferenceObjectAttribute attribute in GetAttributes(prefix, property))
                     {
                         yield return attribute;
                     }
@@ -439,9 +439,9 @@ namespace Tekla.ModelSharingFoundation.Data
                     // A null prefix means top level, so the usage name stands alone; a nested
                     // complex "Bolt" inside "Joint" becomes "Joint.Bolt", and a value "Size" below
                     // it becomes "Joint.Bolt.Size".
-                    if (name != null)
+                    if (prefix != null)
                     {
-                        usageName = name + "." + usageName;
+                        usageName = prefix + "." + usageName;
                     }
 
                     foreach (ReferenceObjectAttribute attribute in GetAttributes(usageName, property))
@@ -460,9 +460,9 @@ namespace Tekla.ModelSharingFoundation.Data
 
                 // Without the prefix, values with the same name in different complex groups would
                 // produce attributes with identical names in one set.
-                if (name != null)
+                if (prefix != null)
                 {
-                    propertyName = name + "." + propertyName;
+                    propertyName = prefix + "." + propertyName;
                 }
 
                 yield return new ReferenceObjectAttribute(
