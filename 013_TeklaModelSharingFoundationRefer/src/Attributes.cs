@@ -71,7 +71,7 @@ namespace Tekla.ModelSharingFoundation.ReferenceModelDatabase
             new ObservableCollection<ReferenceObjectAttributeEntry>();
 
         private readonly Dictionary<ReferenceObject, List<ReferenceObjectAttributeEntry>>
-            _referenceObjectAttributesByReferenceObjectId =
+            _referenceObjectAttributesByReferenceObject =
                 new Dictionary<ReferenceObject, List<ReferenceObjectAttributeEntry>>();
 
         /// <summary>
@@ -89,9 +89,9 @@ namespace Tekla.ModelSharingFoundation.ReferenceModelDatabase
         public IEnumerable<ReferenceObjectAttributeEntry> GetAttributesForReferenceObject(
             ReferenceObject referenceObject)
         {
-            if (_referenceObjectAttributesByReferenceObjectId.ContainsKey(referenceObject))
+            if (_referenceObjectAttributesByReferenceObject.ContainsKey(referenceObject))
             {
-                return _referenceObjectAttributesByReferenceObjectId[referenceObject];
+                return _referenceObjectAttributesByReferenceObject[referenceObject];
             }
             return new List<ReferenceObjectAttributeEntry>();
         }
@@ -115,13 +115,13 @@ namespace Tekla.ModelSharingFoundation.ReferenceModelDatabase
                             throw new ArgumentOutOfRangeException("e", "invalid collection entry");
                         }
                         // The first entry for an object creates its list.
-                        if (!_referenceObjectAttributesByReferenceObjectId.ContainsKey(
+                        if (!_referenceObjectAttributesByReferenceObject.ContainsKey(
                             referenceObjectAttributeEntry.ReferenceObject))
                         {
-                            _referenceObjectAttributesByReferenceObjectId[referenceObjectAttributeEntry.ReferenceObject] =
+                            _referenceObjectAttributesByReferenceObject[referenceObjectAttributeEntry.ReferenceObject] =
                                 new List<ReferenceObjectAttributeEntry>();
                         }
-                        _referenceObjectAttributesByReferenceObjectId[referenceObjectAttributeEntry.ReferenceObject].
+                        _referenceObjectAttributesByReferenceObject[referenceObjectAttributeEntry.ReferenceObject].
                             Add(referenceObjectAttributeEntry);
                     }
                     break;
@@ -135,13 +135,13 @@ namespace Tekla.ModelSharingFoundation.ReferenceModelDatabase
                         }
                         // A removed entry must already be in the index; otherwise the index and
                         // collection have diverged.
-                        if (!_referenceObjectAttributesByReferenceObjectId.ContainsKey(
+                        if (!_referenceObjectAttributesByReferenceObject.ContainsKey(
                             referenceObjectAttributeEntry.ReferenceObject))
                         {
                             throw new ArgumentOutOfRangeException("e", "invalid collection entry");
                         }
                         List<ReferenceObjectAttributeEntry> referenceObjectAttributes =
-                            _referenceObjectAttributesByReferenceObjectId[
+                            _referenceObjectAttributesByReferenceObject[
                                 referenceObjectAttributeEntry.ReferenceObject];
                         if (!referenceObjectAttributes.Contains(referenceObjectAttributeEntry))
                         {
