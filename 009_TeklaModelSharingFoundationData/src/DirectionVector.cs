@@ -54,7 +54,7 @@ namespace Tekla.ModelSharingFoundation.Data
 
         public Vector3 ToVector3()
         {
-            return (Vector3)_value;
+            return _value;
         }
 
         public override int GetHashCode()
