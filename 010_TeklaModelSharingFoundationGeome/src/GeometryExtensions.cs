@@ -33,8 +33,6 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
         /// </summary>
         internal static AxisAlignedBox3 MergeWith(this AxisAlignedBox3 objectBoundingBox, AxisAlignedBox3 worldBoundingBox)
         {
-            AxisAlignedBox3 mergedBoundingBox;
-
             // Starts from the object box's corners and widens each axis on its own, so the min and
             // max corners may come from different inputs.
             Vector3 minVector = new Vector3(objectBoundingBox.MinX, objectBoundingBox.MinY, objectBoundingBox.MinZ);
@@ -67,9 +65,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 
             // The constructor takes its arguments in min/max pairs per axis (X, then Y, then Z),
             // not as two corner points.
-            mergedBoundingBox = new AxisAlignedBox3(minVector.X, maxVector.X, minVector.Y, maxVector.Y, minVector.Z, maxVector.Z);
-
-            return mergedBoundingBox;
+            return new AxisAlignedBox3(minVector.X, maxVector.X, minVector.Y, maxVector.Y, minVector.Z, maxVector.Z);
         }
 
         /// <summary>
@@ -78,8 +74,6 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
         /// </summary>
         internal static AxisAlignedBox3 MergeWith(this AxisAlignedBox3 objectBoundingBox, Vector3 vector)
         {
-            AxisAlignedBox3 mergedBoundingBox;
-
             Vector3 minVector = new Vector3(objectBoundingBox.MinX, objectBoundingBox.MinY, objectBoundingBox.MinZ);
             Vector3 maxVector = new Vector3(objectBoundingBox.MaxX, objectBoundingBox.MaxY, objectBoundingBox.MaxZ);
 
@@ -108,9 +102,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
                 maxVector.Z = vector.Z;
             }
 
-            mergedBoundingBox = new AxisAlignedBox3(minVector.X, maxVector.X, minVector.Y, maxVector.Y, minVector.Z, maxVector.Z);
-
-            return mergedBoundingBox;
+            return new AxisAlignedBox3(minVector.X, maxVector.X, minVector.Y, maxVector.Y, minVector.Z, maxVector.Z);
         }
     }
 }

@@ -496,8 +496,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 				{
 					throw new ArgumentNullException("referenceObjects");
 				}
-				ReferenceObjectId refectObjectId = referenceObject1.ReferenceObjectId;
-				referenceObjectIds.Add(refectObjectId);
+				referenceObjectIds.Add(referenceObject1.ReferenceObjectId);
 			}
 			// All objects receive the state in one interop call.
 			_geometricModel.SetReferenceObjectStates(referenceObjectIds, interopReferenceObjectState);

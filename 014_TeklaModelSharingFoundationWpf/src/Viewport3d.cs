@@ -205,8 +205,7 @@ namespace Tekla.ModelSharingFoundation.Wpf
             // The three-argument FromArgb gives an opaque color and throws ArgumentException for
             // any component outside 0 to 255.
             var colorKey = System.Drawing.Color.FromArgb(colorKeyRed, colorKeyGreen, colorKeyBlue);
-            var cursorId = _zkitViewport3D.CreateCursorFromBitmap(hotSpotX, hotSpotY, bitmap, colorKey);
-            return cursorId;
+            return _zkitViewport3D.CreateCursorFromBitmap(hotSpotX, hotSpotY, bitmap, colorKey);
         }
 
         /// <summary>
@@ -602,8 +601,7 @@ namespace Tekla.ModelSharingFoundation.Wpf
                 // TransformToDevice is the inverse of TransformFromDevice, scaling units by
                 // DPI/96.
                 Matrix m = source.CompositionTarget.TransformToDevice;
-                var result = m.Transform(duiPoint);
-                return result;
+                return m.Transform(duiPoint);
             }
             else
             {
