@@ -313,11 +313,11 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 			// Every object is checked before anything is sent to the model. One unknown object
 			// fails the whole call and leaves the model unchanged. Membership uses ReferenceObject
 			// equality, not id equality.
-			foreach (ReferenceObject referenceObject1 in referenceObjects)
+			foreach (ReferenceObject referenceObject in referenceObjects)
 			{
-				if (!allReferenceObjects.Contains(referenceObject1))
+				if (!allReferenceObjects.Contains(referenceObject))
 				{
-					throw new ArgumentException(string.Format("ReferenceObject {0} not yet added", referenceObject1), "referenceObjects");
+					throw new ArgumentException(string.Format("ReferenceObject {0} not yet added", referenceObject), "referenceObjects");
 				}
 			}
 			// Update and add share one path. Materials are registered again, so a changed material
@@ -356,22 +356,22 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 			// because removing them here would break the enumeration of Keys.
 			foreach (ReferenceFile referenceFile in _referenceObjectIdsByReferenceFileId.Keys)
 			{
-				HashSet<ReferenceObjectId> referenceObjectIds1 = _referenceObjectIdsByReferenceFileId[referenceFile];
+				HashSet<ReferenceObjectId> referenceObjectIdsOfFile = _referenceObjectIdsByReferenceFileId[referenceFile];
 
 				// referenceObjectIds is enumerated once per file. Ids not found in any file are
 				// ignored.
 				foreach (ReferenceObjectId referenceObjectId in referenceObjectIds)
 				{
-					if (referenceObjectIds1.Contains(referenceObjectId))
+					if (referenceObjectIdsOfFile.Contains(referenceObjectId))
 					{
-						referenceObjectIds1.Remove(referenceObjectId);
+						referenceObjectIdsOfFile.Remove(referenceObjectId);
 						_referenceObjectsById.Remove(referenceObjectId);
 					}
 				}
 				// A file whose last id was removed is dropped, which keeps the rule that file keys
 				// always map to a non-empty set. A file that was already empty from an earlier add
 				// is dropped here too.
-				if (referenceObjectIds1.Count == 0)
+				if (referenceObjectIdsOfFile.Count == 0)
 				{
 					removedReferenceFileIds.Add(referenceFile);
 				}
@@ -488,15 +488,15 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 
 			List<ReferenceObjectId> referenceObjectIds = new List<ReferenceObjectId>();
 			// Throws NullReferenceException if referenceObjects itself is null.
-			foreach (ReferenceObject referenceObject1 in referenceObjects)
+			foreach (ReferenceObject referenceObject in referenceObjects)
 			{
 				// All ids are collected first, so a null element stops the call before any state
 				// is applied, and no object is left half updated.
-				if (referenceObject1 == null)
+				if (referenceObject == null)
 				{
 					throw new ArgumentNullException("referenceObjects");
 				}
-				referenceObjectIds.Add(referenceObject1.ReferenceObjectId);
+				referenceObjectIds.Add(referenceObject.ReferenceObjectId);
 			}
 			// All objects receive the state in one interop call.
 			_geometricModel.SetReferenceObjectStates(referenceObjectIds, interopReferenceObjectState);
