@@ -27,7 +27,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 		/// Maps each file to the ids it contributed. A file key stays only while its set is
 		/// non-empty; removal drops a key once its last id is gone.
 		/// </summary>
-		private readonly Dictionary<ReferenceFile, HashSet<ReferenceObjectId>> _referenceObjectIdsByReferenceFileId = new Dictionary<ReferenceFile, HashSet<ReferenceObjectId>>();
+		private readonly Dictionary<ReferenceFile, HashSet<ReferenceObjectId>> _referenceObjectIdsByReferenceFile = new Dictionary<ReferenceFile, HashSet<ReferenceObjectId>>();
 		/// <summary>
 		/// Every id in any file set has an entry here, and the hit tests and picks below receive
 		/// this dictionary to turn interop ids back into ReferenceObject instances.
@@ -65,7 +65,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 			{
 				// Returns the live key collection rather than a copy. Enumerating it while adding
 				// or removing reference objects throws InvalidOperationException.
-				return _referenceObjectIdsByReferenceFileId.Keys;
+				return _referenceObjectIdsByReferenceFile.Keys;
 			}
 		}
 		
@@ -116,7 +116,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 			List<ReferenceObject> referenceObjects = new List<ReferenceObject>();
 			// A file that was never added, or whose objects were all removed, is not a key, so the
 			// indexer throws KeyNotFoundException.
-			foreach (ReferenceObjectId referenceObjectId in _referenceObjectIdsByReferenceFileId[referenceFile])
+			foreach (ReferenceObjectId referenceObjectId in _referenceObjectIdsByReferenceFile[referenceFile])
 			{
 				referenceObjects.Add(_referenceObjectsById[referenceObjectId]);
 			}
@@ -269,13 +269,13 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 
 			// The file key is created even when nothing is returned. In that case it stays mapped
 			// to an empty set until a later removal clears it.
-			if (!_referenceObjectIdsByReferenceFileId.ContainsKey(referenceFile))
+			if (!_referenceObjectIdsByReferenceFile.ContainsKey(referenceFile))
 			{
-				_referenceObjectIdsByReferenceFileId[referenceFile] = new HashSet<ReferenceObjectId>();
+				_referenceObjectIdsByReferenceFile[referenceFile] = new HashSet<ReferenceObjectId>();
 			}
 			foreach (ReferenceObject referenceObject in referenceObjectsAdded)
 			{
-				_referenceObjectIdsByReferenceFileId[referenceFile].Add(referenceObject.ReferenceObjectId);
+				_referenceObjectIdsByReferenceFile[referenceFile].Add(referenceObject.ReferenceObjectId);
 				// Uses assignment, not Add, so re-adding the same id (as UpdateReferenceObjects
 				// does) replaces the stored instance instead of throwing.
 				_referenceObjectsById[referenceObject.ReferenceObjectId] = referenceObject;
@@ -348,15 +348,15 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 				return;
 			}
 
-			HashSet<ReferenceFile> removedReferenceFileIds = new HashSet<ReferenceFile>();
+			HashSet<ReferenceFile> removedReferenceFiles = new HashSet<ReferenceFile>();
 			// The interop model is cleared first. The local indexes are then trimmed to match it,
 			// and the bounding box is read back from it.
 			_geometricModel.ClearReferenceObjects(referenceObjectIds);
 			// Only the HashSet values change inside this loop. Keys are removed in a second pass,
 			// because removing them here would break the enumeration of Keys.
-			foreach (ReferenceFile referenceFile in _referenceObjectIdsByReferenceFileId.Keys)
+			foreach (ReferenceFile referenceFile in _referenceObjectIdsByReferenceFile.Keys)
 			{
-				HashSet<ReferenceObjectId> referenceObjectIdsOfFile = _referenceObjectIdsByReferenceFileId[referenceFile];
+				HashSet<ReferenceObjectId> referenceObjectIdsOfFile = _referenceObjectIdsByReferenceFile[referenceFile];
 
 				// referenceObjectIds is enumerated once per file. Ids not found in any file are
 				// ignored.
@@ -373,12 +373,12 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 				// is dropped here too.
 				if (referenceObjectIdsOfFile.Count == 0)
 				{
-					removedReferenceFileIds.Add(referenceFile);
+					removedReferenceFiles.Add(referenceFile);
 				}
 			}
-			foreach (ReferenceFile referenceFile in removedReferenceFileIds)
+			foreach (ReferenceFile referenceFile in removedReferenceFiles)
 			{
-				_referenceObjectIdsByReferenceFileId.Remove(referenceFile);
+				_referenceObjectIdsByReferenceFile.Remove(referenceFile);
 			}
 
 			// The box is refreshed and the event is raised even when no id matched.
