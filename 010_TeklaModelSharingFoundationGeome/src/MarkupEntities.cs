@@ -263,7 +263,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 
                     var redline = _redlineLibrary.CreateRedline();
                     var segments = markupSegments2.GetSegments2(segmentsId, out pos, out type);
-                    redline.AddSegments25((Vector3)pos, segments);
+                    redline.AddSegments25(pos, segments);
 
                     // A per-state override is applied only for states whose presentation has been
                     // set. Presentations must be set before attach, since later changes do not
@@ -333,7 +333,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
                     string text;
                     markupSegments2.GetMarkupText(markupTextId, out position, out textOffset, out text);
 
-                    redline.SetText25((Vector3)position, textOffset, text);
+                    redline.SetText25(position, textOffset, text);
 
                     _redLinesByMarkup[markupEntity].Add(markupTextId, redline);
                 }
@@ -464,7 +464,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 
                             var redline = _redlineLibrary.CreateRedline();
                             var segments = markup.GetSegments2(segmentsId, out pos);
-                            redline.AddSegments25((Vector3)pos, segments);
+                            redline.AddSegments25(pos, segments);
 
                             _redLinesByMarkup[markupEntity].Add(segmentsId, redline);
                         }
@@ -478,7 +478,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
                             string text;
                             markup.GetMarkupText(markupTextId, out position, out textOffset, out text);
 
-                            redline.SetText25((Vector3)position, textOffset, text);
+                            redline.SetText25(position, textOffset, text);
 
                             _redLinesByMarkup[markupEntity].Add(markupTextId, redline);
                         }
@@ -488,7 +488,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 
             if (markupEntity.Position != null)
             {
-                redlineHelper.SetTargetPoint((Vector3)markupEntity.Position.Value);
+                redlineHelper.SetTargetPoint(markupEntity.Position.Value);
             }
 
             _redLinesByMarkup[markupEntity].Add(0, redlineHelper);
@@ -937,7 +937,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
             if (markup.Position != null)
             {
                 size++;
-                if (AreaPick3DPoint((Vector3)markup.Position.Value, planes))
+                if (AreaPick3DPoint(markup.Position.Value, planes))
                 {
                     cnt++;
                 }
@@ -1047,7 +1047,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
             if (markup.Position != null)
             {
                 size++;
-                if (AreaPick3DPoint((Vector3)markup.Position.Value, planes))
+                if (AreaPick3DPoint(markup.Position.Value, planes))
                 {
                     cnt++;
                 }
@@ -1243,7 +1243,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
         /// </summary>
         private static void CalculateDeltaVectorsPerspective(Vector3 cameraLocation, UnitVector3 cameraDirection, UnitVector3 cameraUpVector, double viewAngle, Geometry.Vector2 viewSize, PositionVector position, out Vector3 deltaX, out Vector3 deltaY)
         {
-            var plane = new Plane3(cameraDirection, (Vector3)position);
+            var plane = new Plane3(cameraDirection, position);
             var ray = new Ray3(cameraLocation, cameraDirection);
 
             if (!IntersectionRay3.Intersects(ray, plane))
