@@ -105,21 +105,21 @@ namespace Tekla.ModelSharingFoundation.Interactor
         {
             if (upVector.X != 0 && upVector.Y != 0)
             {
-                var buffer = Math.Atan2(Math.Abs(upVector.Y), Math.Abs(upVector.X));
+                var referenceAngle = Math.Atan2(Math.Abs(upVector.Y), Math.Abs(upVector.X));
 
                 if (upVector.X < 0)
                 {
                     if (upVector.Y < 0)
-                        return buffer + Math.PI;
+                        return referenceAngle + Math.PI;
                     else
-                        return Math.PI - buffer;
+                        return Math.PI - referenceAngle;
                 }
                 else
                 {
                     if (upVector.Y < 0)
-                        return Math.PI*2 - buffer;
+                        return Math.PI*2 - referenceAngle;
                     else
-                        return buffer;
+                        return referenceAngle;
                 }
             }
             else if (upVector.X == 0)

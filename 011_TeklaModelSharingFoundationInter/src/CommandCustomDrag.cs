@@ -92,12 +92,12 @@ namespace Tekla.ModelSharingFoundation.Interactor
 				_dragEvents.OnDrag(interactorCamera, mousePos, viewSize);
 			else
 			{
-                Vector2 buffer;
-			    interactorCamera.ConvertWorldToView(ref _position, ref viewSize, out buffer);
+                Vector2 positionInView;
+			    interactorCamera.ConvertWorldToView(ref _position, ref viewSize, out positionInView);
 
                 // For example, with tolerance 5, a cursor 3 right and 4 down is exactly 5 away and
                 // keeps the command; one pixel more removes it.
-                if ((buffer - mousePos).Length > _tolerateDistance)
+                if ((positionInView - mousePos).Length > _tolerateDistance)
                     _interactor.RemovePrimaryCommand(this);
 			}
         }
