@@ -1541,11 +1541,11 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
         /// <summary>
         /// Unknown widths map to width 1, as in the default-material setters.
         /// </summary>
-        private static RedlineWidth LineWidthToRedlineWidth(MarkupEntityLineWidth lineWitdh)
+        private static RedlineWidth LineWidthToRedlineWidth(MarkupEntityLineWidth lineWidth)
         {
-            if (lineWitdh == MarkupEntityLineWidth.LineWidth2) return RedlineWidth.RedlineWidth2;
-            if (lineWitdh == MarkupEntityLineWidth.LineWidth4) return RedlineWidth.RedlineWidth4;
-            if (lineWitdh == MarkupEntityLineWidth.LineWidth8) return RedlineWidth.RedlineWidth8;
+            if (lineWidth == MarkupEntityLineWidth.LineWidth2) return RedlineWidth.RedlineWidth2;
+            if (lineWidth == MarkupEntityLineWidth.LineWidth4) return RedlineWidth.RedlineWidth4;
+            if (lineWidth == MarkupEntityLineWidth.LineWidth8) return RedlineWidth.RedlineWidth8;
             return RedlineWidth.RedlineWidth1;
         }
 

@@ -133,9 +133,9 @@ namespace Tekla.ModelSharingFoundation.Interactor
             Vector3 size = new Vector3(BB.MaxX - BB.MinX, BB.MaxY - BB.MinY, BB.MaxZ - BB.MinZ);
             Vector3 center = new Vector3((BB.MaxX + BB.MinX) / 2, (BB.MaxY + BB.MinY) / 2, (BB.MaxZ + BB.MinZ) / 2);
             
-            double lenght = System.Math.Sqrt(size.Dot(size));
+            double diagonal = System.Math.Sqrt(size.Dot(size));
             
-            double distInObjs = 2.5 * lenght;
+            double distInObjs = 2.5 * diagonal;
             Vector3 newLocation = center - (interactorCameraInterface.CameraDirection * distInObjs);
 
             interactor.CheckCameraPosition(interactorCameraInterface, newLocation, interactorCameraInterface.CameraDirection, out newLocation);

@@ -593,7 +593,7 @@ namespace Tekla.ModelSharingFoundation.Wpf
             }		    
         }
 
-        private Point TransformToNativePixels(Point duiPoint)
+        private Point TransformToNativePixels(Point diuPoint)
         {
             var source = PresentationSource.FromVisual(this);
             if (source != null && source.CompositionTarget != null)
@@ -601,7 +601,7 @@ namespace Tekla.ModelSharingFoundation.Wpf
                 // TransformToDevice is the inverse of TransformFromDevice, scaling units by
                 // DPI/96.
                 Matrix m = source.CompositionTarget.TransformToDevice;
-                return m.Transform(duiPoint);
+                return m.Transform(diuPoint);
             }
             else
             {
