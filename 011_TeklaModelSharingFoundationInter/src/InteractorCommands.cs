@@ -19,64 +19,64 @@ namespace Tekla.ModelSharingFoundation.Interactor
             // never used in the result.
             Vector2 topLeft = new Vector2(0, 0);
             Vector2 bottomRight = new Vector2(0, 0);
-            Vector3 p;
-            Vector2 r;
+            Vector3 corner;
+            Vector2 projectedCorner;
 
             // Bits 0, 1 and 2 of i pick min or max on X, Y and Z, so i = 0..7 visits every corner
             // once; a set bit picks the minimum.
             for (int i = 0; i < 8; i++)
             {
-                p = new Vector3(0, 0, 0);
+                corner = new Vector3(0, 0, 0);
 
                 if ((i & 0x01) == 0x01)
                 {
-                    p.X = BB.MinX;
+                    corner.X = BB.MinX;
                 }
                 else
                 {
-                    p.X = BB.MaxX;
+                    corner.X = BB.MaxX;
                 }
 
                 if ((i & 0x02) == 0x02)
                 {
-                    p.Y = BB.MinY;
+                    corner.Y = BB.MinY;
                 }
                 else
                 {
-                    p.Y = BB.MaxY;
+                    corner.Y = BB.MaxY;
                 }
 
                 if ((i & 0x04) == 0x04)
                 {
-                    p.Z = BB.MinZ;
+                    corner.Z = BB.MinZ;
                 }
                 else
                 {
-                    p.Z = BB.MaxZ;
+                    corner.Z = BB.MaxZ;
                 }
 
-                // The returned success flag is ignored, so r is used even if the conversion
+                // The returned success flag is ignored, so projectedCorner is used even if the conversion
                 // reports failure.
-                interactorCameraInterface.ConvertWorldToView(ref p, ref viewSize, out r);
+                interactorCameraInterface.ConvertWorldToView(ref corner, ref viewSize, out projectedCorner);
 
-                if (i == 0 || r.X < topLeft.X)
+                if (i == 0 || projectedCorner.X < topLeft.X)
                 {
-                    topLeft.X = r.X;
+                    topLeft.X = projectedCorner.X;
                 }
 
-                if (i == 0 || r.X > bottomRight.X)
+                if (i == 0 || projectedCorner.X > bottomRight.X)
                 {
-                    bottomRight.X = r.X;
+                    bottomRight.X = projectedCorner.X;
                 }
 
-                if (i == 0 || r.Y < topLeft.Y)
+                if (i == 0 || projectedCorner.Y < topLeft.Y)
                 {
-                    topLeft.Y = r.Y;
+                    topLeft.Y = projectedCorner.Y;
                 }
 
-                if (i == 0 || r.Y > bottomRight.Y)
+                if (i == 0 || projectedCorner.Y > bottomRight.Y)
                 {
-                    bottomRight.Y = r.Y;
+                    bottomRight.Y = projectedCorner.Y;
                 }
             }
 
