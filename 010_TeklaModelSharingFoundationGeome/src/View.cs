@@ -27,7 +27,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 		/// Maps each file to the ids it contributed. A file key stays only while its set is
 		/// non-empty; removal drops a key once its last id is gone.
 		/// </summary>
-		private readonly Dictionary<ReferenceFile, HashSet<ReferenceObjectId>> _referenceObjectIdsByReferenceFileId = new Dictionary<ReferenceFile, HashSet<ReferenceObjectId>>();
+		private readonly Dictionary<ReferenceFile, HashSet<ReferenceObjectId>> _referenceObjectIdsByReferenceFile = new Dictionary<ReferenceFile, HashSet<ReferenceObjectId>>();
 		/// <summary>
 		/// Every id in any file set has an entry here, and the hit tests and picks below receive
 		/// this dictionary to turn interop ids back into ReferenceObject instances.
@@ -65,7 +65,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 			{
 				// Returns the live key collection rather than a copy. Enumerating it while adding
 				// or removing reference objects throws InvalidOperationException.
-				return _referenceObjectIdsByReferenceFileId.Keys;
+				return _referenceObjectIdsByReferenceFile.Keys;
 			}
 		}
 		
@@ -116,7 +116,7 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 			List<ReferenceObject> referenceObjects = new List<ReferenceObject>();
 			// A file that was never added, or whose objects were all removed, is not a key, so the
 			// indexer throws KeyNotFoundException.
-			foreach (ReferenceObjectId referenceObjectId in _referenceObjectIdsByReferenceFileId[referenceFile])
+			foreach (ReferenceObjectId referenceObjectId in _referenceObjectIdsByReferenceFile[referenceFile])
 			{
 				referenceObjects.Add(_referenceObjectsById[referenceObjectId]);
 			}
@@ -269,13 +269,13 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 
 			// The file key is created even when nothing is returned. In that case it stays mapped
 			// to an empty set until a later removal clears it.
-			if (!_referenceObjectIdsByReferenceFileId.ContainsKey(referenceFile))
+			if (!_referenceObjectIdsByReferenceFile.ContainsKey(referenceFile))
 			{
-				_referenceObjectIdsByReferenceFileId[referenceFile] = new HashSet<ReferenceObjectId>();
+				_referenceObjectIdsByReferenceFile[referenceFile] = new HashSet<ReferenceObjectId>();
 			}
 			foreach (ReferenceObject referenceObject in referenceObjectsAdded)
 			{
-				_referenceObjectIdsByReferenceFileId[referenceFile].Add(referenceObject.ReferenceObjectId);
+				_referenceObjectIdsByReferenceFile[referenceFile].Add(referenceObject.ReferenceObjectId);
 				// Uses assignment, not Add, so re-adding the same id (as UpdateReferenceObjects
 				// does) replaces the stored instance instead of throwing.
 				_referenceObjectsById[referenceObject.ReferenceObjectId] = referenceObject;
@@ -313,11 +313,11 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 			// Every object is checked before anything is sent to the model. One unknown object
 			// fails the whole call and leaves the model unchanged. Membership uses ReferenceObject
 			// equality, not id equality.
-			foreach (ReferenceObject referenceObject1 in referenceObjects)
+			foreach (ReferenceObject referenceObject in referenceObjects)
 			{
-				if (!allReferenceObjects.Contains(referenceObject1))
+				if (!allReferenceObjects.Contains(referenceObject))
 				{
-					throw new ArgumentException(string.Format("ReferenceObject {0} not yet added", referenceObject1), "referenceObjects");
+					throw new ArgumentException(string.Format("ReferenceObject {0} not yet added", referenceObject), "referenceObjects");
 				}
 			}
 			// Update and add share one path. Materials are registered again, so a changed material
@@ -348,37 +348,37 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 				return;
 			}
 
-			HashSet<ReferenceFile> removedReferenceFileIds = new HashSet<ReferenceFile>();
+			HashSet<ReferenceFile> removedReferenceFiles = new HashSet<ReferenceFile>();
 			// The interop model is cleared first. The local indexes are then trimmed to match it,
 			// and the bounding box is read back from it.
 			_geometricModel.ClearReferenceObjects(referenceObjectIds);
 			// Only the HashSet values change inside this loop. Keys are removed in a second pass,
 			// because removing them here would break the enumeration of Keys.
-			foreach (ReferenceFile referenceFile in _referenceObjectIdsByReferenceFileId.Keys)
+			foreach (ReferenceFile referenceFile in _referenceObjectIdsByReferenceFile.Keys)
 			{
-				HashSet<ReferenceObjectId> referenceObjectIds1 = _referenceObjectIdsByReferenceFileId[referenceFile];
+				HashSet<ReferenceObjectId> referenceObjectIdsOfFile = _referenceObjectIdsByReferenceFile[referenceFile];
 
 				// referenceObjectIds is enumerated once per file. Ids not found in any file are
 				// ignored.
 				foreach (ReferenceObjectId referenceObjectId in referenceObjectIds)
 				{
-					if (referenceObjectIds1.Contains(referenceObjectId))
+					if (referenceObjectIdsOfFile.Contains(referenceObjectId))
 					{
-						referenceObjectIds1.Remove(referenceObjectId);
+						referenceObjectIdsOfFile.Remove(referenceObjectId);
 						_referenceObjectsById.Remove(referenceObjectId);
 					}
 				}
 				// A file whose last id was removed is dropped, which keeps the rule that file keys
 				// always map to a non-empty set. A file that was already empty from an earlier add
 				// is dropped here too.
-				if (referenceObjectIds1.Count == 0)
+				if (referenceObjectIdsOfFile.Count == 0)
 				{
-					removedReferenceFileIds.Add(referenceFile);
+					removedReferenceFiles.Add(referenceFile);
 				}
 			}
-			foreach (ReferenceFile referenceFile in removedReferenceFileIds)
+			foreach (ReferenceFile referenceFile in removedReferenceFiles)
 			{
-				_referenceObjectIdsByReferenceFileId.Remove(referenceFile);
+				_referenceObjectIdsByReferenceFile.Remove(referenceFile);
 			}
 
 			// The box is refreshed and the event is raised even when no id matched.
@@ -488,16 +488,15 @@ namespace Tekla.ModelSharingFoundation.GeometricModel
 
 			List<ReferenceObjectId> referenceObjectIds = new List<ReferenceObjectId>();
 			// Throws NullReferenceException if referenceObjects itself is null.
-			foreach (ReferenceObject referenceObject1 in referenceObjects)
+			foreach (ReferenceObject referenceObject in referenceObjects)
 			{
 				// All ids are collected first, so a null element stops the call before any state
 				// is applied, and no object is left half updated.
-				if (referenceObject1 == null)
+				if (referenceObject == null)
 				{
 					throw new ArgumentNullException("referenceObjects");
 				}
-				ReferenceObjectId refectObjectId = referenceObject1.ReferenceObjectId;
-				referenceObjectIds.Add(refectObjectId);
+				referenceObjectIds.Add(referenceObject.ReferenceObjectId);
 			}
 			// All objects receive the state in one interop call.
 			_geometricModel.SetReferenceObjectStates(referenceObjectIds, interopReferenceObjectState);
