@@ -124,20 +124,20 @@ namespace Tekla.Reviewer.Services
 		/// </summary>
 		public bool ConvertWorldToView(ref Vector3 worldPosition, ref Vector2 viewSize, out Vector2 viewPosition)
 		{
-			var xyz = worldPosition - CameraLocation;
+			var offset = worldPosition - CameraLocation;
 			var right = CameraDirection.Cross(CameraUpVector);
-			var y2 = xyz.Dot(CameraUpVector);
-			var x2 = xyz.Dot(right);
+			var cameraY = offset.Dot(CameraUpVector);
+			var cameraX = offset.Dot(right);
 
 			if (ProjectionType == ProjectionType.Orthogonal)
 			{
-				viewPosition = new Vector2(viewSize.X / 2 + x2 / CameraViewScale, viewSize.Y / 2 - y2 / CameraViewScale);
+				viewPosition = new Vector2(viewSize.X / 2 + cameraX / CameraViewScale, viewSize.Y / 2 - cameraY / CameraViewScale);
 				return true;
 			}
 
-			var depth = xyz.Dot(CameraDirection);
-			var q = FocalLength(viewSize.X, viewSize.Y);
-			viewPosition = new Vector2(x2 * (q / depth) + viewSize.X / 2, -y2 * (q / depth) + viewSize.Y / 2);
+			var depth = offset.Dot(CameraDirection);
+			var focalLength = FocalLength(viewSize.X, viewSize.Y);
+			viewPosition = new Vector2(cameraX * (focalLength / depth) + viewSize.X / 2, -cameraY * (focalLength / depth) + viewSize.Y / 2);
 			return depth > 0;
 		}
 
@@ -148,11 +148,11 @@ namespace Tekla.Reviewer.Services
 		public bool ConvertViewToWorld(ref Vector2 viewPosition, ref Vector2 viewSize, out Vector3 origin, out UnitVector3 direction)
 		{
 			// Sizes below one pixel are clamped to 1.
-			double x0 = Math.Max(viewSize.X, 1);
-			double y0 = Math.Max(viewSize.Y, 1);
+			double width = Math.Max(viewSize.X, 1);
+			double height = Math.Max(viewSize.Y, 1);
 			var right = CameraDirection.Cross(CameraUpVector);
-			var u = viewPosition.X - x0 / 2.0;
-			var v = -(viewPosition.Y - y0 / 2.0);
+			var u = viewPosition.X - width / 2.0;
+			var v = -(viewPosition.Y - height / 2.0);
 
 			if (ProjectionType == ProjectionType.Orthogonal)
 			{
@@ -162,7 +162,7 @@ namespace Tekla.Reviewer.Services
 			}
 
 			origin = CameraLocation;
-			direction = (CameraDirection * FocalLength(x0, y0) + right * u + CameraUpVector * v).GetNormalized();
+			direction = (CameraDirection * FocalLength(width, height) + right * u + CameraUpVector * v).GetNormalized();
 			return true;
 		}
 
