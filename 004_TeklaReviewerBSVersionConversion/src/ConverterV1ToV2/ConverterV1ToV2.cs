@@ -154,7 +154,7 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
                 // This throws inside the load event, so cancelling stops loading and goes through
                 // the task's cancellation path.
                 cancellationToken.ThrowIfCancellationRequested();
-                UpdateProgress(_progressChunks[ProgressChunks.ReadReferenceObjects], (double)(1.0/todo));
+                UpdateProgress(_progressChunks[ProgressChunks.ReadReferenceObjects], 1.0/todo);
             };
                 
             _modelFileLoader.LoadFiles();
@@ -164,7 +164,7 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
         {
             // Each library written gets an equal share of the write chunk; libraries that are
             // missing are skipped, so their share is never reported.
-            double piece = (double)(1.0 / _libraries.Count);
+            double piece = 1.0 / _libraries.Count;
             WriteLibraryV2<Note>(Note.LibraryName, piece);
             WriteLibraryV2<Comment>(Comment.LibraryName, piece);
             WriteLibraryV2<Association>(Association.LibraryName, piece);
@@ -224,7 +224,7 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
         {
             CreateIndexes();
 
-            double piece = (double)(1.0 / _libraries.Count);
+            double piece = 1.0 / _libraries.Count;
             IEnumerable<object> library;
 
             // Order matters: notes fill the removal set and remap associations before comments and
@@ -447,7 +447,7 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
                     }
                 }
                 // update progress per loaded model
-                UpdateProgress(_progressChunks[ProgressChunks.CreateIndexes], (double)(1.0 / progressPieces));
+                UpdateProgress(_progressChunks[ProgressChunks.CreateIndexes], 1.0 / progressPieces);
             }
 
             // Sorted once after all models are indexed; GetMatchingMask relies on this order to
