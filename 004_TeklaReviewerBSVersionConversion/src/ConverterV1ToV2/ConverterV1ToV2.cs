@@ -569,8 +569,8 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
 
             for (int i = 0; i < constraint.Issues.Count(); i++)
             {
-                var clashCriteria = constraint.Issues[i].Details as ClashDetails;
-                var clash = clashCriteria == null ? null : clashCriteria.Clash;
+                var clashDetails = constraint.Issues[i].Details as ClashDetails;
+                var clash = clashDetails == null ? null : clashDetails.Clash;
 
                 if (clash != null)
                 {
