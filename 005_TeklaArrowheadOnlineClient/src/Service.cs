@@ -51,9 +51,7 @@ namespace Tekla.ArrowheadOnline.Client
 			// A fresh ServerCommands is created per call and no connection state is kept, so each
 			// ping reports the connectivity at that moment.
 			Tenduke.ServerInterface.Command.Ping command = new Tenduke.ServerInterface.Command.Ping(pingData);
-			Response response = new Tenduke.ServerInterface.Command.ServerCommands().ExecuteCommand(command);
-			
-			return response;
+			return new Tenduke.ServerInterface.Command.ServerCommands().ExecuteCommand(command);
 		}
 
 		#endregion

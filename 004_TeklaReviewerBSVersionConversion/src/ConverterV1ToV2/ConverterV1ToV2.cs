@@ -369,8 +369,7 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
 
             foreach (var commentV1 in v1Comments.Except(_commentsToBeRemoved))
             {
-                var comment = CopyCommentV1ToV2(commentV1);
-                comments.Add(comment);
+                comments.Add(CopyCommentV1ToV2(commentV1));
             }
 
             _libraries.Remove(Primitives.Comment.LibraryName);
@@ -380,7 +379,7 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
 
         private Comment CopyCommentV1ToV2(Primitives.Comment commentV1)
         {
-            var comment = new Comment
+            return new Comment
             {
                 Timestamp = commentV1.Timestamp,
                 Identifier = commentV1.Identifier,
@@ -391,8 +390,6 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
                 Presentation = ConvertV1Presentation(commentV1.Presentation),
                 SchemaVersion = SchemaVersion
             };
-
-            return comment;
         }
 
         private Presentation ConvertV1Presentation(Presentation version1Presentation)
