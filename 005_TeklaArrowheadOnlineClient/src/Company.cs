@@ -62,9 +62,9 @@ namespace Tekla.ArrowheadOnline.Client
 			
 			// The pattern is passed as a bound parameter to the single ? in the SQL, not spliced
 			// into the statement text.
-			StringTypeSetter param1 = new StringTypeSetter(queryBuilder.ToString());
+			StringTypeSetter namePattern = new StringTypeSetter(queryBuilder.ToString());
 			IList paramValues = new List<StringTypeSetter>(1);
-			paramValues.Add(param1);
+			paramValues.Add(namePattern);
 
 			string sql = "SELECT * FROM Company WHERE companyName LIKE ?";
 			
