@@ -137,9 +137,9 @@ namespace Tekla.Reviewer
 				TeklaPrincipal.RestoreUserIdentityOnStartup();
 
 				// Run startup methods
-				foreach (StartupMethod startClass in StartupMethods)
+				foreach (StartupMethod startup in StartupMethods)
 				{
-					startClass.Invoke();
+					startup.Invoke();
 				}
 
 				// Open the project after MainWindow have been created.
