@@ -154,7 +154,7 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
                 // This throws inside the load event, so cancelling stops loading and goes through
                 // the task's cancellation path.
                 cancellationToken.ThrowIfCancellationRequested();
-                UpdateProgress(_progressChunks[ProgressChunks.ReadReferenceObjects], (double)(1.0/todo));
+                UpdateProgress(_progressChunks[ProgressChunks.ReadReferenceObjects], 1.0/todo);
             };
                 
             _modelFileLoader.LoadFiles();
@@ -164,7 +164,7 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
         {
             // Each library written gets an equal share of the write chunk; libraries that are
             // missing are skipped, so their share is never reported.
-            double piece = (double)(1.0 / _libraries.Count);
+            double piece = 1.0 / _libraries.Count;
             WriteLibraryV2<Note>(Note.LibraryName, piece);
             WriteLibraryV2<Comment>(Comment.LibraryName, piece);
             WriteLibraryV2<Association>(Association.LibraryName, piece);
@@ -224,7 +224,7 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
         {
             CreateIndexes();
 
-            double piece = (double)(1.0 / _libraries.Count);
+            double piece = 1.0 / _libraries.Count;
             IEnumerable<object> library;
 
             // Order matters: notes fill the removal set and remap associations before comments and
@@ -369,8 +369,7 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
 
             foreach (var commentV1 in v1Comments.Except(_commentsToBeRemoved))
             {
-                var comment = CopyCommentV1ToV2(commentV1);
-                comments.Add(comment);
+                comments.Add(CopyCommentV1ToV2(commentV1));
             }
 
             _libraries.Remove(Primitives.Comment.LibraryName);
@@ -380,7 +379,7 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
 
         private Comment CopyCommentV1ToV2(Primitives.Comment commentV1)
         {
-            var comment = new Comment
+            return new Comment
             {
                 Timestamp = commentV1.Timestamp,
                 Identifier = commentV1.Identifier,
@@ -391,8 +390,6 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
                 Presentation = ConvertV1Presentation(commentV1.Presentation),
                 SchemaVersion = SchemaVersion
             };
-
-            return comment;
         }
 
         private Presentation ConvertV1Presentation(Presentation version1Presentation)
@@ -447,7 +444,7 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
                     }
                 }
                 // update progress per loaded model
-                UpdateProgress(_progressChunks[ProgressChunks.CreateIndexes], (double)(1.0 / progressPieces));
+                UpdateProgress(_progressChunks[ProgressChunks.CreateIndexes], 1.0 / progressPieces);
             }
 
             // Sorted once after all models are indexed; GetMatchingMask relies on this order to
@@ -569,8 +566,8 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
 
             for (int i = 0; i < constraint.Issues.Count(); i++)
             {
-                var clashCriteria = constraint.Issues[i].Details as ClashDetails;
-                var clash = clashCriteria == null ? null : clashCriteria.Clash;
+                var clashDetails = constraint.Issues[i].Details as ClashDetails;
+                var clash = clashDetails == null ? null : clashDetails.Clash;
 
                 if (clash != null)
                 {
