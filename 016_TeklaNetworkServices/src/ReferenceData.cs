@@ -65,7 +65,7 @@ namespace Tekla.Network.Services
         /// <summary>
         /// Business types
         /// </summary>
-        private static readonly IEnumerable<string> _businesTypes = new[]
+        private static readonly IEnumerable<string> _businessTypes = new[]
                                 {
                                     "Concrete", "Detailing", "Fabrication", "Engineering", "Precast",
                                     "Contractor", "Architect", "Education", "Other", "Owner"
@@ -97,7 +97,7 @@ namespace Tekla.Network.Services
         public IEnumerable<string> BusinessTypes
         {
             // The shared static array is returned in its declared order, with no sorting applied.
-            get { return _businesTypes; }
+            get { return _businessTypes; }
         }
 
         /// <summary>

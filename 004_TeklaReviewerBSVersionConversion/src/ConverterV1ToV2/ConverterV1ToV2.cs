@@ -27,7 +27,7 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
         private readonly SortedDictionary<string, RefObjWrapper> _referenceObjectsSortedByV1Identifier = new SortedDictionary<string, RefObjWrapper>();
         private readonly Dictionary<string, RefObjWrapper> _referenceObjectsByV2Identifier = new Dictionary<string, RefObjWrapper>();
         private readonly IDictionary<ReferenceObjectId, RefObjWrapper> _referenceObjectsByRefObjId = new Dictionary<ReferenceObjectId, RefObjWrapper>();
-        private readonly IDictionary<ReferenceObjectId, string> _version2IdenfiersByReferenceObjectId = new Dictionary<ReferenceObjectId, string>();
+        private readonly IDictionary<ReferenceObjectId, string> _version2IdentifiersByReferenceObjectId = new Dictionary<ReferenceObjectId, string>();
         private readonly IList<string> _version2Identifiers = new List<string>();
         /// <summary>
         /// Comments merged into notes as their first comment; they are left out of the V2 comment
@@ -432,7 +432,7 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
                     {
                         var version2Identifier = refObj.GetIdentifier(modelFile.Identifier + '/');
                         _referenceObjectsByV2Identifier[version2Identifier] = _referenceObjectsByRefObjId[refObj.ReferenceObjectId];
-                        _version2IdenfiersByReferenceObjectId[refObj.ReferenceObjectId] = version2Identifier;
+                        _version2IdentifiersByReferenceObjectId[refObj.ReferenceObjectId] = version2Identifier;
                         _version2Identifiers.Add(version2Identifier);
 
                         var version1Identifier = String.Empty;
@@ -496,7 +496,7 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
             RefObjWrapper refWrapper;
             if (_referenceObjectsByV1Identifier.TryGetValue(version1Identifier, out refWrapper))
             {
-                return _version2IdenfiersByReferenceObjectId[refWrapper.RefObj.ReferenceObjectId];
+                return _version2IdentifiersByReferenceObjectId[refWrapper.RefObj.ReferenceObjectId];
             }
             // An identifier with no match is passed through unchanged, so values already in V2
             // form, or pointing at unloaded models, survive the conversion.
