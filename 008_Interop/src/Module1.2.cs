@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 
-internal partial class Module1
+internal partial class NativeModule
 {
 	internal unsafe static ForeignObjectImport.ForeignObjectID_e* CopyObjectIds(ForeignObjectImport.ForeignObjectID_e* _First, ForeignObjectImport.ForeignObjectID_e* _Last, ForeignObjectImport.ForeignObjectID_e* _Dest, std.NativeSlot* _Al)
 	{

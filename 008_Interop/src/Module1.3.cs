@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 using Tekla.ModelSharingFoundation.Data.Interop;
 
-internal partial class Module1
+internal partial class NativeModule
 {
     #region Viewport
 

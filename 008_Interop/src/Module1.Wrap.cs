@@ -9,7 +9,7 @@ using Tekla.ModelSharingFoundation.Data;
 /// Conversions between the importer's and the engine's native records and the managed types:
 /// attribute records to the IFC 2x3 attribute classes, colours to the engine's float colours.
 /// </summary>
-internal partial class Module1
+internal partial class NativeModule
 {
     #region Colours
 

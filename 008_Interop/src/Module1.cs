@@ -1,4 +1,4 @@
-internal partial class Module1
+internal partial class NativeModule
 {
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe std.NativeFrame* MoveEdgeIterator(std.NativeFrame* self, std.NativeFrame* other)

@@ -1,4 +1,4 @@
-internal partial class Module1 {
+internal partial class NativeModule {
     /// <summary>
     /// Maps each CAD attribute class to a model type by number. Only 0 to 4 keep their value. 5
     /// goes to 6, and 6 to 41 shift up by 7 (6 gives 13, 41 gives 48). 42 to 48 go to 10, 11, 12,

@@ -7,7 +7,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading;
 
-internal partial class Module1
+internal partial class NativeModule
 {
     internal enum ClashKind
     {

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Tekla.ModelSharingFoundation.Data;
 
-internal partial class Module1
+internal partial class NativeModule
 {
     #region Engine state
 

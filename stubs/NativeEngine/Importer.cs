@@ -30,7 +30,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using Tekla.ModelSharingFoundation.Data;
 
-internal partial class Module1
+internal partial class NativeModule
 {
     internal sealed unsafe class ImportDatabase
     {

@@ -207,7 +207,7 @@ internal enum DynamiClippingPlaneState_e
 
 internal enum ReferenceObjectCustomMaterial_e { }
 
-// Native objects live in blocks from Module1.new; the stand-in keeps their state aside, keyed by
+// Native objects live in blocks from NativeModule.new; the stand-in keeps their state aside, keyed by
 // the block's address, so the structs themselves are opaque.
 internal struct ZKitModel { }
 internal struct ZKitPicker { }

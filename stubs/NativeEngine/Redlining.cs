@@ -6,7 +6,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 
-internal partial class Module1
+internal partial class NativeModule
 {
     internal sealed class RedlineData
     {

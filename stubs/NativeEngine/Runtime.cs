@@ -8,7 +8,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-internal partial class Module1
+internal partial class NativeModule
 {
     #region Allocation
 

@@ -68,12 +68,12 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationGeometricModel
             return new DynamicClippingPlane(new Vector3(x, y, z), direction);
         }
 
-        private Module1.SceneModel Scene
+        private NativeModule.SceneModel Scene
         {
             get
             {
                 var worldId = _view.ViewBinding.InternalBinding.WorldId;
-                return Module1.NativeObjects.Values.OfType<Module1.SceneModel>().Single(model => model.World == worldId);
+                return NativeModule.NativeObjects.Values.OfType<NativeModule.SceneModel>().Single(model => model.World == worldId);
             }
         }
 
@@ -255,7 +255,7 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationGeometricModel
         [Fact]
         public void SymbolsAreCreatedMovedAndDeleted()
         {
-            var symbols = Module1.NativeObjects.Values.OfType<Module1.SymbolLibrary>().Single(library => library.World == _view.ViewBinding.InternalBinding.WorldId);
+            var symbols = NativeModule.NativeObjects.Values.OfType<NativeModule.SymbolLibrary>().Single(library => library.World == _view.ViewBinding.InternalBinding.WorldId);
             int templateId;
             using (var bitmap = new Bitmap(2, 2))
             {

@@ -111,7 +111,7 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationInteractor
 			Send(InputDeviceEventType.MouseMiddleButtonUp, 60, 50);
 			// 10 pixels of 10 mm to the right: the camera moves 100 mm left, and so does the engine's.
 			AssertClose(new Vector3(400, 500, 10000), _viewport.CameraLocation);
-			var window = Module1.GetWindowState(_view.ViewBinding.InternalBinding.WindowId);
+			var window = NativeModule.GetWindowState(_view.ViewBinding.InternalBinding.WindowId);
 			Assert.Equal(0.4, window.Location.x, 9);
 			Assert.Equal(MouseInteractor.PrimaryCommandEnum.None, _interactor.PrimaryCommand);
 
@@ -241,7 +241,7 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationInteractor
 			_interactor.OnInputDeviceEvent(new InteractorMouseWheelEventArgs(_viewport, new Vector2(100, 50), ViewSize, false, false, 1));
 			Assert.Equal(8, _viewport.CameraViewScale, 9);
 			AssertClose(new Vector3(600, 500, 10000), _viewport.CameraLocation);
-			Assert.Equal(0.008, Module1.GetWindowState(_view.ViewBinding.InternalBinding.WindowId).ScaleFactor, 12);
+			Assert.Equal(0.008, NativeModule.GetWindowState(_view.ViewBinding.InternalBinding.WindowId).ScaleFactor, 12);
 
 			// Zooming to the world (375 × 125 pixels at scale 8) fits its width: scale 30. The
 			// camera goes to the box centre, then back to the box's top so nothing lies behind it.

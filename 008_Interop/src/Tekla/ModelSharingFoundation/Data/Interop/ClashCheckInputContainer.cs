@@ -14,14 +14,14 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
     {
         public unsafe ClashCheckInputContainer()
         {
-            ClashCheckInput* pInputMemory = (ClashCheckInput*)Module1.@new(4u);
+            ClashCheckInput* pInputMemory = (ClashCheckInput*)NativeModule.@new(4u);
             try
             {
-                m_pClashCheckInput = Module1.ConstructClashCheck(pInputMemory);
+                m_pClashCheckInput = NativeModule.ConstructClashCheck(pInputMemory);
             }
             catch
             {
-                Module1.delete(pInputMemory);
+                NativeModule.delete(pInputMemory);
                 throw;
             }
         }
@@ -33,17 +33,17 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
 
         public unsafe int TestsTotal
         {
-            get { return Module1.GetClashCheckTestsTotal(m_pClashCheckInput); }
+            get { return NativeModule.GetClashCheckTestsTotal(m_pClashCheckInput); }
         }
 
         public unsafe int TestsDone
         {
-            get { return Module1.GetClashCheckTestsDone(m_pClashCheckInput); }
+            get { return NativeModule.GetClashCheckTestsDone(m_pClashCheckInput); }
         }
 
         public unsafe bool InProgress
         {
-            get { return Module1.IsClashCheckInProgress(m_pClashCheckInput); }
+            get { return NativeModule.IsClashCheckInProgress(m_pClashCheckInput); }
         }
 
         /// <summary>
@@ -69,18 +69,18 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                     min = new Vector3(Math.Min(min.X, p.X), Math.Min(min.Y, p.Y), Math.Min(min.Z, p.Z));
                     max = new Vector3(Math.Max(max.X, p.X), Math.Max(max.Y, p.Y), Math.Max(max.Z, p.Z));
                 }
-                Module1.AddClashCheckObject(m_pClashCheckInput, referenceObject.Key, (int)referenceObject.Value, Module1.ToDzPoint(min), Module1.ToDzPoint(max));
+                NativeModule.AddClashCheckObject(m_pClashCheckInput, referenceObject.Key, (int)referenceObject.Value, NativeModule.ToDzPoint(min), NativeModule.ToDzPoint(max));
             }
         }
 
         public unsafe ClashCheckClassification CreateClashCheckClassification()
         {
-            return (ClashCheckClassification)Module1.CreateClashCheckClass(m_pClashCheckInput);
+            return (ClashCheckClassification)NativeModule.CreateClashCheckClass(m_pClashCheckInput);
         }
 
         public unsafe void IgnoreCheckByClass(ClashCheckClassification classificationA, ClashCheckClassification classificationB)
         {
-            Module1.IgnoreClashCheckClasses(m_pClashCheckInput, (int)classificationA, (int)classificationB);
+            NativeModule.IgnoreClashCheckClasses(m_pClashCheckInput, (int)classificationA, (int)classificationB);
         }
 
         /// <summary>
@@ -89,13 +89,13 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool StartClashCheck(bool wait)
         {
-            return Module1.StartClashCheck(m_pClashCheckInput, wait);
+            return NativeModule.StartClashCheck(m_pClashCheckInput, wait);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool CancelClashCheck()
         {
-            return Module1.CancelClashCheck(m_pClashCheckInput);
+            return NativeModule.CancelClashCheck(m_pClashCheckInput);
         }
 
         /// <summary>
@@ -103,19 +103,19 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         /// </summary>
         public unsafe object GetClashCheckResult()
         {
-            Module1.ClashResult result = Module1.PopClashCheckResult(m_pClashCheckInput);
+            NativeModule.ClashResult result = NativeModule.PopClashCheckResult(m_pClashCheckInput);
             if (result == null)
             {
                 return null;
             }
             switch (result.Kind)
             {
-                case Module1.ClashKind.ExactMatch:
+                case NativeModule.ClashKind.ExactMatch:
                     return new ExactMatch(result.First, result.Second);
-                case Module1.ClashKind.IsInside:
+                case NativeModule.ClashKind.IsInside:
                     return result.FirstInsideSecond ? new IsInside(result.Second, result.First) : new IsInside(result.First, result.Second);
                 default:
-                    Vector3 firstPoint = Module1.FromDzPoint(result.FirstPoint), secondPoint = Module1.FromDzPoint(result.SecondPoint);
+                    Vector3 firstPoint = NativeModule.FromDzPoint(result.FirstPoint), secondPoint = NativeModule.FromDzPoint(result.SecondPoint);
                     return new Clash(result.First, result.Second, result.Depth * 1000.0, new PositionVector(firstPoint), new PositionVector(secondPoint), new[] { new Segment3(firstPoint, secondPoint) });
             }
         }
@@ -125,8 +125,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         {
             if (m_pClashCheckInput != null)
             {
-                Module1.DestroyClashCheck(m_pClashCheckInput);
-                Module1.delete(m_pClashCheckInput);
+                NativeModule.DestroyClashCheck(m_pClashCheckInput);
+                NativeModule.delete(m_pClashCheckInput);
                 m_pClashCheckInput = null;
             }
         }

@@ -15,22 +15,22 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         /// </summary>
         public unsafe ForeignObjectImportDatabase(string fileName)
         {
-            ForeignObjectImport* pDatabaseMemory = (ForeignObjectImport*)Module1.@new(4u);
+            ForeignObjectImport* pDatabaseMemory = (ForeignObjectImport*)NativeModule.@new(4u);
             try
             {
-                m_foreignObjectImportDB = Module1.OpenForeignObjectImport(pDatabaseMemory, fileName);
+                m_foreignObjectImportDB = NativeModule.OpenForeignObjectImport(pDatabaseMemory, fileName);
             }
             catch
             {
-                Module1.delete(pDatabaseMemory);
+                NativeModule.delete(pDatabaseMemory);
                 throw;
             }
 
             _referenceObjectsById = new Dictionary<ForeignObjectImport.ForeignObjectID_e, ReferenceObject>();
-            int objectCount = Module1.GetForeignObjectCount(m_foreignObjectImportDB);
+            int objectCount = NativeModule.GetForeignObjectCount(m_foreignObjectImportDB);
             for (int index = 0; index < objectCount; index++)
             {
-                ForeignObjectImport.ForeignObject_s* pObject = Module1.GetForeignObject(m_foreignObjectImportDB, index);
+                ForeignObjectImport.ForeignObject_s* pObject = NativeModule.GetForeignObject(m_foreignObjectImportDB, index);
                 var boundingBox = new AxisAlignedBox3(pObject->boundingBoxMin.x, pObject->boundingBoxMax.x, pObject->boundingBoxMin.y, pObject->boundingBoxMax.y, pObject->boundingBoxMin.z, pObject->boundingBoxMax.z);
                 var referenceObject = new ReferenceObject((ReferenceObjectId)pObject->id, ConvertClass((ReferenceObjectFormat)pObject->format, pObject->objectClass), boundingBox, null,
                     new ReferenceObjectGuid(*(Guid*)pObject->guid, (ReferenceObjectGuidType)pObject->guidType),
@@ -38,7 +38,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                 _referenceObjectsById[pObject->id] = referenceObject;
                 if (pObject->layer != null)
                 {
-                    _layersById[pObject->id] = Module1.ReadNullTerminatedString(pObject->layer);
+                    _layersById[pObject->id] = NativeModule.ReadNullTerminatedString(pObject->layer);
                 }
             }
         }
@@ -84,7 +84,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                 case ReferenceObjectFormat.Ifc:
                     return new ReferenceObjectClassIfc((ReferenceObjectTypeIfc)objectClass);
                 case ReferenceObjectFormat.Dwg:
-                    return new ReferenceObjectClassDwg(Module1.ConvertToReferenceObjectType((ForeignObjectAttribute.AttributeClassDWG_e)objectClass));
+                    return new ReferenceObjectClassDwg(NativeModule.ConvertToReferenceObjectType((ForeignObjectAttribute.AttributeClassDWG_e)objectClass));
                 case ReferenceObjectFormat.Dgn:
                     return new ReferenceObjectClassDgn((ReferenceObjectTypeDgn)objectClass);
                 case ReferenceObjectFormat.WebViewerXml:
@@ -98,8 +98,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         {
             if (m_foreignObjectImportDB != null)
             {
-                Module1.CloseForeignObjectImport(m_foreignObjectImportDB);
-                Module1.delete(m_foreignObjectImportDB);
+                NativeModule.CloseForeignObjectImport(m_foreignObjectImportDB);
+                NativeModule.delete(m_foreignObjectImportDB);
                 m_foreignObjectImportDB = null;
             }
         }

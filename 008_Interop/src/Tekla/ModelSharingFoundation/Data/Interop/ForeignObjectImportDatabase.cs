@@ -20,14 +20,14 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             this._foreignObjectImportDatabase = foreignObjectImportDatabase;
             // The cursor is deleted here only if FindHierarchy throws. Otherwise it is owned and
             // freed by Reset or Dispose.
-            ForeignObjectImport.HierarchyCursor* pCursor = (ForeignObjectImport.HierarchyCursor*)Module1.@new(4u);
+            ForeignObjectImport.HierarchyCursor* pCursor = (ForeignObjectImport.HierarchyCursor*)NativeModule.@new(4u);
             try
             {
-                this.m_pHierarchyCursor = (pCursor != null) ? Module1.FindHierarchy(this._foreignObjectImportDatabase.m_foreignObjectImportDB, pCursor) : null;
+                this.m_pHierarchyCursor = (pCursor != null) ? NativeModule.FindHierarchy(this._foreignObjectImportDatabase.m_foreignObjectImportDB, pCursor) : null;
             }
             catch
             {
-                Module1.delete(pCursor);
+                NativeModule.delete(pCursor);
                 throw;
             }
         }
@@ -36,8 +36,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             if (null != this.m_pHierarchyCursor)
             {
                 ForeignObjectImport.HierarchyCursor* pHierarchyCursor1 = this.m_pHierarchyCursor;
-                Module1.ResetHierarchyCursor(pHierarchyCursor1);
-                Module1.delete(pHierarchyCursor1);
+                NativeModule.ResetHierarchyCursor(pHierarchyCursor1);
+                NativeModule.delete(pHierarchyCursor1);
                 this.m_pHierarchyCursor = null;
             }
         }
@@ -46,8 +46,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             if (null != this.m_pHierarchyCursor)
             {
                 ForeignObjectImport.HierarchyCursor* pHierarchyCursor1 = this.m_pHierarchyCursor;
-                Module1.ResetHierarchyCursor(pHierarchyCursor1);
-                Module1.delete(pHierarchyCursor1);
+                NativeModule.ResetHierarchyCursor(pHierarchyCursor1);
+                NativeModule.delete(pHierarchyCursor1);
                 this.m_pHierarchyCursor = null;
             }
         }
@@ -57,11 +57,11 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             bool bResult = false;
             // A null or exhausted cursor ends the enumeration. Current then keeps the last
             // relationship it built.
-            if (Module1.IsHierarchyValid(this.m_pHierarchyCursor))
+            if (NativeModule.IsHierarchyValid(this.m_pHierarchyCursor))
             {
-                ForeignObjectImport.HierarchyRelationType_e hierarchyRelationType = Module1.GetHierarchyRelationType(this.m_pHierarchyCursor);
-                ForeignObjectImport.ForeignObjectID_e childObjectID = Module1.GetHierarchyChildId(this.m_pHierarchyCursor);
-                ForeignObjectImport.ForeignObjectID_e parentObjectID = Module1.GetHierarchyParentId(this.m_pHierarchyCursor);
+                ForeignObjectImport.HierarchyRelationType_e hierarchyRelationType = NativeModule.GetHierarchyRelationType(this.m_pHierarchyCursor);
+                ForeignObjectImport.ForeignObjectID_e childObjectID = NativeModule.GetHierarchyChildId(this.m_pHierarchyCursor);
+                ForeignObjectImport.ForeignObjectID_e parentObjectID = NativeModule.GetHierarchyParentId(this.m_pHierarchyCursor);
                 // Relation types that are not mapped below stay HR_Unknown.
                 HierarchyRelationshipType relationshipType = HierarchyRelationshipType.HR_Unknown;
                 switch (hierarchyRelationType)
@@ -93,7 +93,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                 ReferenceObject childObject = this._foreignObjectImportDatabase._referenceObjectsById[childObjectID];
                 ReferenceObject parentObject = this._foreignObjectImportDatabase._referenceObjectsById[parentObjectID];
                 this.m_hierarchyRelationship = new ReferenceObjectHierarchyRelationship(parentObject, childObject, relationshipType);
-                Module1.AdvanceHierarchyCursor(this.m_pHierarchyCursor);
+                NativeModule.AdvanceHierarchyCursor(this.m_pHierarchyCursor);
                 bResult = true;
             }
             return System.Convert.ToBoolean(bResult);
@@ -120,17 +120,17 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         {
             if (null != this.m_pHierarchyCursor)
             {
-                Module1.ResetHierarchyCursor(this.m_pHierarchyCursor);
-                Module1.delete(this.m_pHierarchyCursor);
+                NativeModule.ResetHierarchyCursor(this.m_pHierarchyCursor);
+                NativeModule.delete(this.m_pHierarchyCursor);
             }
-            ForeignObjectImport.HierarchyCursor* pCursor = (ForeignObjectImport.HierarchyCursor*)Module1.@new(4u);
+            ForeignObjectImport.HierarchyCursor* pCursor = (ForeignObjectImport.HierarchyCursor*)NativeModule.@new(4u);
             try
             {
-                this.m_pHierarchyCursor = (pCursor != null) ? Module1.FindHierarchy(this._foreignObjectImportDatabase.m_foreignObjectImportDB, pCursor) : null;
+                this.m_pHierarchyCursor = (pCursor != null) ? NativeModule.FindHierarchy(this._foreignObjectImportDatabase.m_foreignObjectImportDB, pCursor) : null;
             }
             catch
             {
-                Module1.delete(pCursor);
+                NativeModule.delete(pCursor);
                 throw;
             }
         }

@@ -39,9 +39,9 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         ReferenceObjectMaterialId materialId;
         materialsById.TryGetValue(referenceObjectId, out materialId);
         AxisAlignedBox3 box = referenceObject.BoundingBox;
-        dz_vector_t min = Module1.ToDzPoint(new Vector3(box.MinX, box.MinY, box.MinZ));
-        dz_vector_t max = Module1.ToDzPoint(new Vector3(box.MaxX, box.MaxY, box.MaxZ));
-        Module1.SetModelObject(m_pZKitModel, referenceObjectId, &min, &max, transform, (int)materialId, layer != null && hiddenLayers.Contains(layer));
+        dz_vector_t min = NativeModule.ToDzPoint(new Vector3(box.MinX, box.MinY, box.MinZ));
+        dz_vector_t max = NativeModule.ToDzPoint(new Vector3(box.MaxX, box.MaxY, box.MaxZ));
+        NativeModule.SetModelObject(m_pZKitModel, referenceObjectId, &min, &max, transform, (int)materialId, layer != null && hiddenLayers.Contains(layer));
         referenceObjectsSet.Add(referenceObject);
       }
       return referenceObjectsSet;
@@ -51,7 +51,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
     {
       foreach (ReferenceObjectId referenceObjectId in referenceObjectIds)
       {
-        Module1.RemoveModelObject(m_pZKitModel, referenceObjectId);
+        NativeModule.RemoveModelObject(m_pZKitModel, referenceObjectId);
       }
     }
 
@@ -63,11 +63,11 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       get
       {
         dz_vector_t min, max;
-        if (!Module1.GetModelBounds(m_pZKitModel, &min, &max))
+        if (!NativeModule.GetModelBounds(m_pZKitModel, &min, &max))
         {
           return null;
         }
-        Vector3 minimum = Module1.FromDzPoint(min), maximum = Module1.FromDzPoint(max);
+        Vector3 minimum = NativeModule.FromDzPoint(min), maximum = NativeModule.FromDzPoint(max);
         return new AxisAlignedBox3(minimum.X, maximum.X, minimum.Y, maximum.Y, minimum.Z, maximum.Z);
       }
     }
@@ -79,19 +79,19 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
     {
       foreach (ReferenceObjectId referenceObjectId in referenceObjectIds)
       {
-        Module1.SetModelObjectState(m_pZKitModel, referenceObjectId, (global::ForeignObjectState)(int)referenceObjectState);
+        NativeModule.SetModelObjectState(m_pZKitModel, referenceObjectId, (global::ForeignObjectState)(int)referenceObjectState);
       }
     }
 
     public unsafe IEnumerable<ReferenceObjectId> GetNonDefaultReferenceObjectStates()
     {
-      return Module1.GetModelObjectIds(m_pZKitModel).Where(id => Module1.GetModelObjectState(m_pZKitModel, id) != global::ForeignObjectState.ForeignObjectState_Normal).ToList();
+      return NativeModule.GetModelObjectIds(m_pZKitModel).Where(id => NativeModule.GetModelObjectState(m_pZKitModel, id) != global::ForeignObjectState.ForeignObjectState_Normal).ToList();
     }
 
     public unsafe ReferenceObjectMaterialId CreateReferenceObjectMaterial(Material material)
     {
       int flags = (material.FogEffectEnabled ? 0x01 : 0) | (material.DynamicClippingEnabled ? 0x02 : 0) | (material.LightingEnabled ? 0x04 : 0) | (material.EdgeLineForceDraw ? 0x08 : 0);
-      return (ReferenceObjectMaterialId)Module1.CreateModelMaterial(m_pZKitModel, Module1.ToDzColor(material.SurfaceColor), Module1.ToDzColor(material.EdgeLineColor), (int)material.MaterialShininess, flags);
+      return (ReferenceObjectMaterialId)NativeModule.CreateModelMaterial(m_pZKitModel, NativeModule.ToDzColor(material.SurfaceColor), NativeModule.ToDzColor(material.EdgeLineColor), (int)material.MaterialShininess, flags);
     }
 
     #endregion
@@ -155,7 +155,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
     private unsafe ReferenceObjectHitTestContext SingleSelector(IDictionary<ReferenceObjectId, ReferenceObject> referenceObjectsById, Vector3 origin, Vector3 direction, double tolerance)
     {
       dz_vector_t hitPoint, hitNormal;
-      ReferenceObjectId hitId = Module1.PickerHitTest(m_pZKitPicker, Module1.ToDzPoint(origin), Module1.ToDzDirection(direction), tolerance / 1000.0, true, &hitPoint, &hitNormal);
+      ReferenceObjectId hitId = NativeModule.PickerHitTest(m_pZKitPicker, NativeModule.ToDzPoint(origin), NativeModule.ToDzDirection(direction), tolerance / 1000.0, true, &hitPoint, &hitNormal);
       ReferenceObject referenceObject;
       if (hitId == ReferenceObjectId.Invalid || !referenceObjectsById.TryGetValue(hitId, out referenceObject))
       {
@@ -163,7 +163,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       }
       List<Segment3> edges = BoxEdges(referenceObject.BoundingBox);
       var corners = BoxCorners(referenceObject.BoundingBox).Select(corner => new ReferenceObjectCorner(corner, edges.Where(edge => edge.NegativeEnd == corner || edge.PositiveEnd == corner).ToList())).ToList();
-      return new ReferenceObjectHitTestContext(referenceObject, new PositionVector(Module1.FromDzPoint(hitPoint)), corners, edges);
+      return new ReferenceObjectHitTestContext(referenceObject, new PositionVector(NativeModule.FromDzPoint(hitPoint)), corners, edges);
     }
 
     public PickResult GeometryPickOrthogonal(Vector3 cameraLocation, UnitVector3 cameraDirection, UnitVector3 cameraUpVector, Vector2 viewPosition, Vector2 viewSize, double viewScale, bool checkLines)
@@ -187,11 +187,11 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
     private unsafe PickResult GeometryPick(Vector3 origin, Vector3 direction)
     {
       dz_vector_t hitPoint, hitNormal;
-      if (Module1.PickerHitTest(m_pZKitPicker, Module1.ToDzPoint(origin), Module1.ToDzDirection(direction), 0, false, &hitPoint, &hitNormal) == ReferenceObjectId.Invalid)
+      if (NativeModule.PickerHitTest(m_pZKitPicker, NativeModule.ToDzPoint(origin), NativeModule.ToDzDirection(direction), 0, false, &hitPoint, &hitNormal) == ReferenceObjectId.Invalid)
       {
         return null;
       }
-      return new PickResult(Module1.FromDzPoint(hitPoint), new Vector3(hitNormal.x, hitNormal.y, hitNormal.z).GetNormalized());
+      return new PickResult(NativeModule.FromDzPoint(hitPoint), new Vector3(hitNormal.x, hitNormal.y, hitNormal.z).GetNormalized());
     }
 
     public IDictionary<ReferenceObject, EntityGeometry> GeometryPickOrthogonal(IDictionary<ReferenceObjectId, ReferenceObject> referenceObjectsById, IEnumerable<DynamicClippingPlane> planes,
@@ -250,7 +250,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       ReferenceObjectId[] pickedIds;
       fixed (dz_plane_t* pPlanes = dzPlanes)
       {
-        pickedIds = Module1.PickerPlanes(m_pZKitPicker, pPlanes, dzPlanes.Length, totallyInside);
+        pickedIds = NativeModule.PickerPlanes(m_pZKitPicker, pPlanes, dzPlanes.Length, totallyInside);
       }
       var picked = new List<ReferenceObject>();
       foreach (ReferenceObjectId pickedId in pickedIds)
@@ -305,12 +305,12 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
 
     public unsafe int CreateDynamicClippingPlane(Vector3 position, UnitVector3 direction)
     {
-      return Module1.AddClippingPlane(Module1.GetClippingPlanes(m_pZKitModel), Module1.ToDzPoint(position), Module1.ToDzDirection(direction));
+      return NativeModule.AddClippingPlane(NativeModule.GetClippingPlanes(m_pZKitModel), NativeModule.ToDzPoint(position), NativeModule.ToDzDirection(direction));
     }
 
     public unsafe void UpdateClippingPlane(int dynamicClippingPlaneId, Vector3 position, UnitVector3 direction)
     {
-      Module1.MoveClippingPlane(Module1.GetClippingPlanes(m_pZKitModel), dynamicClippingPlaneId, Module1.ToDzPoint(position), Module1.ToDzDirection(direction));
+      NativeModule.MoveClippingPlane(NativeModule.GetClippingPlanes(m_pZKitModel), dynamicClippingPlaneId, NativeModule.ToDzPoint(position), NativeModule.ToDzDirection(direction));
     }
 
     /// <summary>
@@ -333,7 +333,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
     private unsafe KeyValuePair<int, double> HitTestDynamicClippingPlane(Vector3 origin, Vector3 direction)
     {
       double distance;
-      int id = Module1.HitTestClippingPlanes(Module1.GetClippingPlanes(m_pZKitModel), Module1.ToDzPoint(origin), Module1.ToDzDirection(direction), 0, &distance);
+      int id = NativeModule.HitTestClippingPlanes(NativeModule.GetClippingPlanes(m_pZKitModel), NativeModule.ToDzPoint(origin), NativeModule.ToDzDirection(direction), 0, &distance);
       return new KeyValuePair<int, double>(id, distance * 1000.0);
     }
 

@@ -20,14 +20,14 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
     {
       // The raw block is allocated before construction; if construction throws, the finally below
       // frees it so the memory is not leaked.
-      global::ZKitModel* pModelMemory = (global::ZKitModel*)Module1.@new(144u);
+      global::ZKitModel* pModelMemory = (global::ZKitModel*)NativeModule.@new(144u);
       bool modelConstructed = false;
       global::ZKitModel* pModel;
       try
       {
         if (pModelMemory != null)
         {
-          pModel = Module1.DetachModelFromPicker(pModelMemory);
+          pModel = NativeModule.DetachModelFromPicker(pModelMemory);
         }
         else
         {
@@ -41,7 +41,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       {
         if (!modelConstructed)
         {
-          Module1.delete(pModelMemory);
+          NativeModule.delete(pModelMemory);
         }
       }
       // May be null when the allocation returned null; later members pass this pointer to the
@@ -49,14 +49,14 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       m_pZKitModel = pModel;
 
       // The picker takes the same allocate-then-construct guard as the model above.
-      global::ZKitPicker* pPickerMemory = (global::ZKitPicker*)Module1.@new(4u);
+      global::ZKitPicker* pPickerMemory = (global::ZKitPicker*)NativeModule.@new(4u);
       bool pickerConstructed = false;
       global::ZKitPicker* pPicker;
       try
       {
         if (pPickerMemory != null)
         {
-          pPicker = Module1.AttachPickerToModel(pPickerMemory, m_pZKitModel);
+          pPicker = NativeModule.AttachPickerToModel(pPickerMemory, m_pZKitModel);
         }
         else
         {
@@ -68,7 +68,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       {
         if (!pickerConstructed)
         {
-          Module1.delete(pPickerMemory);
+          NativeModule.delete(pPickerMemory);
         }
       }
       m_pZKitPicker = pPicker;
@@ -92,7 +92,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       {
         // Each read builds a new ViewBinding from the current native handles; it holds no state of
         // its own.
-        return new ViewBinding(Module1.GetModelWorld(m_pZKitModel), Module1.GetModelWindow(m_pZKitModel), Module1.GetModelScene(m_pZKitModel), Module1.GetModelSceneContext(m_pZKitModel));
+        return new ViewBinding(NativeModule.GetModelWorld(m_pZKitModel), NativeModule.GetModelWindow(m_pZKitModel), NativeModule.GetModelScene(m_pZKitModel), NativeModule.GetModelSceneContext(m_pZKitModel));
       }
     }
 
@@ -107,7 +107,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       {
         // Native states are mapped one to one; any value not listed reads as Default instead of
         // throwing.
-        switch (Module1.GetModelObjectState(m_pZKitModel, referenceObjectId))
+        switch (NativeModule.GetModelObjectState(m_pZKitModel, referenceObjectId))
         {
         case global::ForeignObjectState.ForeignObjectState_Normal: return ReferenceObjectState.Default;
         case global::ForeignObjectState.ForeignObjectState_Highlighted: return ReferenceObjectState.Highlighted;
@@ -136,7 +136,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
     {
       // Passes the same plane id that the caller asks to delete; nothing is removed on the managed
       // side.
-      Module1.EnableClippingPlane(Module1.GetClippingPlanes(m_pZKitModel), dynamicClippingPlaneId);
+      NativeModule.EnableClippingPlane(NativeModule.GetClippingPlanes(m_pZKitModel), dynamicClippingPlaneId);
     }
 
     /// <summary>
@@ -147,7 +147,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
     {
       // Each bound is divided by 1000 before it reaches the engine, so a box from 0 to 5000 on X
       // is passed as 0 to 5.
-      Module1.SetClippingBounds(Module1.GetClippingPlanes(m_pZKitModel),
+      NativeModule.SetClippingBounds(NativeModule.GetClippingPlanes(m_pZKitModel),
         worldArea.MinX / 1000,
         worldArea.MaxX / 1000,
         worldArea.MinY / 1000,
@@ -167,13 +167,13 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         switch (dynamicClippingPlaneState)
         {
             case DynamicClippingPlaneState.Normal:
-                Module1.SetClippingPlaneState(Module1.GetClippingPlanes(m_pZKitModel), dynamicClippingPlaneId, global::DynamiClippingPlaneState_e.DynamiClippingPlaneState_Normal);
+                NativeModule.SetClippingPlaneState(NativeModule.GetClippingPlanes(m_pZKitModel), dynamicClippingPlaneId, global::DynamiClippingPlaneState_e.DynamiClippingPlaneState_Normal);
                 break;
             case DynamicClippingPlaneState.Selected:
-                Module1.SetClippingPlaneState(Module1.GetClippingPlanes(m_pZKitModel), dynamicClippingPlaneId, global::DynamiClippingPlaneState_e.DynamiClippingPlaneState_Selected);
+                NativeModule.SetClippingPlaneState(NativeModule.GetClippingPlanes(m_pZKitModel), dynamicClippingPlaneId, global::DynamiClippingPlaneState_e.DynamiClippingPlaneState_Selected);
                 break;
             case DynamicClippingPlaneState.Dragging:
-                Module1.SetClippingPlaneState(Module1.GetClippingPlanes(m_pZKitModel), dynamicClippingPlaneId, global::DynamiClippingPlaneState_e.DynamiClippingPlaneState_Dragging);
+                NativeModule.SetClippingPlaneState(NativeModule.GetClippingPlanes(m_pZKitModel), dynamicClippingPlaneId, global::DynamiClippingPlaneState_e.DynamiClippingPlaneState_Dragging);
                 break;
         }
     }
@@ -182,7 +182,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
     {
       // The native handles are cast to int to suit the SymbolLibrary2D constructor, which casts
       // them back to the native handle types.
-      return new SymbolLibrary2D((int)Module1.GetModelWorld(m_pZKitModel), (int)Module1.GetModelScene(m_pZKitModel), (int)Module1.GetModelSceneContext(m_pZKitModel));
+      return new SymbolLibrary2D((int)NativeModule.GetModelWorld(m_pZKitModel), (int)NativeModule.GetModelScene(m_pZKitModel), (int)NativeModule.GetModelSceneContext(m_pZKitModel));
     }
 
     /// <summary>
@@ -194,7 +194,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       var redlineLibrary = new RedlineLibrary();
       // The library is bound to this model's world, window, scene and scene context, so it should
       // not outlive this model.
-      redlineLibrary.Initialize(Module1.GetModelWorld(m_pZKitModel), Module1.GetModelWindow(m_pZKitModel), Module1.GetModelScene(m_pZKitModel), Module1.GetModelSceneContext(m_pZKitModel));
+      redlineLibrary.Initialize(NativeModule.GetModelWorld(m_pZKitModel), NativeModule.GetModelWindow(m_pZKitModel), NativeModule.GetModelScene(m_pZKitModel), NativeModule.GetModelSceneContext(m_pZKitModel));
       return redlineLibrary;
     }
 
@@ -208,8 +208,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       if (m_pZKitPicker != null)
       {
         var pZKitPicker = m_pZKitPicker;
-        Module1.ResetPicker(pZKitPicker);
-        Module1.delete(pZKitPicker);
+        NativeModule.ResetPicker(pZKitPicker);
+        NativeModule.delete(pZKitPicker);
         // Pointers are set to null after deletion, so a second Dispose or the finalizer after
         // Dispose does nothing.
         m_pZKitPicker = null;
@@ -218,8 +218,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       if (m_pZKitModel != null)
       {
         var pZKitModel = m_pZKitModel;
-        Module1.ResetModel(pZKitModel);
-        Module1.delete(pZKitModel);
+        NativeModule.ResetModel(pZKitModel);
+        NativeModule.delete(pZKitModel);
         m_pZKitModel = null;
       }
     }

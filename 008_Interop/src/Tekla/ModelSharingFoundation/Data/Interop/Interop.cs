@@ -26,14 +26,14 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         public unsafe AttributesEnumerator(ForeignObjectImportDatabase foreignObjectImportDatabase)
         {
             _foreignObjectImportDatabase = foreignObjectImportDatabase;
-            ForeignObjectImport.AttributeCursor* pNewCursor = (ForeignObjectImport.AttributeCursor*)Module1.@new(4u);
+            ForeignObjectImport.AttributeCursor* pNewCursor = (ForeignObjectImport.AttributeCursor*)NativeModule.@new(4u);
             bool constructed = false;
             ForeignObjectImport.AttributeCursor* pAttributeCursor;
             try
             {
                 if (pNewCursor != null)
                 {
-                    pAttributeCursor = Module1.FindAttribute(_foreignObjectImportDatabase.m_foreignObjectImportDB, pNewCursor);
+                    pAttributeCursor = NativeModule.FindAttribute(_foreignObjectImportDatabase.m_foreignObjectImportDB, pNewCursor);
                 }
                 else
                 {
@@ -47,7 +47,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                 // enumerator and is released by Reset or Dispose.
                 if (!constructed)
                 {
-                    Module1.delete(pNewCursor);
+                    NativeModule.delete(pNewCursor);
                 }
             }
             m_pAttributeCursor = pAttributeCursor;
@@ -70,8 +70,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                 ForeignObjectImport.AttributeCursor* pUnmanaged = pUnmanagedTemp;
                 // The cursor is advanced before it is deleted, the same order Reset and the
                 // finalizer path use. Keep these three paths in step.
-                Module1.AdvanceAttributeCursor(pUnmanaged);
-                Module1.delete(pUnmanaged);
+                NativeModule.AdvanceAttributeCursor(pUnmanaged);
+                NativeModule.delete(pUnmanaged);
                 // Nulling the pointer makes a second Dispose, or the finalizer, a no-op instead of
                 // a double delete.
                 m_pAttributeCursor = null;
@@ -88,8 +88,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             if (pUnmanagedTemp != null)
             {
                 ForeignObjectImport.AttributeCursor* pUnmanaged = pUnmanagedTemp;
-                Module1.AdvanceAttributeCursor(pUnmanaged);
-                Module1.delete(pUnmanaged);
+                NativeModule.AdvanceAttributeCursor(pUnmanaged);
+                NativeModule.delete(pUnmanaged);
                 m_pAttributeCursor = null;
             }
         }
@@ -104,9 +104,9 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             _currentAttribute = null;
             if (_foreignObjectImportDatabase != null && m_pAttributeCursor != null)
             {
-                while (Module1.IsAttributeValid(m_pAttributeCursor))
+                while (NativeModule.IsAttributeValid(m_pAttributeCursor))
                 {
-                    ForeignObjectImport.ForeignObjectID_e referenceObjectId = Module1.GetForeignObjectId(m_pAttributeCursor);
+                    ForeignObjectImport.ForeignObjectID_e referenceObjectId = NativeModule.GetForeignObjectId(m_pAttributeCursor);
 
                     ReferenceObject referenceObject = null;
                     // Attributes whose object id is unknown are still returned, with a null
@@ -122,7 +122,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                     // attribute. The loop does not end.
                     try
                     {
-                        ForeignObjectImport.AttributeCursorContentType_e attributeCursorContentType = Module1.GetAttributeType(m_pAttributeCursor);
+                        ForeignObjectImport.AttributeCursorContentType_e attributeCursorContentType = NativeModule.GetAttributeType(m_pAttributeCursor);
 
                         // Content types not listed here leave the value null and are skipped
                         // below. A new attribute kind needs both a case here and a matching entry
@@ -130,82 +130,82 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                         switch (attributeCursorContentType)
                         {
                             case ForeignObjectImport.AttributeCursorContentType_e.ACCT_CShapeProfile:
-                                attributeValue = Module1.WrapCShapeProfile(Module1.GetCShapeProfile(m_pAttributeCursor));
+                                attributeValue = NativeModule.WrapCShapeProfile(NativeModule.GetCShapeProfile(m_pAttributeCursor));
                                 attributeType = ReferenceObjectAttributeEntryType.CShapeProfile;
                                 break;
 
                             case ForeignObjectImport.AttributeCursorContentType_e.ACCT_CircleHollowProfile:
-                                attributeValue = Module1.WrapCircleHollowProfile(Module1.GetCircleHollowProfile(m_pAttributeCursor));
+                                attributeValue = NativeModule.WrapCircleHollowProfile(NativeModule.GetCircleHollowProfile(m_pAttributeCursor));
                                 attributeType = ReferenceObjectAttributeEntryType.CircleHollowProfile;
                                 break;
 
                             case ForeignObjectImport.AttributeCursorContentType_e.ACCT_CircleProfile:
-                                attributeValue = Module1.WrapCircleProfile(Module1.GetCircleProfile(m_pAttributeCursor));
+                                attributeValue = NativeModule.WrapCircleProfile(NativeModule.GetCircleProfile(m_pAttributeCursor));
                                 attributeType = ReferenceObjectAttributeEntryType.CircleProfile;
                                 break;
 
                             case ForeignObjectImport.AttributeCursorContentType_e.ACCT_EllipseProfile:
-                                attributeValue = Module1.WrapEllipseProfile(Module1.GetEllipseProfile(m_pAttributeCursor));
+                                attributeValue = NativeModule.WrapEllipseProfile(NativeModule.GetEllipseProfile(m_pAttributeCursor));
                                 attributeType = ReferenceObjectAttributeEntryType.EllipseProfile;
                                 break;
 
                             case ForeignObjectImport.AttributeCursorContentType_e.ACCT_IShapeProfile:
-                                attributeValue = Module1.WrapIShapeProfile(Module1.GetIShapeProfile(m_pAttributeCursor));
+                                attributeValue = NativeModule.WrapIShapeProfile(NativeModule.GetIShapeProfile(m_pAttributeCursor));
                                 attributeType = ReferenceObjectAttributeEntryType.IShapeProfile;
                                 break;
 
                             case ForeignObjectImport.AttributeCursorContentType_e.ACCT_LShapeProfile:
-                                attributeValue = Module1.WrapLShapeProfile(Module1.GetLShapeProfile(m_pAttributeCursor));
+                                attributeValue = NativeModule.WrapLShapeProfile(NativeModule.GetLShapeProfile(m_pAttributeCursor));
                                 attributeType = ReferenceObjectAttributeEntryType.LShapeProfile;
                                 break;
 
                             case ForeignObjectImport.AttributeCursorContentType_e.ACCT_RectangleHollowProfile:
-                                attributeValue = Module1.WrapRectangleHollowProfile(Module1.GetRectangleHollowProfile(m_pAttributeCursor));
+                                attributeValue = NativeModule.WrapRectangleHollowProfile(NativeModule.GetRectangleHollowProfile(m_pAttributeCursor));
                                 attributeType = ReferenceObjectAttributeEntryType.RectangleHollowProfile;
                                 break;
 
                             case ForeignObjectImport.AttributeCursorContentType_e.ACCT_RectangleProfile:
-                                attributeValue = Module1.WrapRectangleProfile(Module1.GetRectangleProfile(m_pAttributeCursor));
+                                attributeValue = NativeModule.WrapRectangleProfile(NativeModule.GetRectangleProfile(m_pAttributeCursor));
                                 attributeType = ReferenceObjectAttributeEntryType.RectangleProfile;
                                 break;
 
                             case ForeignObjectImport.AttributeCursorContentType_e.ACCT_TShapeProfile:
-                                attributeValue = Module1.WrapTShapeProfile(Module1.GetTShapeProfile(m_pAttributeCursor));
+                                attributeValue = NativeModule.WrapTShapeProfile(NativeModule.GetTShapeProfile(m_pAttributeCursor));
                                 attributeType = ReferenceObjectAttributeEntryType.TShapeProfile;
                                 break;
 
                             case ForeignObjectImport.AttributeCursorContentType_e.ACCT_UShapeProfile:
-                                attributeValue = Module1.WrapUShapeProfile(Module1.GetUShapeProfile(m_pAttributeCursor));
+                                attributeValue = NativeModule.WrapUShapeProfile(NativeModule.GetUShapeProfile(m_pAttributeCursor));
                                 attributeType = ReferenceObjectAttributeEntryType.UShapeProfile;
                                 break;
 
                             case ForeignObjectImport.AttributeCursorContentType_e.ACCT_ZShapeProfile:
-                                attributeValue = Module1.WrapZShapeProfile(Module1.GetZShapeProfile(m_pAttributeCursor));
+                                attributeValue = NativeModule.WrapZShapeProfile(NativeModule.GetZShapeProfile(m_pAttributeCursor));
                                 attributeType = ReferenceObjectAttributeEntryType.ZShapeProfile;
                                 break;
 
                             case ForeignObjectImport.AttributeCursorContentType_e.ACCT_CustomProfile:
-                                attributeValue = Module1.WrapCustomProfile(Module1.GetCustomProfile(m_pAttributeCursor));
+                                attributeValue = NativeModule.WrapCustomProfile(NativeModule.GetCustomProfile(m_pAttributeCursor));
                                 attributeType = ReferenceObjectAttributeEntryType.CustomProfile;
                                 break;
 
                             case ForeignObjectImport.AttributeCursorContentType_e.ACCT_CustomPropertySet:
-                                attributeValue = Module1.WrapCustomPropertySet(Module1.GetCustomPropertySet(m_pAttributeCursor));
+                                attributeValue = NativeModule.WrapCustomPropertySet(NativeModule.GetCustomPropertySet(m_pAttributeCursor));
                                 attributeType = ReferenceObjectAttributeEntryType.CustomPropertySet;
                                 break;
 
                             case ForeignObjectImport.AttributeCursorContentType_e.ACCT_WebViewerXml:
-                                attributeValue = Module1.WrapWebViewerXml(Module1.GetWebViewerXml(m_pAttributeCursor));
+                                attributeValue = NativeModule.WrapWebViewerXml(NativeModule.GetWebViewerXml(m_pAttributeCursor));
                                 attributeType = ReferenceObjectAttributeEntryType.WebViewerXml;
                                 break;
 
                             case ForeignObjectImport.AttributeCursorContentType_e.ACCT_Material:
-                                attributeValue = Module1.WrapMaterial(Module1.GetMaterial(m_pAttributeCursor));
+                                attributeValue = NativeModule.WrapMaterial(NativeModule.GetMaterial(m_pAttributeCursor));
                                 attributeType = ReferenceObjectAttributeEntryType.Material;
                                 break;
 
                             case ForeignObjectImport.AttributeCursorContentType_e.ACCT_MaterialLayerSetUsage:
-                                attributeValue = Module1.WrapMaterialLayerSetUsage(Module1.GetMaterialLayerSetUsage(m_pAttributeCursor));
+                                attributeValue = NativeModule.WrapMaterialLayerSetUsage(NativeModule.GetMaterialLayerSetUsage(m_pAttributeCursor));
                                 attributeType = ReferenceObjectAttributeEntryType.MaterialLayerSetUsage;
                                 break;
                         }
@@ -218,7 +218,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                     finally
                     {
                         // Every attribute read, used or skipped, moves the cursor on by one.
-                        Module1.AdvanceAttributeCursor(m_pAttributeCursor);
+                        NativeModule.AdvanceAttributeCursor(m_pAttributeCursor);
                     }
 
                     // A null value covers unhandled content types and wrappers that return
@@ -261,21 +261,21 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             if (m_pAttributeCursor != null)
             {
                 ForeignObjectImport.AttributeCursor* pUnmanaged = m_pAttributeCursor;
-                Module1.AdvanceAttributeCursor(pUnmanaged);
-                Module1.delete(pUnmanaged);
+                NativeModule.AdvanceAttributeCursor(pUnmanaged);
+                NativeModule.delete(pUnmanaged);
                 m_pAttributeCursor = null;
             }
 
             // Same allocate-then-find sequence as the constructor. If FindAttribute throws, the
             // old pointer has already been freed and cleared.
-            ForeignObjectImport.AttributeCursor* pNewCursor = (ForeignObjectImport.AttributeCursor*)Module1.@new(4u);
+            ForeignObjectImport.AttributeCursor* pNewCursor = (ForeignObjectImport.AttributeCursor*)NativeModule.@new(4u);
             bool constructed = false;
             ForeignObjectImport.AttributeCursor* pAttributeCursor;
             try
             {
                 if (pNewCursor != null)
                 {
-                    pAttributeCursor = Module1.FindAttribute(_foreignObjectImportDatabase.m_foreignObjectImportDB, pNewCursor);
+                    pAttributeCursor = NativeModule.FindAttribute(_foreignObjectImportDatabase.m_foreignObjectImportDB, pNewCursor);
                 }
                 else
                 {
@@ -287,7 +287,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             {
                 if (!constructed)
                 {
-                    Module1.delete(pNewCursor);
+                    NativeModule.delete(pNewCursor);
                 }
             }
             m_pAttributeCursor = pAttributeCursor;

@@ -25,9 +25,9 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       get { return m_pRedline; }
     }
 
-    private unsafe Module1.RedlineData Data
+    private unsafe NativeModule.RedlineData Data
     {
-      get { return Module1.GetRedline(m_pRedline); }
+      get { return NativeModule.GetRedline(m_pRedline); }
     }
 
     private static Segment2 ToSegment2(double[] ends)
@@ -42,12 +42,12 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
 
     public void AddSegment3(Segment3 segment)
     {
-      Data.Segments3.Add(new dzg_cursorcustomline_t { start = Module1.ToDzPoint(segment.NegativeEnd), end = Module1.ToDzPoint(segment.PositiveEnd) });
+      Data.Segments3.Add(new dzg_cursorcustomline_t { start = NativeModule.ToDzPoint(segment.NegativeEnd), end = NativeModule.ToDzPoint(segment.PositiveEnd) });
     }
 
     public IEnumerable<Segment3> GetSegments3()
     {
-      return Data.Segments3.Select(line => new Segment3(Module1.FromDzPoint(line.start), Module1.FromDzPoint(line.end))).ToList();
+      return Data.Segments3.Select(line => new Segment3(NativeModule.FromDzPoint(line.start), NativeModule.FromDzPoint(line.end))).ToList();
     }
 
     public void AddSegment2(Segment2 segment)
@@ -66,7 +66,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
     /// </summary>
     public void AddSegments25(Vector3 position, IEnumerable<Segment2> segments)
     {
-      Data.Segments25.Add(Tuple.Create(Module1.ToDzPoint(position), segments.Select(FromSegment2).ToList()));
+      Data.Segments25.Add(Tuple.Create(NativeModule.ToDzPoint(position), segments.Select(FromSegment2).ToList()));
     }
 
     public bool GetSegments25(int segmentsId, out Vector3 position, out IEnumerable<Segment2> segments)
@@ -77,16 +77,16 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         segments = null;
         return false;
       }
-      position = Module1.FromDzPoint(Data.Segments25[segmentsId].Item1);
+      position = NativeModule.FromDzPoint(Data.Segments25[segmentsId].Item1);
       segments = Data.Segments25[segmentsId].Item2.Select(ToSegment2).ToList();
       return true;
     }
 
     public void SetText25(Vector3 position, Vector2 offset, string text)
     {
-      Module1.RedlineData data = Data;
+      NativeModule.RedlineData data = Data;
       data.HasText25 = true;
-      data.Text25Position = Module1.ToDzPoint(position);
+      data.Text25Position = NativeModule.ToDzPoint(position);
       data.Text25Offset = new[] { offset.X, offset.Y };
       data.Text25 = text ?? string.Empty;
       m_cachedText25SizeByState.Clear();
@@ -94,8 +94,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
 
     public bool GetText25(out Vector3 position, out Vector2 offset, out string text)
     {
-      Module1.RedlineData data = Data;
-      position = data.HasText25 ? Module1.FromDzPoint(data.Text25Position) : Vector3.Zero;
+      NativeModule.RedlineData data = Data;
+      position = data.HasText25 ? NativeModule.FromDzPoint(data.Text25Position) : Vector3.Zero;
       offset = data.HasText25 ? new Vector2(data.Text25Offset[0], data.Text25Offset[1]) : new Vector2();
       text = data.Text25;
       return data.HasText25;
@@ -110,7 +110,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       if (!m_cachedText25SizeByState.TryGetValue(redlineState, out size))
       {
         double w, h;
-        if (m_pRedliningZkit == null || !Module1.GetRedlineTextExtent(m_pRedliningZkit, m_pRedline, Module1.ToVisualStyle(redlineState), &w, &h))
+        if (m_pRedliningZkit == null || !NativeModule.GetRedlineTextExtent(m_pRedliningZkit, m_pRedline, NativeModule.ToVisualStyle(redlineState), &w, &h))
         {
           width = 0;
           height = 0;
@@ -126,7 +126,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
 
     public void SetText2(Vector2 offset, string text)
     {
-      Module1.RedlineData data = Data;
+      NativeModule.RedlineData data = Data;
       data.HasText2 = true;
       data.Text2Offset = new[] { offset.X, offset.Y };
       data.Text2 = text ?? string.Empty;
@@ -138,25 +138,25 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
     /// </summary>
     public void SetCamera(ProjectionType projectionType, double viewScale, double viewAngle, Vector3 location, UnitVector3 direction, UnitVector3 upVector)
     {
-      Module1.RedlineData data = Data;
+      NativeModule.RedlineData data = Data;
       data.HasCamera = true;
       data.CameraProjection = projectionType == ProjectionType.Perspective ? dz_projectiontype_e.dz_projectiontype_perspective : dz_projectiontype_e.dz_projectiontype_orthogonal;
       data.CameraScale = viewScale / 1000.0;
       data.CameraAngle = viewAngle;
-      data.CameraLocation = Module1.ToDzPoint(location);
-      data.CameraDirection = Module1.ToDzDirection(direction);
-      data.CameraUp = Module1.ToDzDirection(upVector);
+      data.CameraLocation = NativeModule.ToDzPoint(location);
+      data.CameraDirection = NativeModule.ToDzDirection(direction);
+      data.CameraUp = NativeModule.ToDzDirection(upVector);
     }
 
     public void SetTargetPoint(Vector3 targetPoint)
     {
       Data.HasTargetPoint = true;
-      Data.TargetPoint = Module1.ToDzPoint(targetPoint);
+      Data.TargetPoint = NativeModule.ToDzPoint(targetPoint);
     }
 
     public bool GetTargetPoint(out Vector3 targetPoint)
     {
-      targetPoint = Data.HasTargetPoint ? Module1.FromDzPoint(Data.TargetPoint) : Vector3.Zero;
+      targetPoint = Data.HasTargetPoint ? NativeModule.FromDzPoint(Data.TargetPoint) : Vector3.Zero;
       return Data.HasTargetPoint;
     }
   }

@@ -20,14 +20,14 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       // 0 means no symbol has been created yet; CreateRedlineSymbol sets a real id later.
       m_redlineSymbolID = (global::RedlineZkitID)0;
 
-      global::CRedline* pRedlineMemory = (global::CRedline*)Module1.@new(296u);
+      global::CRedline* pRedlineMemory = (global::CRedline*)NativeModule.@new(296u);
       bool redlineConstructed = false;
       global::CRedline* pRedline;
       try
       {
         if (pRedlineMemory != null)
         {
-          pRedline = Module1.AssignRedline(pRedlineMemory, fromCRedline);
+          pRedline = NativeModule.AssignRedline(pRedlineMemory, fromCRedline);
         }
         else
         {
@@ -39,7 +39,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       {
         if (!redlineConstructed)
         {
-          Module1.delete(pRedlineMemory);
+          NativeModule.delete(pRedlineMemory);
         }
       }
       m_pRedline = pRedline;
@@ -66,14 +66,14 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       m_pRedliningZkit = pRedliningZkit;
       m_redlineSymbolID = (global::RedlineZkitID)0;
 
-      global::CRedline* pRedlineMemory = (global::CRedline*)Module1.@new(296u);
+      global::CRedline* pRedlineMemory = (global::CRedline*)NativeModule.@new(296u);
       bool redlineConstructed = false;
       global::CRedline* pRedline;
       try
       {
         if (pRedlineMemory != null)
         {
-          pRedline = Module1.CloneRedline(pRedlineMemory);
+          pRedline = NativeModule.CloneRedline(pRedlineMemory);
         }
         else
         {
@@ -85,7 +85,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       {
         if (!redlineConstructed)
         {
-          Module1.delete(pRedlineMemory);
+          NativeModule.delete(pRedlineMemory);
         }
       }
       m_pRedline = pRedline;
@@ -120,7 +120,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
           // handled twice.
           if (redlineZkitID != (global::RedlineZkitID)0)
           {
-            Module1.IsRedlineIdValid(m_pRedliningZkit, redlineZkitID);
+            NativeModule.IsRedlineIdValid(m_pRedliningZkit, redlineZkitID);
             m_redlineSymbolID = (global::RedlineZkitID)0;
           }
         }
@@ -131,8 +131,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         if (m_pRedline != null)
         {
           var pRedline = m_pRedline;
-          Module1.DestroyRedline(pRedline);
-          Module1.delete(pRedline);
+          NativeModule.DestroyRedline(pRedline);
+          NativeModule.delete(pRedline);
           m_pRedline = null;
         }
       }
@@ -171,17 +171,17 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       var redlineID = m_redlineSymbolID;
       if (redlineID != (global::RedlineZkitID)0)
       {
-        Module1.IsRedlineIdValid(m_pRedliningZkit, redlineID);
+        NativeModule.IsRedlineIdValid(m_pRedliningZkit, redlineID);
       }
 
       // The new id must exist before the styles below, which are all keyed by it.
-      m_redlineSymbolID = Module1.CreateRedlineId(m_pRedliningZkit, m_pRedline);
+      m_redlineSymbolID = NativeModule.CreateRedlineId(m_pRedliningZkit, m_pRedline);
 
       // Segment3 overrides go through SetRedlineStyleDefault and Segment2 overrides through
       // SetRedlineStyle; each state is applied only when its set flag is true.
       if (m_overrideMaterialSegment3Normal.set == true)
       {
-        var color3Normal = Module1.ToDzColor(m_overrideMaterialSegment3Normal.lineColor);
+        var color3Normal = NativeModule.ToDzColor(m_overrideMaterialSegment3Normal.lineColor);
         global::dz_materiallinewidth_t width3Normal;
         // Width enum to pixels: 1, 2, 4 or 8. Any unknown value falls back to 1 pixel.
         switch (m_overrideMaterialSegment3Normal.lineWidth)
@@ -202,12 +202,12 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             width3Normal = (global::dz_materiallinewidth_t)1;
             break;
         }
-        Module1.SetRedlineStyleDefault(m_pRedliningZkit, m_redlineSymbolID, global::RedliningZkit.VisualStyle_e.VisualStyle_Normal, color3Normal, width3Normal);
+        NativeModule.SetRedlineStyleDefault(m_pRedliningZkit, m_redlineSymbolID, global::RedliningZkit.VisualStyle_e.VisualStyle_Normal, color3Normal, width3Normal);
       }
 
       if (m_overrideMaterialSegment3Highlighted.set == true)
       {
-        var color3HL = Module1.ToDzColor(m_overrideMaterialSegment3Highlighted.lineColor);
+        var color3HL = NativeModule.ToDzColor(m_overrideMaterialSegment3Highlighted.lineColor);
         global::dz_materiallinewidth_t width3HL;
         switch (m_overrideMaterialSegment3Highlighted.lineWidth)
         {
@@ -227,12 +227,12 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             width3HL = (global::dz_materiallinewidth_t)1;
             break;
         }
-        Module1.SetRedlineStyleDefault(m_pRedliningZkit, m_redlineSymbolID, global::RedliningZkit.VisualStyle_e.VisualStyle_Highlighted, color3HL, width3HL);
+        NativeModule.SetRedlineStyleDefault(m_pRedliningZkit, m_redlineSymbolID, global::RedliningZkit.VisualStyle_e.VisualStyle_Highlighted, color3HL, width3HL);
       }
 
       if (m_overrideMaterialSegment3Selected.set == true)
       {
-        var color3S = Module1.ToDzColor(m_overrideMaterialSegment3Selected.lineColor);
+        var color3S = NativeModule.ToDzColor(m_overrideMaterialSegment3Selected.lineColor);
         global::dz_materiallinewidth_t width3S;
         switch (m_overrideMaterialSegment3Selected.lineWidth)
         {
@@ -252,12 +252,12 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             width3S = (global::dz_materiallinewidth_t)1;
             break;
         }
-        Module1.SetRedlineStyleDefault(m_pRedliningZkit, m_redlineSymbolID, global::RedliningZkit.VisualStyle_e.VisualStyle_Selected, color3S, width3S);
+        NativeModule.SetRedlineStyleDefault(m_pRedliningZkit, m_redlineSymbolID, global::RedliningZkit.VisualStyle_e.VisualStyle_Selected, color3S, width3S);
       }
 
       if (m_overrideMaterialSegment2Normal.set == true)
       {
-        var color2Normal = Module1.ToDzColor(m_overrideMaterialSegment2Normal.lineColor);
+        var color2Normal = NativeModule.ToDzColor(m_overrideMaterialSegment2Normal.lineColor);
         global::dz_materiallinewidth_t width2Normal;
         switch (m_overrideMaterialSegment2Normal.lineWidth)
         {
@@ -277,12 +277,12 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             width2Normal = (global::dz_materiallinewidth_t)1;
             break;
         }
-        Module1.SetRedlineStyle(m_pRedliningZkit, m_redlineSymbolID, global::RedliningZkit.VisualStyle_e.VisualStyle_Normal, color2Normal, width2Normal);
+        NativeModule.SetRedlineStyle(m_pRedliningZkit, m_redlineSymbolID, global::RedliningZkit.VisualStyle_e.VisualStyle_Normal, color2Normal, width2Normal);
       }
 
       if (m_overrideMaterialSegment2Highlighted.set == true)
       {
-        var color2HL = Module1.ToDzColor(m_overrideMaterialSegment2Highlighted.lineColor);
+        var color2HL = NativeModule.ToDzColor(m_overrideMaterialSegment2Highlighted.lineColor);
         global::dz_materiallinewidth_t width2HL;
         switch (m_overrideMaterialSegment2Highlighted.lineWidth)
         {
@@ -302,12 +302,12 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             width2HL = (global::dz_materiallinewidth_t)1;
             break;
         }
-        Module1.SetRedlineStyle(m_pRedliningZkit, m_redlineSymbolID, global::RedliningZkit.VisualStyle_e.VisualStyle_Highlighted, color2HL, width2HL);
+        NativeModule.SetRedlineStyle(m_pRedliningZkit, m_redlineSymbolID, global::RedliningZkit.VisualStyle_e.VisualStyle_Highlighted, color2HL, width2HL);
       }
 
       if (m_overrideMaterialSegment2Selected.set == true)
       {
-        var color2S = Module1.ToDzColor(m_overrideMaterialSegment2Selected.lineColor);
+        var color2S = NativeModule.ToDzColor(m_overrideMaterialSegment2Selected.lineColor);
         global::dz_materiallinewidth_t width2S;
         switch (m_overrideMaterialSegment2Selected.lineWidth)
         {
@@ -327,7 +327,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             width2S = (global::dz_materiallinewidth_t)1;
             break;
         }
-        Module1.SetRedlineStyle(m_pRedliningZkit, m_redlineSymbolID, global::RedliningZkit.VisualStyle_e.VisualStyle_Selected, color2S, width2S);
+        NativeModule.SetRedlineStyle(m_pRedliningZkit, m_redlineSymbolID, global::RedliningZkit.VisualStyle_e.VisualStyle_Selected, color2S, width2S);
       }
 
       // Gives back the id stored in the field; the caller can read the same value later through
@@ -355,7 +355,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       var redlineID = m_redlineSymbolID;
       if (redlineID != (global::RedlineZkitID)0)
       {
-        Module1.IsRedlineIdValid(m_pRedliningZkit, redlineID);
+        NativeModule.IsRedlineIdValid(m_pRedliningZkit, redlineID);
         m_redlineSymbolID = (global::RedlineZkitID)0;
       }
 
@@ -404,7 +404,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       var redlineID = m_redlineSymbolID;
       if (redlineID != (global::RedlineZkitID)0)
       {
-        Module1.IsRedlineIdValid(m_pRedliningZkit, redlineID);
+        NativeModule.IsRedlineIdValid(m_pRedliningZkit, redlineID);
         m_redlineSymbolID = (global::RedlineZkitID)0;
       }
 

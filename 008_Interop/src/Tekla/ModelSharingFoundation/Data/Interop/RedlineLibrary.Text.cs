@@ -15,12 +15,12 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             {
                 return System.Convert.ToBoolean(0);
             }
-            Module1.AttachRedliningToScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
+            NativeModule.AttachRedliningToScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
             fixed (char* pFontName = fontName ?? string.Empty)
             {
-                Module1.SetVisualStyleText(this.m_redliningZkit, Module1.ToVisualStyle(redlineState), Module1.ConvertColor(textColor), Module1.ConvertColor(backgroundColor), fontPixelSize, pFontName);
+                NativeModule.SetVisualStyleText(this.m_redliningZkit, NativeModule.ToVisualStyle(redlineState), NativeModule.ConvertColor(textColor), NativeModule.ConvertColor(backgroundColor), fontPixelSize, pFontName);
             }
-            Module1.DetachRedliningFromScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
+            NativeModule.DetachRedliningFromScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
             return System.Convert.ToBoolean(1);
         }
 
@@ -32,7 +32,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         public unsafe bool GetRedlineOrigoOffset(Redline redline, out Vector2 origo, out double factor)
         {
             double x, y, f;
-            if (redline == null || !Module1.GetRedlineOrigoOffset(this.m_redliningZkit, this.m_windowID, redline.NativeRedline, &x, &y, &f))
+            if (redline == null || !NativeModule.GetRedlineOrigoOffset(this.m_redliningZkit, this.m_windowID, redline.NativeRedline, &x, &y, &f))
             {
                 origo = new Vector2();
                 factor = 0;

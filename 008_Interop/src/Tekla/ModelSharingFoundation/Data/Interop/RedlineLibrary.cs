@@ -48,20 +48,20 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             this.m_sceneContextID = sceneContextID;
             // The native block is released here only if cloning throws. After that it is owned
             // through m_redliningZkit, which DisposeUnmanaged destroys and deletes.
-            redliningZkit = (RedliningZkit*)Module1.@new(468u);
+            redliningZkit = (RedliningZkit*)NativeModule.@new(468u);
             try
             {
-                this.m_redliningZkit = (redliningZkit != null) ? Module1.CloneRedliningZkit(redliningZkit) : null;
+                this.m_redliningZkit = (redliningZkit != null) ? NativeModule.CloneRedliningZkit(redliningZkit) : null;
             }
             catch
             {
-                Module1.delete(redliningZkit);
+                NativeModule.delete(redliningZkit);
                 throw;
             }
-            Module1.IsRedliningInWorld(this.m_redliningZkit, this.m_worldID);
+            NativeModule.IsRedliningInWorld(this.m_redliningZkit, this.m_worldID);
             // The result of detaching from the scene is what Initialize returns. The world check
             // on the line above does not affect it.
-            return Module1.DetachRedliningFromScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
+            return NativeModule.DetachRedliningFromScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
         }
         /// <summary>
         /// Both paths can reach this method, so it nulls the pointer and zeroes the IDs after
@@ -71,8 +71,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         {
             if (null != this.m_redliningZkit)
             {
-                Module1.DestroyRedliningZkit(this.m_redliningZkit);
-                Module1.delete(this.m_redliningZkit);
+                NativeModule.DestroyRedliningZkit(this.m_redliningZkit);
+                NativeModule.delete(this.m_redliningZkit);
                 this.m_redliningZkit = null;
             }
             this.m_worldID = 0;
@@ -138,7 +138,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             width = (uint)bounds.Width;
             // Size = width × height × sizeof(dz_color_t). A 32×32 bitmap with four float channels
             // needs 32·32·16 = 16384 bytes.
-            aColors = (dz_color_t*)Module1.malloc(width * height * (uint)sizeof(dz_color_t));
+            aColors = (dz_color_t*)NativeModule.malloc(width * height * (uint)sizeof(dz_color_t));
             if (null == aColors)
             {
                 return System.Convert.ToBoolean(0);
@@ -164,7 +164,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             }
             // Every style edit is wrapped in attach-to-scene and detach-from-scene, so the object
             // is detached again on return.
-            Module1.AttachRedliningToScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
+            NativeModule.AttachRedliningToScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
             RedliningZkit.VisualStyle_e style = RedliningZkit.VisualStyle_e.REDLINE_SYMBOL_Hidden;
             switch (redlineState)
             {
@@ -181,8 +181,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                     style = RedliningZkit.VisualStyle_e.REDLINE_SYMBOL_Selected;
                     break;
             }
-            Module1.GetVisualStyleColors(this.m_redliningZkit, style, (int)width, (int)height, aColors);
-            Module1.DetachRedliningFromScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
+            NativeModule.GetVisualStyleColors(this.m_redliningZkit, style, (int)width, (int)height, aColors);
+            NativeModule.DetachRedliningFromScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
             return System.Convert.ToBoolean(1);
         }
         public unsafe bool SetRedlineStateMaterialSegment3(RedlineState redlineState, System.Drawing.Color lineColor, RedlineWidth lineWidth)
@@ -194,8 +194,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             {
                 return System.Convert.ToBoolean(0);
             }
-            Module1.AttachRedliningToScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
-            color = Module1.ConvertColor(lineColor);
+            NativeModule.AttachRedliningToScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
+            color = NativeModule.ConvertColor(lineColor);
             // Only widths 1, 2, 4 and 8 have their own native value. Widths 3, 5, 6 and 7 keep the
             // one-byte default.
             width = dz_materiallinewidth_t.dz_materiallinewidth_1byte;
@@ -239,8 +239,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                     style = RedliningZkit.VisualStyle_e.REDLINE_SYMBOL_Selected;
                     break;
             }
-            Module1.SetVisualStyleWidth(this.m_redliningZkit, style, color, width);
-            Module1.DetachRedliningFromScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
+            NativeModule.SetVisualStyleWidth(this.m_redliningZkit, style, color, width);
+            NativeModule.DetachRedliningFromScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
             return System.Convert.ToBoolean(1);
         }
         public unsafe bool SetRedlineStateMaterialSegment2(RedlineState redlineState, System.Drawing.Color lineColor, RedlineWidth lineWidth)
@@ -252,8 +252,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             {
                 return System.Convert.ToBoolean(0);
             }
-            Module1.AttachRedliningToScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
-            color = Module1.ConvertColor(lineColor);
+            NativeModule.AttachRedliningToScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
+            color = NativeModule.ConvertColor(lineColor);
             width = dz_materiallinewidth_t.dz_materiallinewidth_1byte;
             switch (lineWidth)
             {
@@ -296,8 +296,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             }
             // This overload differs from SetRedlineStateMaterialSegment3 only in this native call,
             // which sets the colour instead of the width.
-            Module1.SetVisualStyleColor(this.m_redliningZkit, style, color, width);
-            Module1.DetachRedliningFromScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
+            NativeModule.SetVisualStyleColor(this.m_redliningZkit, style, color, width);
+            NativeModule.DetachRedliningFromScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
             return System.Convert.ToBoolean(1);
         }
         /// <summary>
@@ -360,7 +360,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                         style2 = RedliningZkit.VisualStyle_e.REDLINE_SYMBOL_Selected;
                         break;
                 }
-                Module1.ShowRedlineInWindow(this.m_redliningZkit, this.m_windowID, id, style2);
+                NativeModule.ShowRedlineInWindow(this.m_redliningZkit, this.m_windowID, id, style2);
                 style1 = RedliningZkit.VisualStyle_e.REDLINE_SYMBOL_Hidden;
                 switch (redlineState)
                 {
@@ -377,8 +377,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                         style1 = RedliningZkit.VisualStyle_e.REDLINE_SYMBOL_Selected;
                         break;
                 }
-                Module1.SetRedlineWindowStyle(this.m_redliningZkit, this.m_windowID, id, style1);
-                Module1.DetachRedliningFromWindow(this.m_worldID, this.m_windowID);
+                NativeModule.SetRedlineWindowStyle(this.m_redliningZkit, this.m_windowID, id, style1);
+                NativeModule.DetachRedliningFromWindow(this.m_worldID, this.m_windowID);
                 return System.Convert.ToBoolean(1);
             }
             return System.Convert.ToBoolean(0);
@@ -396,7 +396,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                 return RedlineState.Hidden;
             }
             state = RedlineState.Hidden;
-            style = Module1.GetRedlineWindowStyle(this.m_redliningZkit, this.m_windowID, redline.GetRedlineSymbolID());
+            style = NativeModule.GetRedlineWindowStyle(this.m_redliningZkit, this.m_windowID, redline.GetRedlineSymbolID());
             switch (style)
             {
                 case RedliningZkit.VisualStyle_e.REDLINE_SYMBOL_Hidden:

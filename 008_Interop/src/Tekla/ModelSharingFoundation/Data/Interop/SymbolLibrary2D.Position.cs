@@ -9,7 +9,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
     /// </summary>
     unsafe public void SetPosition(int symbolId, Vector3 position)
     {
-      Module1.SetSymbolPosition(m_pZKitSymbolLibrary2D, symbolId, Module1.ToDzPoint(position));
+      NativeModule.SetSymbolPosition(m_pZKitSymbolLibrary2D, symbolId, NativeModule.ToDzPoint(position));
     }
   }
 }

@@ -16,14 +16,14 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
     {
       unsafe
       {
-        global::ZKitSymbolLibrary2D* pLibraryMemory = (global::ZKitSymbolLibrary2D*)Module1.@new(56u);
+        global::ZKitSymbolLibrary2D* pLibraryMemory = (global::ZKitSymbolLibrary2D*)NativeModule.@new(56u);
         bool libraryConstructed = false;
         global::ZKitSymbolLibrary2D* pLibrary;
         try
         {
           if (pLibraryMemory != null)
           {
-            pLibrary = Module1.AttachSymbolLibrary(pLibraryMemory, (global::dz_world_t)worldId, (global::dz_scene_t)sceneId, (global::dz_scenecontext_t)sceneContextId);
+            pLibrary = NativeModule.AttachSymbolLibrary(pLibraryMemory, (global::dz_world_t)worldId, (global::dz_scene_t)sceneId, (global::dz_scenecontext_t)sceneContextId);
           }
           else
           {
@@ -35,7 +35,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         {
           if (!libraryConstructed)
           {
-            Module1.delete(pLibraryMemory);
+            NativeModule.delete(pLibraryMemory);
           }
         }
         // Null when the allocation failed; the public members pass this pointer to native calls
@@ -60,8 +60,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         if (m_pZKitSymbolLibrary2D != null)
         {
           var pZKitSymbolLibrary2D = m_pZKitSymbolLibrary2D;
-          Module1.ClearSymbolLibrary(pZKitSymbolLibrary2D);
-          Module1.delete(pZKitSymbolLibrary2D);
+          NativeModule.ClearSymbolLibrary(pZKitSymbolLibrary2D);
+          NativeModule.delete(pZKitSymbolLibrary2D);
           m_pZKitSymbolLibrary2D = null;
         }
       }
@@ -77,8 +77,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         if (m_pZKitSymbolLibrary2D != null)
         {
           var pZKitSymbolLibrary2D = m_pZKitSymbolLibrary2D;
-          Module1.ClearSymbolLibrary(pZKitSymbolLibrary2D);
-          Module1.delete(pZKitSymbolLibrary2D);
+          NativeModule.ClearSymbolLibrary(pZKitSymbolLibrary2D);
+          NativeModule.delete(pZKitSymbolLibrary2D);
           m_pZKitSymbolLibrary2D = null;
         }
       }
@@ -86,17 +86,17 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
 
     unsafe public int CreateTemplate()
     {
-      return Module1.GetSymbolLibraryVersion(m_pZKitSymbolLibrary2D);
+      return NativeModule.GetSymbolLibraryVersion(m_pZKitSymbolLibrary2D);
     }
 
     unsafe public int CreateMaterial()
     {
-      return Module1.GetSymbolCount(m_pZKitSymbolLibrary2D);
+      return NativeModule.GetSymbolCount(m_pZKitSymbolLibrary2D);
     }
 
     unsafe public void SetMaterialColor(int materialId, Color materialColor)
     {
-      Module1.SetSymbolBounds(m_pZKitSymbolLibrary2D, materialId, materialColor.R, materialColor.G, materialColor.B, materialColor.A);
+      NativeModule.SetSymbolBounds(m_pZKitSymbolLibrary2D, materialId, materialColor.R, materialColor.G, materialColor.B, materialColor.A);
     }
 
     unsafe public int CreateTexturedTemplate(System.Drawing.Bitmap bitmap, Tekla.Common.Geometry.Vector2 origin)
@@ -116,7 +116,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       uint height = (uint)bitmapSize.Height;
 
       // Four bytes per pixel: a 10 by 20 bitmap needs 800 bytes. A failed allocation gives 0.
-      byte* pPixels = (byte*)Module1.malloc(width * height * 4);
+      byte* pPixels = (byte*)NativeModule.malloc(width * height * 4);
       if (pPixels == null)
       {
         return 0;
@@ -143,22 +143,22 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         }
       }
 
-      int templateId = Module1.AddSymbolLibraryEntry(m_pZKitSymbolLibrary2D, origin.X, origin.Y, width, height, pPixels);
+      int templateId = NativeModule.AddSymbolLibraryEntry(m_pZKitSymbolLibrary2D, origin.X, origin.Y, width, height, pPixels);
       // The buffer is freed right after the native call returns, so the native side must not keep
       // the pointer.
-      Module1.free(pPixels);
+      NativeModule.free(pPixels);
 
       return templateId;
     }
 
     unsafe public int CreateSymbolInstance(int templateId)
     {
-      return Module1.GetSymbolLineCount(m_pZKitSymbolLibrary2D, templateId);
+      return NativeModule.GetSymbolLineCount(m_pZKitSymbolLibrary2D, templateId);
     }
 
     unsafe public void DeleteSymbol(int symbolId)
     {
-      Module1.RemoveSymbol(m_pZKitSymbolLibrary2D, symbolId);
+      NativeModule.RemoveSymbol(m_pZKitSymbolLibrary2D, symbolId);
     }
 
     #region Dispose

@@ -36,21 +36,21 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         {
             this.DestroyZKitView();
             tagRECT parentRectangle;
-            if (Module1.GetClientRect((HWND__*)hwndParent.Handle, &parentRectangle) == 0)
+            if (NativeModule.GetClientRect((HWND__*)hwndParent.Handle, &parentRectangle) == 0)
             {
                 parentRectangle = default(tagRECT);
             }
-            ZKitWindowWin32* pWindow = (ZKitWindowWin32*)Module1.@new((uint)sizeof(ZKitWindowWin32));
-            pWindow->m_hWnd = Module1.CreateWindow(parentRectangle.right - parentRectangle.left, parentRectangle.bottom - parentRectangle.top);
-            pWindow->m_pView = (ZKitViewWin32*)Module1.@new(4u);
+            ZKitWindowWin32* pWindow = (ZKitWindowWin32*)NativeModule.@new((uint)sizeof(ZKitWindowWin32));
+            pWindow->m_hWnd = NativeModule.CreateWindow(parentRectangle.right - parentRectangle.left, parentRectangle.bottom - parentRectangle.top);
+            pWindow->m_pView = (ZKitViewWin32*)NativeModule.@new(4u);
             pWindow->m_dragThresholdX = 3;
             pWindow->m_dragThresholdY = 3;
-            Module1.SetWindowView(pWindow, (int)this.m_worldID, (int)this.m_windowID);
+            NativeModule.SetWindowView(pWindow, (int)this.m_worldID, (int)this.m_windowID);
             this.m_pZKitWindowWin32 = pWindow;
 
-            Module1.dzg_windowattachscenecontext(this.m_worldID, this.m_windowID, this.m_sceneContextID);
-            this.m_interactorID = Module1.dzg_librarycreateinteractor(this.m_worldID);
-            Module1.dzg_windowattachinteractor(this.m_worldID, this.m_windowID, this.m_interactorID);
+            NativeModule.dzg_windowattachscenecontext(this.m_worldID, this.m_windowID, this.m_sceneContextID);
+            this.m_interactorID = NativeModule.dzg_librarycreateinteractor(this.m_worldID);
+            NativeModule.dzg_windowattachinteractor(this.m_worldID, this.m_windowID, this.m_interactorID);
             return new HandleRef(this, (IntPtr)pWindow->m_hWnd);
         }
 
@@ -63,16 +63,16 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             if (this.m_pZKitWindowWin32 != null)
             {
                 ZKitWindowWin32* pWindow = this.m_pZKitWindowWin32;
-                Module1.delete(pWindow->m_pView);
-                Module1.FreeWindow(pWindow, 1u);
+                NativeModule.delete(pWindow->m_pView);
+                NativeModule.FreeWindow(pWindow, 1u);
                 this.m_pZKitWindowWin32 = null;
             }
         }
 
         public void SetCameraOrientation(Vector3 location, UnitVector3 direction, UnitVector3 upVector)
         {
-            Module1.dzg_windowsetcamera(this.m_worldID, this.m_windowID, Module1.ToDzPoint(location), Module1.ToDzDirection(direction), Module1.ToDzDirection(upVector));
-            Module1.DetachRedliningFromWindow(this.m_worldID, this.m_windowID);
+            NativeModule.dzg_windowsetcamera(this.m_worldID, this.m_windowID, NativeModule.ToDzPoint(location), NativeModule.ToDzDirection(direction), NativeModule.ToDzDirection(upVector));
+            NativeModule.DetachRedliningFromWindow(this.m_worldID, this.m_windowID);
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         /// </summary>
         public unsafe int CreateCursor(BitmapCursor bitmapCursor)
         {
-            return this.CreateCursor(Module1.LoadCursor((int)bitmapCursor));
+            return this.CreateCursor(NativeModule.LoadCursor((int)bitmapCursor));
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         /// </summary>
         public unsafe int CreateCursorFromFile(string fileName)
         {
-            return this.CreateCursor(Module1.LoadCursorFromFile(fileName));
+            return this.CreateCursor(NativeModule.LoadCursorFromFile(fileName));
         }
 
         /// <summary>
@@ -104,12 +104,12 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             }
             int width = (bitmap.Width + 7) / 8 * 8;
             int height = bitmap.Height;
-            byte* andMask = (byte*)Module1.malloc((uint)(width / 8 * height));
-            uint* colors = (uint*)Module1.malloc((uint)(width * height * 4));
+            byte* andMask = (byte*)NativeModule.malloc((uint)(width / 8 * height));
+            uint* colors = (uint*)NativeModule.malloc((uint)(width * height * 4));
             if (andMask == null || colors == null)
             {
-                Module1.free(andMask);
-                Module1.free(colors);
+                NativeModule.free(andMask);
+                NativeModule.free(colors);
                 return 0;
             }
             for (int y = 0; y < height; y++)
@@ -120,18 +120,18 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                     bool transparent = color.R == colorKey.R && color.G == colorKey.G && color.B == colorKey.B;
                     if (transparent)
                     {
-                        Module1.SetPixelBit(width, x, y, andMask);
+                        NativeModule.SetPixelBit(width, x, y, andMask);
                     }
                     else
                     {
-                        Module1.ClearPixelBit(width, x, y, andMask);
+                        NativeModule.ClearPixelBit(width, x, y, andMask);
                     }
                     colors[y * width + x] = transparent ? 0u : (uint)color.ToArgb();
                 }
             }
-            HICON__* hCursor = Module1.CreateIconIndirect(hotSpotX, hotSpotY, width, height, andMask, colors);
-            Module1.free(andMask);
-            Module1.free(colors);
+            HICON__* hCursor = NativeModule.CreateIconIndirect(hotSpotX, hotSpotY, width, height, andMask, colors);
+            NativeModule.free(andMask);
+            NativeModule.free(colors);
             return this.CreateCursor(hCursor);
         }
     }

@@ -115,13 +115,13 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             // disposal skip those steps.
             if (this.m_interactorID != 0)
             {
-                Module1.dzg_windowdetachinteractor(this.m_worldID, this.m_windowID, this.m_interactorID);
-                Module1.dzg_librarydeleteinteractor(this.m_worldID, this.m_interactorID);
+                NativeModule.dzg_windowdetachinteractor(this.m_worldID, this.m_windowID, this.m_interactorID);
+                NativeModule.dzg_librarydeleteinteractor(this.m_worldID, this.m_interactorID);
                 this.m_interactorID = 0;
             }
             if (this.m_sceneContextID != 0)
             {
-                Module1.dzg_windowdetachscenecontext(this.m_worldID, this.m_windowID, this.m_sceneContextID);
+                NativeModule.dzg_windowdetachscenecontext(this.m_worldID, this.m_windowID, this.m_sceneContextID);
                 this.m_sceneContextID = 0;
             }
             this.DestroyZKitView();
@@ -132,14 +132,14 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         /// </summary>
         public void SetPerspectiveMode()
         {
-            Module1.dzg_windowsetprojectiontype(this.m_worldID, this.m_windowID, dz_projectiontype_e.dz_projectiontype_perspective);
-            Module1.DetachRedliningFromWindow(this.m_worldID, this.m_windowID);
+            NativeModule.dzg_windowsetprojectiontype(this.m_worldID, this.m_windowID, dz_projectiontype_e.dz_projectiontype_perspective);
+            NativeModule.DetachRedliningFromWindow(this.m_worldID, this.m_windowID);
         }
 
         public void SetOrthogonalMode()
         {
-            Module1.dzg_windowsetprojectiontype(this.m_worldID, this.m_windowID, dz_projectiontype_e.dz_projectiontype_orthogonal);
-            Module1.DetachRedliningFromWindow(this.m_worldID, this.m_windowID);
+            NativeModule.dzg_windowsetprojectiontype(this.m_worldID, this.m_windowID, dz_projectiontype_e.dz_projectiontype_orthogonal);
+            NativeModule.DetachRedliningFromWindow(this.m_worldID, this.m_windowID);
         }
 
         public void SetCameraViewScale(double viewScale)
@@ -148,8 +148,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             // they reach the window. For example, 2000 becomes 2.0.
             if (viewScale > 1e+10 || viewScale < 1e-10)
                 return;
-            Module1.dzg_windowsetscalefactor(this.m_worldID, this.m_windowID, viewScale / 1000.0);
-            Module1.DetachRedliningFromWindow(this.m_worldID, this.m_windowID);
+            NativeModule.dzg_windowsetscalefactor(this.m_worldID, this.m_windowID, viewScale / 1000.0);
+            NativeModule.DetachRedliningFromWindow(this.m_worldID, this.m_windowID);
         }
 
         public void SetCameraViewAngle(double viewAngle)
@@ -157,8 +157,8 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             // View angles outside 15..89 are ignored, and the window keeps its previous angle.
             if (viewAngle > 89 || viewAngle < 15)
                 return;
-            Module1.dzg_windowsetviewangle(this.m_worldID, this.m_windowID, viewAngle);
-            Module1.DetachRedliningFromWindow(this.m_worldID, this.m_windowID);
+            NativeModule.dzg_windowsetviewangle(this.m_worldID, this.m_windowID, viewAngle);
+            NativeModule.DetachRedliningFromWindow(this.m_worldID, this.m_windowID);
         }
 
         public unsafe void SetCursor(int cursorId)
@@ -171,7 +171,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                 // the count are ignored.
                 if (0 != nCursorsCount && 0 != cursorId && cursorId <= nCursorsCount)
                 {
-                    Module1.SetWindowCursor(pWindow, this.m_aCursors[cursorId - 1]);
+                    NativeModule.SetWindowCursor(pWindow, this.m_aCursors[cursorId - 1]);
                 }
             }
         }
@@ -181,7 +181,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             ZKitWindowWin32* pWindow = this.m_pZKitWindowWin32;
             if (null != pWindow)
             {
-                Module1.RenderWindow(pWindow);
+                NativeModule.RenderWindow(pWindow);
             }
         }
 
@@ -199,7 +199,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                 // 128 handles. A failed realloc returns 0 and leaves the array unchanged.
                 if (0 == (nCursors & 0x3F))
                 {
-                    void* m_pNewCursors = Module1.realloc(this.m_aCursors, (uint)((nCursors + 64) * sizeof(HICON__*)));
+                    void* m_pNewCursors = NativeModule.realloc(this.m_aCursors, (uint)((nCursors + 64) * sizeof(HICON__*)));
                     if (null == m_pNewCursors)
                         return 0;
                     this.m_aCursors = (HICON__**)m_pNewCursors;
@@ -225,7 +225,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                 int nAlloc = 1024;
                 // The first allocation is 1024 lines × 48 bytes = 49152 bytes. The capacity
                 // doubles when full, so 2048 lines take 98304 bytes.
-                dzg_cursorcustomline_t* cursorLines = (dzg_cursorcustomline_t*)Module1.malloc(49152u);
+                dzg_cursorcustomline_t* cursorLines = (dzg_cursorcustomline_t*)NativeModule.malloc(49152u);
                 if (cursorLines != null)
                 {
                     foreach (Segment3 line in lines)
@@ -233,12 +233,12 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                         if (nLines == nAlloc)
                         {
                             nAlloc <<= 1;
-                            dzg_cursorcustomline_t* m_pNewCursorLines = (dzg_cursorcustomline_t*)Module1.realloc(cursorLines, (uint)(nAlloc * 48));
+                            dzg_cursorcustomline_t* m_pNewCursorLines = (dzg_cursorcustomline_t*)NativeModule.realloc(cursorLines, (uint)(nAlloc * 48));
                             // If growing fails, the lines gathered so far are freed and discarded,
                             // and nothing is sent.
                             if (m_pNewCursorLines == null)
                             {
-                                Module1.free(cursorLines);
+                                NativeModule.free(cursorLines);
                                 return;
                             }
                             cursorLines = (dzg_cursorcustomline_t*)m_pNewCursorLines;
@@ -254,17 +254,17 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                         cursorLine->end.z = line.NegativeEnd.Z / 1000.0;
                         nLines++;
                     }
-                    Module1.dzg_interactorsetcustomcursorlines(this.m_worldID, this.m_interactorID, nLines, cursorLines);
+                    NativeModule.dzg_interactorsetcustomcursorlines(this.m_worldID, this.m_interactorID, nLines, cursorLines);
                     // The buffer is freed right after the call, so the native side must copy the
                     // lines rather than keep the pointer.
-                    Module1.free(cursorLines);
+                    NativeModule.free(cursorLines);
                 }
             }
         }
 
         public unsafe virtual void OnSize([In] Vector2 viewSize)
         {
-            Module1.DetachRedliningFromWindow(this.m_worldID, this.m_windowID);
+            NativeModule.DetachRedliningFromWindow(this.m_worldID, this.m_windowID);
         }
 
         [HandleProcessCorruptedStateExceptions]
