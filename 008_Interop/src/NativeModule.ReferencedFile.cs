@@ -370,11 +370,11 @@ internal partial class NativeModule {
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
     }
-    internal static unsafe std.VectorBeginIterator* GetVectorBegin(std.VectorHeader* vector, std.VectorBeginIterator* result) {
+    internal static unsafe std.EdgeIterator* GetVectorBegin(std.VectorHeader* vector, std.EdgeIterator* result) {
         *(int*)result = *(int*)vector;
         return result;
     }
-    internal static unsafe std.VectorBeginIterator* GetVectorEnd(std.VectorHeader* vector, std.VectorBeginIterator* result) {
+    internal static unsafe std.EdgeIterator* GetVectorEnd(std.VectorHeader* vector, std.EdgeIterator* result) {
         *(int*)result = *(int*)((nint)vector + 4);
         return result;
     }
@@ -394,7 +394,7 @@ internal partial class NativeModule {
         *(int*)((nint)pair + 4) = *(int*)_Val2;
         return pair;
     }
-    internal static unsafe std.EkVector* InitializeEkVector(std.EkVector* vector) {
+    internal static unsafe std.DwStringVector* InitializeDwStringVector(std.DwStringVector* vector) {
         *(int*)vector = 0;
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
@@ -404,7 +404,7 @@ internal partial class NativeModule {
     /// Elements in [first, last) are destroyed before the buffer is freed, since each 32-byte
     /// string may own a heap buffer of its own.
     /// </summary>
-    internal static unsafe void ClearEkVector(std.EkVector* vector) {
+    internal static unsafe void ClearDwStringVector(std.DwStringVector* vector) {
         if (*(int*)vector != 0) {
             DestroyContainerBase0((std._Container_base0*)vector);
             std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
@@ -419,13 +419,13 @@ internal partial class NativeModule {
     /// The byte distance from first to last, divided by the 32-byte element size. First at 0x1000
     /// and last at 0x1040 give 2.
     /// </summary>
-    internal static unsafe uint GetEkSize(std.EkVector* vector) {
+    internal static unsafe uint GetDwStringVectorSize(std.DwStringVector* vector) {
         return (uint)(*(int*)((nint)vector + 4) - *(int*)vector >> 5);
     }
     /// <summary>
-    /// There is no bounds check, so _Pos must be below GetEkSize.
+    /// There is no bounds check, so _Pos must be below GetDwStringVectorSize.
     /// </summary>
-    internal static unsafe std.DwString* GetEkItemAt(std.EkVector* vector, uint _Pos) {
+    internal static unsafe std.DwString* GetDwStringAt(std.DwStringVector* vector, uint _Pos) {
         return (std.DwString*)((int)(_Pos * 32u) + *(int*)vector);
     }
     /// <summary>
@@ -433,7 +433,7 @@ internal partial class NativeModule {
     /// is last (one past the final element) and offset 8 is the end of storage. Elements are 32
     /// bytes, and the buffer grows only when last equals end.
     /// </summary>
-    internal static unsafe void AddEkItem(std.EkVector* vector, std.DwString* _Val) {
+    internal static unsafe void AddDwString(std.DwStringVector* vector, std.DwString* _Val) {
         std.DwString* last = (std.DwString*)*(int*)((nint)vector + 4);
         bool isInside = _Val < last && (std.DwString*)*(int*)vector <= _Val;
         // When _Val points into this vector, growing can move the buffer and leave _Val dangling.
@@ -443,36 +443,36 @@ internal partial class NativeModule {
         if (isInside) {
             uint index = (uint)(int)((nint)_Val - *(int*)vector >> 5);
             if ((int)last == *(int*)((nint)vector + 8)) {
-                ReserveEkVector(vector, 1u);
+                ReserveDwStringVector(vector, 1u);
             }
             ConstructDwString((std.NativeHandle*)((nint)vector + 12), (std.DwString*)*(int*)((nint)vector + 4), (std.DwString*)((int)(index * 32u) + *(int*)vector));
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 32;
         } else {
             if ((int)last == *(int*)((nint)vector + 8)) {
-                ReserveEkVector(vector, 1u);
+                ReserveDwStringVector(vector, 1u);
             }
             CopyDwString((std.DwString*)*(int*)((nint)vector + 4), _Val);
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 32;
         }
     }
-    internal static unsafe std.ElVector* InitializeElVector(std.ElVector* vector) {
+    internal static unsafe std.ForeignIdVector* InitializeForeignIdVector(std.ForeignIdVector* vector) {
         *(int*)vector = 0;
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
         return vector;
     }
     /// <summary>
-    /// Same append rule as AddEkItem, for 4-byte elements. The index is saved before the reserve in
+    /// Same append rule as AddDwString, for 4-byte elements. The index is saved before the reserve in
     /// case _Val lies inside the buffer. The copy is skipped when the slot pointer is null, yet
     /// last still moves on by 4.
     /// </summary>
-    internal static unsafe void AddElItem(std.ElVector* vector, ForeignObjectImport.ForeignObjectID_e* _Val) {
+    internal static unsafe void AddForeignId(std.ForeignIdVector* vector, ForeignObjectImport.ForeignObjectID_e* _Val) {
         ForeignObjectImport.ForeignObjectID_e* last = (ForeignObjectImport.ForeignObjectID_e*)*(int*)((nint)vector + 4);
         bool isInside = _Val < last && (ForeignObjectImport.ForeignObjectID_e*)*(int*)vector <= _Val;
         if (isInside) {
             nint index = (nint)_Val - *(int*)vector >> 2;
             if ((int)last == *(int*)((nint)vector + 8)) {
-                ReserveElVector(vector, 1u);
+                ReserveForeignIdVector(vector, 1u);
             }
             ForeignObjectImport.ForeignObjectID_e* source = (ForeignObjectImport.ForeignObjectID_e*)(index * 4 + *(int*)vector);
             ForeignObjectImport.ForeignObjectID_e* target = (ForeignObjectImport.ForeignObjectID_e*)*(int*)((nint)vector + 4);
@@ -482,7 +482,7 @@ internal partial class NativeModule {
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         } else {
             if ((int)last == *(int*)((nint)vector + 8)) {
-                ReserveElVector(vector, 1u);
+                ReserveForeignIdVector(vector, 1u);
             }
             ForeignObjectImport.ForeignObjectID_e* target = (ForeignObjectImport.ForeignObjectID_e*)*(int*)((nint)vector + 4);
             if (target != null) {
@@ -491,7 +491,7 @@ internal partial class NativeModule {
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         }
     }
-    internal static unsafe void ClearElVector(std.ElVector* vector) {
+    internal static unsafe void ClearForeignIdVector(std.ForeignIdVector* vector) {
         if (*(int*)vector != 0) {
             DestroyContainerBase0((std._Container_base0*)vector);
             @delete((void*)*(int*)vector);
@@ -500,15 +500,15 @@ internal partial class NativeModule {
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
     }
-    internal static unsafe std.ElIterator* GetElBegin(std.ElVector* vector, std.ElIterator* result) {
+    internal static unsafe std.ElIterator* GetForeignIdBegin(std.ForeignIdVector* vector, std.ElIterator* result) {
         *(int*)result = *(int*)vector;
         return result;
     }
-    internal static unsafe std.ElIterator* GetElEnd(std.ElVector* vector, std.ElIterator* result) {
+    internal static unsafe std.ElIterator* GetForeignIdEnd(std.ForeignIdVector* vector, std.ElIterator* result) {
         *(int*)result = *(int*)((nint)vector + 4);
         return result;
     }
-    internal static unsafe ForeignObjectImport.ForeignObjectID_e* GetEnValue(std.EnIterator* iterator) {
+    internal static unsafe ForeignObjectImport.ForeignObjectID_e* GetForeignIdValue(std.EnIterator* iterator) {
         return (ForeignObjectImport.ForeignObjectID_e*)*(int*)iterator;
     }
     /// <summary>
@@ -516,25 +516,25 @@ internal partial class NativeModule {
     /// this is true.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsEnEqual(std.EnIterator* iterator, std.EnIterator* _Right) {
+    internal static unsafe bool ForeignIdIteratorsDiffer(std.EnIterator* iterator, std.EnIterator* _Right) {
         return *(int*)iterator != *(int*)_Right;
     }
-    internal static unsafe std.EcVector* InitializeEcVector(std.EcVector* vector) {
+    internal static unsafe std.IntVector* InitializeIntVector(std.IntVector* vector) {
         *(int*)vector = 0;
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
         return vector;
     }
     /// <summary>
-    /// Same append rule as AddElItem, for plain 4-byte ints.
+    /// Same append rule as AddForeignId, for plain 4-byte ints.
     /// </summary>
-    internal static unsafe void AddEcItem(std.EcVector* vector, int* _Val) {
+    internal static unsafe void AddIntItem(std.IntVector* vector, int* _Val) {
         int* last = (int*)*(int*)((nint)vector + 4);
         bool isInside = _Val < last && (int*)*(int*)vector <= _Val;
         if (isInside) {
             nint index = (nint)_Val - *(int*)vector >> 2;
             if ((int)last == *(int*)((nint)vector + 8)) {
-                ReserveEcVector(vector, 1u);
+                ReserveIntVector(vector, 1u);
             }
             int* source = (int*)(index * 4 + *(int*)vector);
             int* target = (int*)*(int*)((nint)vector + 4);
@@ -544,7 +544,7 @@ internal partial class NativeModule {
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         } else {
             if ((int)last == *(int*)((nint)vector + 8)) {
-                ReserveEcVector(vector, 1u);
+                ReserveIntVector(vector, 1u);
             }
             int* target = (int*)*(int*)((nint)vector + 4);
             if (target != null) {
@@ -553,7 +553,7 @@ internal partial class NativeModule {
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         }
     }
-    internal static unsafe void ClearEcVector(std.EcVector* vector) {
+    internal static unsafe void ClearIntVector(std.IntVector* vector) {
         if (*(int*)vector != 0) {
             DestroyContainerBase0((std._Container_base0*)vector);
             @delete((void*)*(int*)vector);
@@ -565,19 +565,19 @@ internal partial class NativeModule {
     /// <summary>
     /// Elements are 4 bytes, so the shift is 2; a 12-byte span gives 3.
     /// </summary>
-    internal static unsafe uint GetEcSize(std.EcVector* vector) {
+    internal static unsafe uint GetIntVectorSize(std.IntVector* vector) {
         return (uint)(*(int*)((nint)vector + 4) - *(int*)vector >> 2);
     }
     /// <summary>
-    /// There is no bounds check, so _Pos must be below GetEcSize. _Pos * 4 is computed in 32 bits.
+    /// There is no bounds check, so _Pos must be below GetIntVectorSize. _Pos * 4 is computed in 32 bits.
     /// </summary>
-    internal static unsafe int* GetEcItemPointer(std.EcVector* vector, uint _Pos) {
+    internal static unsafe int* GetIntItemPointer(std.IntVector* vector, uint _Pos) {
         return (int*)((int)(_Pos * 4u) + *(int*)vector);
     }
-    internal static unsafe int* GetEcItemPointerAlt(std.EcVector* vector, uint _Pos) {
+    internal static unsafe int* GetIntItemPointerAlt(std.IntVector* vector, uint _Pos) {
         return (int*)((int)(_Pos * 4u) + *(int*)vector);
     }
-    internal static unsafe std.EoVector* InitializeEoVector(std.EoVector* vector) {
+    internal static unsafe std.NarrowStringVector* InitializeNarrowStringVector(std.NarrowStringVector* vector) {
         *(int*)vector = 0;
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
@@ -587,13 +587,13 @@ internal partial class NativeModule {
     /// Elements here are 28 bytes, which is not a power of two, so the index uses division rather
     /// than a shift. For example, _Val at first + 84 gives index 3.
     /// </summary>
-    internal static unsafe void AddEoItem(std.EoVector* vector, std.NarrowString* _Val) {
+    internal static unsafe void AddNarrowString(std.NarrowStringVector* vector, std.NarrowString* _Val) {
         std.NarrowString* last = (std.NarrowString*)*(int*)((nint)vector + 4);
         bool isInside = _Val < last && (std.NarrowString*)*(int*)vector <= _Val;
         if (isInside) {
             nint index = ((nint)_Val - *(int*)vector) / 28;
             if ((int)last == *(int*)((nint)vector + 8)) {
-                ReserveEoVector(vector, 1u);
+                ReserveNarrowStringVector(vector, 1u);
             }
             std.NarrowString* source = (std.NarrowString*)(index * 28 + *(int*)vector);
             std.NarrowString* target = (std.NarrowString*)*(int*)((nint)vector + 4);
@@ -609,7 +609,7 @@ internal partial class NativeModule {
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 28;
         } else {
             if ((int)last == *(int*)((nint)vector + 8)) {
-                ReserveEoVector(vector, 1u);
+                ReserveNarrowStringVector(vector, 1u);
             }
             std.NarrowString* target = (std.NarrowString*)*(int*)((nint)vector + 4);
             if (target != null) {
@@ -621,19 +621,19 @@ internal partial class NativeModule {
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 28;
         }
     }
-    internal static unsafe void ClearEoVector(std.EoVector* vector) {
-        TidyEoVector(vector);
+    internal static unsafe void ClearNarrowStringVector(std.NarrowStringVector* vector) {
+        TidyNarrowStringVector(vector);
     }
-    internal static unsafe std.DyVector* InitializeDyVector(std.DyVector* vector) {
+    internal static unsafe std.CornerVector* InitializeCornerVector(std.CornerVector* vector) {
         *(int*)vector = 0;
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
         return vector;
     }
     /// <summary>
-    /// Corners in [first, last) are destroyed before the buffer is freed, as in ClearEkVector.
+    /// Corners in [first, last) are destroyed before the buffer is freed, as in ClearDwStringVector.
     /// </summary>
-    internal static unsafe void ClearDyVector(std.DyVector* vector) {
+    internal static unsafe void ClearCornerVector(std.CornerVector* vector) {
         if (*(int*)vector != 0) {
             DestroyContainerBase0((std._Container_base0*)vector);
             std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
@@ -644,43 +644,43 @@ internal partial class NativeModule {
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
     }
-    internal static unsafe std.DyIterator* GetDyBegin(std.DyVector* vector, std.DyIterator* result) {
+    internal static unsafe std.CornerIterator* GetCornerBegin(std.CornerVector* vector, std.CornerIterator* result) {
         *(int*)result = *(int*)vector;
         return result;
     }
-    internal static unsafe std.DyIterator* GetDyEnd(std.DyVector* vector, std.DyIterator* result) {
+    internal static unsafe std.CornerIterator* GetCornerEnd(std.CornerVector* vector, std.CornerIterator* result) {
         *(int*)result = *(int*)((nint)vector + 4);
         return result;
     }
-    internal static unsafe Corner_s* GetEpValue(std.DyIterator* iterator) {
+    internal static unsafe Corner_s* GetCornerValue(std.CornerIterator* iterator) {
         return (Corner_s*)*(int*)iterator;
     }
     /// <summary>
-    /// Returns true when the iterators differ, the same rule as IsEnEqual.
+    /// Returns true when the iterators differ, the same rule as ForeignIdIteratorsDiffer.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsEpEqual(std.DyIterator* iterator, std.DyIterator* _Right) {
+    internal static unsafe bool CornerIteratorsDiffer(std.CornerIterator* iterator, std.CornerIterator* _Right) {
         return *(int*)iterator != *(int*)_Right;
     }
-    internal static unsafe Edge_s* GetEeValue(std.VectorBeginIterator* iterator) {
+    internal static unsafe Edge_s* GetEdgeValue(std.EdgeIterator* iterator) {
         return (Edge_s*)*(int*)iterator;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsEeEqual(std.VectorBeginIterator* iterator, std.VectorBeginIterator* _Right) {
+    internal static unsafe bool EdgeIteratorsDiffer(std.EdgeIterator* iterator, std.EdgeIterator* _Right) {
         return *(int*)iterator != *(int*)_Right;
     }
-    internal static unsafe dz_vector_t* GetEfValue(std.VectorIterator* iterator) {
+    internal static unsafe dz_vector_t* GetVectorIteratorValue(std.VectorIterator* iterator) {
         return (dz_vector_t*)*(int*)iterator;
     }
     /// <summary>
     /// Steps by 24 bytes, the size of one dz_vector_t element in this buffer.
     /// </summary>
-    internal static unsafe std.VectorIterator* AdvanceEf(std.VectorIterator* iterator) {
+    internal static unsafe std.VectorIterator* AdvanceVectorIterator(std.VectorIterator* iterator) {
         *(int*)iterator = *(int*)iterator + 24;
         return iterator;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsEfEqual(std.VectorIterator* iterator, std.VectorIterator* _Right) {
+    internal static unsafe bool VectorIteratorsDiffer(std.VectorIterator* iterator, std.VectorIterator* _Right) {
         return *(int*)iterator != *(int*)_Right;
     }
     /// <summary>

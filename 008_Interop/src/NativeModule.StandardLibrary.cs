@@ -279,7 +279,7 @@ internal partial class NativeModule
 	{
 	}
 
-	internal unsafe static void DeallocateVectorBuffer(std.ia* self, dz_vector_t* _Ptr, uint count)
+	internal unsafe static void DeallocateVectorBuffer(std.DzVectorAllocator* self, dz_vector_t* _Ptr, uint count)
 	{
 		delete((void*)_Ptr);
 	}
@@ -435,7 +435,7 @@ internal partial class NativeModule
 		return true;
 	}
 
-	internal unsafe static void DestroyVectorElements(dz_vector_t* _First, dz_vector_t* _Last, std.ia* _Al)
+	internal unsafe static void DestroyVectorElements(dz_vector_t* _First, dz_vector_t* _Last, std.DzVectorAllocator* _Al)
 	{
 	}
 
@@ -533,7 +533,7 @@ internal partial class NativeModule
 		return result;
 	}
 
-	internal unsafe static void DestroyVectorRangeTagged(dz_vector_t* _First, dz_vector_t* _Last, std.ia* _Al, std._Nonscalar_ptr_iterator_tag tag)
+	internal unsafe static void DestroyVectorRangeTagged(dz_vector_t* _First, dz_vector_t* _Last, std.DzVectorAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
 	{
 	}
 
@@ -717,11 +717,11 @@ internal partial class NativeModule
 		return _Arg;
 	}
 
-	internal unsafe static void ReleaseVectorSlot(std.ia* _Alval, dz_vector_t* _Pdest)
+	internal unsafe static void ReleaseVectorSlot(std.DzVectorAllocator* _Alval, dz_vector_t* _Pdest)
 	{
 	}
 
-	internal unsafe static void DisposeVector(std.ia* self, dz_vector_t* _Ptr)
+	internal unsafe static void DisposeVector(std.DzVectorAllocator* self, dz_vector_t* _Ptr)
 	{
 	}
 

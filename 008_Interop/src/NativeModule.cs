@@ -91,12 +91,12 @@ internal partial class NativeModule
     /// 0 always gives false.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IntVectorContains(std.EkVector* self, std.DwString* _Ptr)
+    internal static unsafe bool DwStringVectorContains(std.DwStringVector* self, std.DwString* _Ptr)
     {
         return unchecked((byte)(((uint)_Ptr < (uint)(*(int*)((int)self + 4))) && ((uint)(*(int*)self) <= (uint)_Ptr) ? 1 : 0)) != 0;
     }
 
-    internal static unsafe void ResetDwVector(std.EkVector* self)
+    internal static unsafe void ResetDwVector(std.DwStringVector* self)
     {
         if (*(int*)self != 0)
         {
@@ -114,7 +114,7 @@ internal partial class NativeModule
         *(int*)((int)self + 8) = 0;
     }
 
-    internal static unsafe void NoOpDwRange(std.EkVector* self, std.DwString* first, std.DwString* last)
+    internal static unsafe void NoOpDwRange(std.DwStringVector* self, std.DwString* first, std.DwString* last)
     {
     }
 
@@ -145,12 +145,12 @@ internal partial class NativeModule
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool ForeignIdVectorContains(std.ElVector* self, ForeignObjectImport.ForeignObjectID_e* _Ptr)
+    internal static unsafe bool ForeignIdVectorContains(std.ForeignIdVector* self, ForeignObjectImport.ForeignObjectID_e* _Ptr)
     {
         return unchecked((byte)(((uint)_Ptr < (uint)(*(int*)((int)self + 4))) && ((uint)(*(int*)self) <= (uint)_Ptr) ? 1 : 0)) != 0;
     }
 
-    internal static unsafe void ResetForeignIdVector(std.ElVector* self)
+    internal static unsafe void ResetForeignIdVector(std.ForeignIdVector* self)
     {
         if (*(int*)self != 0)
         {
@@ -162,7 +162,7 @@ internal partial class NativeModule
         *(int*)((int)self + 8) = 0;
     }
 
-    internal static unsafe void NoOpForeignIdRange(std.ElVector* self, ForeignObjectImport.ForeignObjectID_e* first, ForeignObjectImport.ForeignObjectID_e* last)
+    internal static unsafe void NoOpForeignIdRange(std.ForeignIdVector* self, ForeignObjectImport.ForeignObjectID_e* first, ForeignObjectImport.ForeignObjectID_e* last)
     {
     }
 
@@ -182,14 +182,14 @@ internal partial class NativeModule
     /// Steps one 4-byte element. No bounds check is made, so stepping past the end pointer goes
     /// undetected here.
     /// </summary>
-    internal static unsafe std.EnIterator* IncrementIntIterator(std.EnIterator* self)
+    internal static unsafe std.EnIterator* IncrementForeignIdIterator(std.EnIterator* self)
     {
         *(int*)self += 4;
         return self;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IntIteratorEquals(std.EnIterator* self, std.EnIterator* _Right)
+    internal static unsafe bool ForeignIdIteratorEquals(std.EnIterator* self, std.EnIterator* _Right)
     {
         // Equality compares only the stored pointer word. Iterators from different containers that
         // hold the same address compare equal.
@@ -206,12 +206,12 @@ internal partial class NativeModule
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IntVectorContainsPtr(std.EcVector* self, int* _Ptr)
+    internal static unsafe bool IntVectorContains(std.IntVector* self, int* _Ptr)
     {
         return unchecked((byte)(((uint)_Ptr < (uint)(*(int*)((int)self + 4))) && ((uint)(*(int*)self) <= (uint)_Ptr) ? 1 : 0)) != 0;
     }
 
-    internal static unsafe void ResetIntVectorStorage(std.EcVector* self)
+    internal static unsafe void ResetIntVectorStorage(std.IntVector* self)
     {
         if (*(int*)self != 0)
         {
@@ -223,7 +223,7 @@ internal partial class NativeModule
         *(int*)((int)self + 8) = 0;
     }
 
-    internal static unsafe void NoOpIntRange(std.EcVector* self, int* first, int* last)
+    internal static unsafe void NoOpIntRange(std.IntVector* self, int* first, int* last)
     {
     }
 
@@ -251,7 +251,7 @@ internal partial class NativeModule
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool AxVectorContains(std.EoVector* self, std.NarrowString* _Ptr)
+    internal static unsafe bool NarrowStringVectorContains(std.NarrowStringVector* self, std.NarrowString* _Ptr)
     {
         return unchecked((byte)(((uint)_Ptr < (uint)(*(int*)((int)self + 4))) && ((uint)(*(int*)self) <= (uint)_Ptr) ? 1 : 0)) != 0;
     }
@@ -260,7 +260,7 @@ internal partial class NativeModule
     /// Elements are 28-byte strings. Each one is reset before the block holding them is freed, then
     /// the three words are zeroed.
     /// </summary>
-    internal static unsafe void ResetAxVector(std.EoVector* self)
+    internal static unsafe void ResetNarrowStringVector(std.NarrowStringVector* self)
     {
         if (*(int*)self != 0)
         {
@@ -287,11 +287,11 @@ internal partial class NativeModule
         *(int*)((int)self + 8) = 0;
     }
 
-    internal static unsafe void NoOpAxRange(std.EoVector* self, std.NarrowString* first, std.NarrowString* last)
+    internal static unsafe void NoOpNarrowStringRange(std.NarrowStringVector* self, std.NarrowString* first, std.NarrowString* last)
     {
     }
 
-    internal static unsafe std.AxVectorBase* InitAxVector(std.AxVectorBase* self, std.NativeMarker* _Al)
+    internal static unsafe std.NarrowStringVectorBase* InitNarrowStringVector(std.NarrowStringVectorBase* self, std.NativeMarker* _Al)
     {
         *(int*)self = 0;
         *(int*)((int)self + 4) = 0;
@@ -299,7 +299,7 @@ internal partial class NativeModule
         return self;
     }
 
-    internal static unsafe void NoOpAxVectorBase(std.AxVectorBase* self)
+    internal static unsafe void NoOpNarrowStringVectorBase(std.NarrowStringVectorBase* self)
     {
     }
 
@@ -314,7 +314,7 @@ internal partial class NativeModule
         return self;
     }
 
-    internal static unsafe void ResetCornerVector(std.DyVector* self)
+    internal static unsafe void ResetCornerVector(std.CornerVector* self)
     {
         if (*(int*)self != 0)
         {
@@ -353,13 +353,13 @@ internal partial class NativeModule
         return self;
     }
 
-    internal static unsafe std.DyIterator* InitCornerIterator(std.DyIterator* self, Corner_s* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.CornerIterator* InitCornerIterator(std.CornerIterator* self, Corner_s* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)self = (int)_Parg;
         return self;
     }
 
-    internal static unsafe Corner_s* CornerIteratorBase(std.DyIterator* self)
+    internal static unsafe Corner_s* CornerIteratorBase(std.CornerIterator* self)
     {
         return *(Corner_s**)self;
     }
@@ -367,25 +367,25 @@ internal partial class NativeModule
     /// <summary>
     /// Corner_s elements lie 40 bytes apart.
     /// </summary>
-    internal static unsafe std.DyIterator* AdvanceCornerIterator(std.DyIterator* self)
+    internal static unsafe std.CornerIterator* AdvanceCornerIterator(std.CornerIterator* self)
     {
         *(int*)self += 40;
         return self;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool CornerIteratorEquals(std.DyIterator* self, std.DyIterator* _Right)
+    internal static unsafe bool CornerIteratorEquals(std.CornerIterator* self, std.CornerIterator* _Right)
     {
         return unchecked((byte)(((uint)(*(int*)self) == (uint)(*(int*)_Right)) ? 1 : 0)) != 0;
     }
 
-    internal static unsafe std.VectorBeginIterator* InitEdgeIterator(std.VectorBeginIterator* self, Edge_s* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.EdgeIterator* InitEdgeIterator(std.EdgeIterator* self, Edge_s* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)self = (int)_Parg;
         return self;
     }
 
-    internal static unsafe Edge_s* EdgeIteratorBase(std.VectorBeginIterator* self)
+    internal static unsafe Edge_s* EdgeIteratorBase(std.EdgeIterator* self)
     {
         return *(Edge_s**)self;
     }
@@ -393,14 +393,14 @@ internal partial class NativeModule
     /// <summary>
     /// Edge_s elements lie 56 bytes apart.
     /// </summary>
-    internal static unsafe std.VectorBeginIterator* AdvanceEdgeIterator(std.VectorBeginIterator* self)
+    internal static unsafe std.EdgeIterator* AdvanceEdgeIterator(std.EdgeIterator* self)
     {
         *(int*)self += 56;
         return self;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool EdgeIteratorEquals(std.VectorBeginIterator* self, std.VectorBeginIterator* _Right)
+    internal static unsafe bool EdgeIteratorEquals(std.EdgeIterator* self, std.EdgeIterator* _Right)
     {
         return unchecked((byte)(((uint)(*(int*)self) == (uint)(*(int*)_Right)) ? 1 : 0)) != 0;
     }
@@ -628,12 +628,12 @@ internal partial class NativeModule
     /// Capacity in 32-byte elements, (end-of-storage - first) &gt;&gt; 5. For example, 320 bytes
     /// gives 10.
     /// </summary>
-    internal static unsafe uint IntVectorCapacity(std.EkVector* self)
+    internal static unsafe uint DwStringVectorCapacity(std.DwStringVector* self)
     {
         return unchecked(((uint)((int)((int)(uint)((int)(*(int*)((int)self + 8)) - (int)(*(int*)self))) >> 5)));
     }
 
-    internal static unsafe uint IntVectorMaxSize(std.EkVector* self)
+    internal static unsafe uint DwStringVectorMaxSize(std.DwStringVector* self)
     {
         // 134217727 elements of 32 bytes take 4294967264 bytes, the largest such count that fits a
         // 32-bit byte size.
@@ -644,7 +644,7 @@ internal partial class NativeModule
     /// Destroys the given range with the allocator at offset 12; the vector's own pointers are left
     /// unchanged.
     /// </summary>
-    internal static unsafe void AssignDwRange(std.EkVector* self, std.DwString* _First, std.DwString* _Last)
+    internal static unsafe void AssignDwRange(std.DwStringVector* self, std.DwString* _First, std.DwString* _Last)
     {
         std._Nonscalar_ptr_iterator_tag tag;
         tag = default(std._Nonscalar_ptr_iterator_tag);
@@ -656,7 +656,7 @@ internal partial class NativeModule
     /// _Count is larger. Capacity counts 32-byte elements between the words at offsets 0 and 8.
     /// Example: capacity 10 gives 10 + 5 = 15, and with _Count 20 the result is 20.
     /// </summary>
-    internal static unsafe uint GrowDwCapacity(std.EkVector* self, uint _Count)
+    internal static unsafe uint GrowDwCapacity(std.DwStringVector* self, uint _Count)
     {
         uint _Size = ((uint)((int)((int)(uint)((int)(*(int*)((int)self + 8)) - (int)(*(int*)self))) >> 5));
         uint _Mid = _Size >> 1;
@@ -685,33 +685,33 @@ internal partial class NativeModule
         delete((void*)_Ptr);
     }
 
-    internal static unsafe uint ForeignIdCapacity(std.ElVector* self)
+    internal static unsafe uint ForeignIdCapacity(std.ForeignIdVector* self)
     {
         // Capacity uses the end-of-storage word at offset 8, while ForeignIdSize below uses the
         // last word at offset 4. Both divide by 4 bytes.
         return unchecked(((uint)((int)((int)(uint)((int)(*(int*)((int)self + 8)) - (int)(*(int*)self))) >> 2)));
     }
 
-    internal static unsafe uint ForeignIdSize(std.ElVector* self)
+    internal static unsafe uint ForeignIdSize(std.ForeignIdVector* self)
     {
         return unchecked(((uint)((int)((int)(uint)((int)(*(int*)((int)self + 4)) - (int)(*(int*)self))) >> 2)));
     }
 
-    internal static unsafe uint ForeignIdMaxSize(std.ElVector* self)
+    internal static unsafe uint ForeignIdMaxSize(std.ForeignIdVector* self)
     {
         // 1073741823 elements of 4 bytes take 4294967292 bytes, the largest such count under 32
         // bits.
         return 1073741823U;
     }
 
-    internal static unsafe void NoOpForeignIdRangeAssign(std.ElVector* self, ForeignObjectImport.ForeignObjectID_e* _First, ForeignObjectImport.ForeignObjectID_e* _Last)
+    internal static unsafe void NoOpForeignIdRangeAssign(std.ForeignIdVector* self, ForeignObjectImport.ForeignObjectID_e* _First, ForeignObjectImport.ForeignObjectID_e* _Last)
     {
     }
 
     /// <summary>
     /// Same rule for 4-byte elements: capacity 8 grows to 12, or to _Count if that is larger.
     /// </summary>
-    internal static unsafe uint GrowForeignIdCapacity(std.ElVector* self, uint _Count)
+    internal static unsafe uint GrowForeignIdCapacity(std.ForeignIdVector* self, uint _Count)
     {
         uint _Size = ((uint)((int)((int)(uint)((int)(*(int*)((int)self + 8)) - (int)(*(int*)self))) >> 2));
         uint _Mid = _Size >> 1;
@@ -740,28 +740,28 @@ internal partial class NativeModule
         return self;
     }
 
-    internal static unsafe void NoOpIntIteratorAssign(std.EnIterator* self, std.EnIterator* other)
+    internal static unsafe void NoOpForeignIdIteratorAssign(std.EnIterator* self, std.EnIterator* other)
     {
     }
 
-    internal static unsafe uint IntVectorSize(std.EcVector* self)
+    internal static unsafe uint IntVectorCapacity(std.IntVector* self)
     {
         return unchecked(((uint)((int)((int)(uint)((int)(*(int*)((int)self + 8)) - (int)(*(int*)self))) >> 2)));
     }
 
-    internal static unsafe uint IntVectorMaxCount(std.EcVector* self)
+    internal static unsafe uint IntVectorMaxCount(std.IntVector* self)
     {
         return 1073741823U;
     }
 
-    internal static unsafe void NoOpIntVectorRange(std.EcVector* self, int* _First, int* _Last)
+    internal static unsafe void NoOpIntVectorRange(std.IntVector* self, int* _First, int* _Last)
     {
     }
 
     /// <summary>
     /// Same rule and limit as GrowForeignIdCapacity, for 4-byte int elements.
     /// </summary>
-    internal static unsafe uint GrowIntVectorCapacity(std.EcVector* self, uint _Count)
+    internal static unsafe uint GrowIntVectorCapacity(std.IntVector* self, uint _Count)
     {
         uint _Size = ((uint)((int)((int)(uint)((int)(*(int*)((int)self + 8)) - (int)(*(int*)self))) >> 2));
         uint _Mid = _Size >> 1;
@@ -790,17 +790,17 @@ internal partial class NativeModule
     /// <summary>
     /// 28-byte elements, so 280 bytes of storage gives 10.
     /// </summary>
-    internal static unsafe uint AxVectorCapacity(std.EoVector* self)
+    internal static unsafe uint NarrowStringVectorCapacity(std.NarrowStringVector* self)
     {
         return unchecked(((uint)((int)((int)(*(int*)((int)self + 8)) - (int)(*(int*)self)) / 28)));
     }
 
-    internal static unsafe uint AxVectorSize(std.EoVector* self)
+    internal static unsafe uint NarrowStringVectorSize(std.NarrowStringVector* self)
     {
         return unchecked(((uint)((int)((int)(*(int*)((int)self + 4)) - (int)(*(int*)self)) / 28)));
     }
 
-    internal static unsafe uint AxVectorMaxSize(std.EoVector* self)
+    internal static unsafe uint NarrowStringVectorMaxSize(std.NarrowStringVector* self)
     {
         return 153391689U;
     }
@@ -809,7 +809,7 @@ internal partial class NativeModule
     /// Releases each string in [_First, _Last) and leaves it empty inline. An empty range does
     /// nothing, and the vector argument is never read.
     /// </summary>
-    internal static unsafe void ConstructAxRange(std.EoVector* self, std.NarrowString* _First, std.NarrowString* _Last)
+    internal static unsafe void DestroyNarrowStringRange(std.NarrowStringVector* self, std.NarrowString* _First, std.NarrowString* _Last)
     {
         std.NarrowString* _Next = _First;
         if (_Next != _Last)
@@ -817,7 +817,7 @@ internal partial class NativeModule
             do
             {
                 {
-                    // Same heap threshold and reset as in ResetAxVector; offset 20 - 4 is the
+                    // Same heap threshold and reset as in ResetNarrowStringVector; offset 20 - 4 is the
                     // length word.
                     if (16U <= (uint)(*(int*)((int)_Next + 20)))
                     {
@@ -836,7 +836,7 @@ internal partial class NativeModule
     /// <summary>
     /// Same rule for 28-byte elements. Capacity uses a division because 28 is not a power of two.
     /// </summary>
-    internal static unsafe uint GrowAxVectorCapacity(std.EoVector* self, uint _Count)
+    internal static unsafe uint GrowNarrowStringVectorCapacity(std.NarrowStringVector* self, uint _Count)
     {
         uint _Size = ((uint)((int)((int)(*(int*)((int)self + 8)) - (int)(*(int*)self)) / 28));
         uint _Mid = _Size >> 1;
@@ -859,12 +859,12 @@ internal partial class NativeModule
         return _Newsize;
     }
 
-    internal static unsafe void FreeAxBlock(std.NativeMarker* self, std.NarrowString* _Ptr, uint count)
+    internal static unsafe void FreeNarrowStringBlock(std.NativeMarker* self, std.NarrowString* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe void AssignCornerRange(std.DyVector* self, Corner_s* _First, Corner_s* _Last)
+    internal static unsafe void AssignCornerRange(std.CornerVector* self, Corner_s* _First, Corner_s* _Last)
     {
         std._Nonscalar_ptr_iterator_tag tag;
         tag = default(std._Nonscalar_ptr_iterator_tag);
@@ -876,11 +876,11 @@ internal partial class NativeModule
         delete((void*)_Ptr);
     }
 
-    internal static unsafe void NoOpCornerIteratorAssign(std.DyIterator* self, std.DyIterator* other)
+    internal static unsafe void NoOpCornerIteratorAssign(std.CornerIterator* self, std.CornerIterator* other)
     {
     }
 
-    internal static unsafe void NoOpEdgeIteratorAssign(std.VectorBeginIterator* self, std.VectorBeginIterator* other)
+    internal static unsafe void NoOpEdgeIteratorAssign(std.EdgeIterator* self, std.EdgeIterator* other)
     {
     }
 

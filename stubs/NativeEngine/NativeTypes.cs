@@ -24,15 +24,15 @@ namespace std
     // Vectors: first, last and end-of-storage words, then the allocator.
     [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct VectorHeader { }
     [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct VectorIteratorSource { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct EkVector { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct ElVector { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct EcVector { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct EoVector { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct DyVector { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct DwStringVector { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct ForeignIdVector { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct IntVector { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct NarrowStringVector { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CornerVector { }
     [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct EdVector { }
     [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct IntBuffer { }
     [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct IntVectorBuffer { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct AxVectorBase { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct NarrowStringVectorBase { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct CornerVectorBase { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct DwVectorBase { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ForeignIdVectorBase { }
@@ -43,10 +43,10 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct FpAllocator { }
 
     // Iterators hold the element pointer alone.
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct VectorBeginIterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct EdgeIterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct VectorIterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct DiIterator { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct DyIterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CornerIterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ElIterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct EnIterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct EsIterator { }
@@ -109,7 +109,7 @@ namespace std
     internal struct gq { }
     internal struct hy { }
     internal struct hz { }
-    internal struct ia { }
+    internal struct DzVectorAllocator { }
 }
 
 namespace stdext

@@ -140,14 +140,14 @@ internal partial class NativeModule
         }
     }
 
-    internal static unsafe void ReserveEcVector(std.EcVector* vector, uint count) { Reserve(vector, count, 4u, 1073741823u, c => GrowIntVectorCapacity(vector, c)); }
-    internal static unsafe void ReserveEkVector(std.EkVector* vector, uint count) { Reserve(vector, count, 32u, 134217727u, c => GrowDwCapacity(vector, c)); }
-    internal static unsafe void ReserveElVector(std.ElVector* vector, uint count) { Reserve(vector, count, 4u, 1073741823u, c => GrowForeignIdCapacity(vector, c)); }
-    internal static unsafe void ReserveEoVector(std.EoVector* vector, uint count) { Reserve(vector, count, 28u, 153391689u, c => GrowAxVectorCapacity(vector, c)); }
+    internal static unsafe void ReserveIntVector(std.IntVector* vector, uint count) { Reserve(vector, count, 4u, 1073741823u, c => GrowIntVectorCapacity(vector, c)); }
+    internal static unsafe void ReserveDwStringVector(std.DwStringVector* vector, uint count) { Reserve(vector, count, 32u, 134217727u, c => GrowDwCapacity(vector, c)); }
+    internal static unsafe void ReserveForeignIdVector(std.ForeignIdVector* vector, uint count) { Reserve(vector, count, 4u, 1073741823u, c => GrowForeignIdCapacity(vector, c)); }
+    internal static unsafe void ReserveNarrowStringVector(std.NarrowStringVector* vector, uint count) { Reserve(vector, count, 28u, 153391689u, c => GrowNarrowStringVectorCapacity(vector, c)); }
 
-    internal static unsafe void TidyEoVector(std.EoVector* vector)
+    internal static unsafe void TidyNarrowStringVector(std.NarrowStringVector* vector)
     {
-        ResetAxVector(vector);
+        ResetNarrowStringVector(vector);
     }
 
     /// <summary>
@@ -255,7 +255,7 @@ internal partial class NativeModule
     /// </summary>
     internal static unsafe void aws(GeometryInfo_s* geometryInfo)
     {
-        ClearDyVector((std.DyVector*)geometryInfo);
+        ClearCornerVector((std.CornerVector*)geometryInfo);
         ClearVectorHeader((std.VectorHeader*)((byte*)geometryInfo + 16));
     }
 
