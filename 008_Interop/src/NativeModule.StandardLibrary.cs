@@ -8,8 +8,8 @@ internal partial class NativeModule
 {
 	internal unsafe static ForeignObjectImport.ForeignObjectID_e* CopyObjectIds(ForeignObjectImport.ForeignObjectID_e* _First, ForeignObjectImport.ForeignObjectID_e* _Last, ForeignObjectImport.ForeignObjectID_e* _Dest, std.NativeSlot* _Al)
 	{
-		uint num = (uint)((int)(((byte*)_Last - (byte*)_First) >> 2) * 4);
-		return (ForeignObjectImport.ForeignObjectID_e*)((byte*)memmove((void*)_Dest, (void*)_First, num) + num);
+		uint byteCount = (uint)((int)(((byte*)_Last - (byte*)_First) >> 2) * 4);
+		return (ForeignObjectImport.ForeignObjectID_e*)((byte*)memmove((void*)_Dest, (void*)_First, byteCount) + byteCount);
 	}
 
 	internal unsafe static std._Scalar_ptr_iterator_tag GetObjectIdIteratorTag(ForeignObjectImport.ForeignObjectID_e* first, ForeignObjectImport.ForeignObjectID_e* last)
@@ -24,8 +24,8 @@ internal partial class NativeModule
 
 	internal unsafe static int* CopyInts(int* _First, int* _Last, int* _Dest, std.NativeToken* _Al)
 	{
-		uint num = (uint)((int)(((byte*)_Last - (byte*)_First) >> 2) * 4);
-		return (int*)((byte*)memmove((void*)_Dest, (void*)_First, num) + num);
+		uint byteCount = (uint)((int)(((byte*)_Last - (byte*)_First) >> 2) * 4);
+		return (int*)((byte*)memmove((void*)_Dest, (void*)_First, byteCount) + byteCount);
 	}
 
 	internal unsafe static std._Scalar_ptr_iterator_tag GetIntIteratorTag(int* first, int* last)
@@ -338,8 +338,8 @@ internal partial class NativeModule
 
 	internal unsafe static ForeignObjectImport.ForeignObjectID_e* CopyObjectIdsWithHint(ForeignObjectImport.ForeignObjectID_e* _First, ForeignObjectImport.ForeignObjectID_e* _Last, ForeignObjectImport.ForeignObjectID_e* _Dest, std.NativeSlot* allocator, ForeignObjectImport.ForeignObjectID_e* hint, std._Scalar_ptr_iterator_tag _UScalarTag)
 	{
-		uint num = (uint)((int)(((byte*)_Last - (byte*)_First) >> 2) * 4);
-		return (ForeignObjectImport.ForeignObjectID_e*)((byte*)memmove((void*)_Dest, (void*)_First, num) + num);
+		uint byteCount = (uint)((int)(((byte*)_Last - (byte*)_First) >> 2) * 4);
+		return (ForeignObjectImport.ForeignObjectID_e*)((byte*)memmove((void*)_Dest, (void*)_First, byteCount) + byteCount);
 	}
 
 	internal unsafe static int* NullIntPointer(int* value)
@@ -350,8 +350,8 @@ internal partial class NativeModule
 
 	internal unsafe static int* CopyIntsWithHint(int* _First, int* _Last, int* _Dest, std.NativeToken* allocator, int* hint, std._Scalar_ptr_iterator_tag _UScalarTag)
 	{
-		uint num = (uint)((int)(((byte*)_Last - (byte*)_First) >> 2) * 4);
-		return (int*)((byte*)memmove((void*)_Dest, (void*)_First, num) + num);
+		uint byteCount = (uint)((int)(((byte*)_Last - (byte*)_First) >> 2) * 4);
+		return (int*)((byte*)memmove((void*)_Dest, (void*)_First, byteCount) + byteCount);
 	}
 
 	internal unsafe static std.NarrowString* NullRecordPointer(std.NarrowString* value)
