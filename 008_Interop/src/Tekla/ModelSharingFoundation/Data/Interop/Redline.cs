@@ -161,8 +161,6 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
     /// </summary>
     unsafe internal global::RedlineZkitID CreateRedlineSymbol()
     {
-      global::RedlineZkitID symbolID;
-
       if (m_pRedliningZkit == null)
       {
         return (global::RedlineZkitID)0;
@@ -332,8 +330,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
 
       // Gives back the id stored in the field; the caller can read the same value later through
       // GetRedlineSymbolID.
-      symbolID = m_redlineSymbolID;
-      return symbolID;
+      return m_redlineSymbolID;
     }
 
     internal global::RedlineZkitID GetRedlineSymbolID()
