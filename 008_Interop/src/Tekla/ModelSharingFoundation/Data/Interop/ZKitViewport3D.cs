@@ -241,7 +241,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                                 NativeModule.free(cursorLines);
                                 return;
                             }
-                            cursorLines = (dzg_cursorcustomline_t*)m_pNewCursorLines;
+                            cursorLines = m_pNewCursorLines;
                         }
                         dzg_cursorcustomline_t* cursorLine = cursorLines + nLines;
                         // The start of each line is taken from PositiveEnd and the end from
