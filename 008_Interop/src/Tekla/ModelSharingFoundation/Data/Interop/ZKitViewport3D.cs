@@ -199,10 +199,10 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                 // 128 handles. A failed realloc returns 0 and leaves the array unchanged.
                 if (0 == (nCursors & 0x3F))
                 {
-                    void* m_pNewCursors = NativeModule.realloc(this.m_aCursors, (uint)((nCursors + 64) * sizeof(HICON__*)));
-                    if (null == m_pNewCursors)
+                    void* newCursors = NativeModule.realloc(this.m_aCursors, (uint)((nCursors + 64) * sizeof(HICON__*)));
+                    if (null == newCursors)
                         return 0;
-                    this.m_aCursors = (HICON__**)m_pNewCursors;
+                    this.m_aCursors = (HICON__**)newCursors;
                 }
                 int cursorId = this.m_nCursors;
                 this.m_aCursors[cursorId] = hCursor;
@@ -233,15 +233,15 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                         if (nLines == nAlloc)
                         {
                             nAlloc <<= 1;
-                            dzg_cursorcustomline_t* m_pNewCursorLines = (dzg_cursorcustomline_t*)NativeModule.realloc(cursorLines, (uint)(nAlloc * 48));
+                            dzg_cursorcustomline_t* newCursorLines = (dzg_cursorcustomline_t*)NativeModule.realloc(cursorLines, (uint)(nAlloc * 48));
                             // If growing fails, the lines gathered so far are freed and discarded,
                             // and nothing is sent.
-                            if (m_pNewCursorLines == null)
+                            if (newCursorLines == null)
                             {
                                 NativeModule.free(cursorLines);
                                 return;
                             }
-                            cursorLines = m_pNewCursorLines;
+                            cursorLines = newCursorLines;
                         }
                         dzg_cursorcustomline_t* cursorLine = cursorLines + nLines;
                         // The start of each line is taken from PositiveEnd and the end from
