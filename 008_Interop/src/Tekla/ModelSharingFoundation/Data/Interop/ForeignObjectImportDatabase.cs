@@ -96,7 +96,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                 NativeModule.AdvanceHierarchyCursor(this.m_pHierarchyCursor);
                 bResult = true;
             }
-            return System.Convert.ToBoolean(bResult);
+            return bResult;
         }
         ReferenceObjectHierarchyRelationship System.Collections.Generic.IEnumerator<ReferenceObjectHierarchyRelationship>.Current
         {

@@ -13,7 +13,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         {
             if (this.m_worldID == 0)
             {
-                return System.Convert.ToBoolean(0);
+                return false;
             }
             NativeModule.AttachRedliningToScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
             fixed (char* pFontName = fontName ?? string.Empty)
@@ -21,7 +21,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                 NativeModule.SetVisualStyleText(this.m_redliningZkit, NativeModule.ToVisualStyle(redlineState), NativeModule.ConvertColor(textColor), NativeModule.ConvertColor(backgroundColor), fontPixelSize, pFontName);
             }
             NativeModule.DetachRedliningFromScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
-            return System.Convert.ToBoolean(1);
+            return true;
         }
 
         /// <summary>
@@ -36,11 +36,11 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             {
                 origo = new Vector2();
                 factor = 0;
-                return System.Convert.ToBoolean(0);
+                return false;
             }
             origo = new Vector2(x, y);
             factor = f;
-            return System.Convert.ToBoolean(1);
+            return true;
         }
     }
 }

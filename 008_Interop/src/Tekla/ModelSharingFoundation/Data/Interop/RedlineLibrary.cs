@@ -40,7 +40,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             {
                 System.Diagnostics.Debug.WriteLine("RedlineLibrary::Initialize(), already initialized\n");
                 System.Diagnostics.Debugger.Break();
-                return System.Convert.ToBoolean(0);
+                return false;
             }
             this.m_worldID = worldID;
             this.m_windowID = windowID;
@@ -124,11 +124,11 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             System.Drawing.RectangleF bounds;
             if (this.m_worldID == 0)
             {
-                return System.Convert.ToBoolean(0);
+                return false;
             }
             if (bitmap == null)
             {
-                return System.Convert.ToBoolean(0);
+                return false;
             }
             // The bounds are read in points and truncated to whole pixels when cast to uint. For
             // example, 31.9 becomes 31, and the last column and row are then dropped.
@@ -141,7 +141,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             aColors = (dz_color_t*)NativeModule.malloc(width * height * (uint)sizeof(dz_color_t));
             if (null == aColors)
             {
-                return System.Convert.ToBoolean(0);
+                return false;
             }
             {
                 dz_color_t* pc = aColors;
@@ -183,7 +183,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             }
             NativeModule.GetVisualStyleColors(this.m_redliningZkit, style, (int)width, (int)height, aColors);
             NativeModule.DetachRedliningFromScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
-            return System.Convert.ToBoolean(1);
+            return true;
         }
         public unsafe bool SetRedlineStateMaterialSegment3(RedlineState redlineState, System.Drawing.Color lineColor, RedlineWidth lineWidth)
         {
@@ -192,7 +192,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             RedliningZkit.VisualStyle_e style;
             if (this.m_worldID == 0)
             {
-                return System.Convert.ToBoolean(0);
+                return false;
             }
             NativeModule.AttachRedliningToScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
             color = NativeModule.ConvertColor(lineColor);
@@ -241,7 +241,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             }
             NativeModule.SetVisualStyleWidth(this.m_redliningZkit, style, color, width);
             NativeModule.DetachRedliningFromScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
-            return System.Convert.ToBoolean(1);
+            return true;
         }
         public unsafe bool SetRedlineStateMaterialSegment2(RedlineState redlineState, System.Drawing.Color lineColor, RedlineWidth lineWidth)
         {
@@ -250,7 +250,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             RedliningZkit.VisualStyle_e style;
             if (this.m_worldID == 0)
             {
-                return System.Convert.ToBoolean(0);
+                return false;
             }
             NativeModule.AttachRedliningToScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
             color = NativeModule.ConvertColor(lineColor);
@@ -298,7 +298,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             // which sets the colour instead of the width.
             NativeModule.SetVisualStyleColor(this.m_redliningZkit, style, color, width);
             NativeModule.DetachRedliningFromScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
-            return System.Convert.ToBoolean(1);
+            return true;
         }
         /// <summary>
         /// The GUID is the dictionary key. A duplicate GUID makes Add throw, and the new Redline is
@@ -314,13 +314,13 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         {
             if (redline == null)
             {
-                return System.Convert.ToBoolean(0);
+                return false;
             }
             // The Redline is removed even if it came from another library. A GUID the map does not
             // hold is ignored.
             this.m_redlines.Remove(redline.GetRedlineGuid());
             redline.Dispose();
-            return System.Convert.ToBoolean(1);
+            return true;
         }
         /// <summary>
         /// This needs both world and window IDs. A symbol ID of 0 means the redline has no native
@@ -337,7 +337,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
             {
                 if (redline == null)
                 {
-                    return System.Convert.ToBoolean(0);
+                    return false;
                 }
                 id = redline.GetRedlineSymbolID();
                 if (id == 0)
@@ -379,9 +379,9 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                 }
                 NativeModule.SetRedlineWindowStyle(this.m_redliningZkit, this.m_windowID, id, style1);
                 NativeModule.DetachRedliningFromWindow(this.m_worldID, this.m_windowID);
-                return System.Convert.ToBoolean(1);
+                return true;
             }
-            return System.Convert.ToBoolean(0);
+            return false;
         }
         /// <summary>
         /// Reads the style back from the window. Any style not listed maps to Hidden, and so does a
