@@ -4,12 +4,12 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 
-internal partial class Module1
+internal partial class NativeModule
 {
 	internal unsafe static ForeignObjectImport.ForeignObjectID_e* CopyObjectIds(ForeignObjectImport.ForeignObjectID_e* _First, ForeignObjectImport.ForeignObjectID_e* _Last, ForeignObjectImport.ForeignObjectID_e* _Dest, std.NativeSlot* _Al)
 	{
-		uint num = (uint)((int)(((byte*)_Last - (byte*)_First) >> 2) * 4);
-		return (ForeignObjectImport.ForeignObjectID_e*)((byte*)memmove((void*)_Dest, (void*)_First, num) + num);
+		uint byteCount = (uint)((int)(((byte*)_Last - (byte*)_First) >> 2) * 4);
+		return (ForeignObjectImport.ForeignObjectID_e*)((byte*)memmove((void*)_Dest, (void*)_First, byteCount) + byteCount);
 	}
 
 	internal unsafe static std._Scalar_ptr_iterator_tag GetObjectIdIteratorTag(ForeignObjectImport.ForeignObjectID_e* first, ForeignObjectImport.ForeignObjectID_e* last)
@@ -24,8 +24,8 @@ internal partial class Module1
 
 	internal unsafe static int* CopyInts(int* _First, int* _Last, int* _Dest, std.NativeToken* _Al)
 	{
-		uint num = (uint)((int)(((byte*)_Last - (byte*)_First) >> 2) * 4);
-		return (int*)((byte*)memmove((void*)_Dest, (void*)_First, num) + num);
+		uint byteCount = (uint)((int)(((byte*)_Last - (byte*)_First) >> 2) * 4);
+		return (int*)((byte*)memmove((void*)_Dest, (void*)_First, byteCount) + byteCount);
 	}
 
 	internal unsafe static std._Scalar_ptr_iterator_tag GetIntIteratorTag(int* first, int* last)
@@ -279,7 +279,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void DeallocateVectorBuffer(std.ia* self, dz_vector_t* _Ptr, uint count)
+	internal unsafe static void DeallocateVectorBuffer(std.DzVectorAllocator* self, dz_vector_t* _Ptr, uint count)
 	{
 		delete((void*)_Ptr);
 	}
@@ -338,8 +338,8 @@ internal partial class Module1
 
 	internal unsafe static ForeignObjectImport.ForeignObjectID_e* CopyObjectIdsWithHint(ForeignObjectImport.ForeignObjectID_e* _First, ForeignObjectImport.ForeignObjectID_e* _Last, ForeignObjectImport.ForeignObjectID_e* _Dest, std.NativeSlot* allocator, ForeignObjectImport.ForeignObjectID_e* hint, std._Scalar_ptr_iterator_tag _UScalarTag)
 	{
-		uint num = (uint)((int)(((byte*)_Last - (byte*)_First) >> 2) * 4);
-		return (ForeignObjectImport.ForeignObjectID_e*)((byte*)memmove((void*)_Dest, (void*)_First, num) + num);
+		uint byteCount = (uint)((int)(((byte*)_Last - (byte*)_First) >> 2) * 4);
+		return (ForeignObjectImport.ForeignObjectID_e*)((byte*)memmove((void*)_Dest, (void*)_First, byteCount) + byteCount);
 	}
 
 	internal unsafe static int* NullIntPointer(int* value)
@@ -350,8 +350,8 @@ internal partial class Module1
 
 	internal unsafe static int* CopyIntsWithHint(int* _First, int* _Last, int* _Dest, std.NativeToken* allocator, int* hint, std._Scalar_ptr_iterator_tag _UScalarTag)
 	{
-		uint num = (uint)((int)(((byte*)_Last - (byte*)_First) >> 2) * 4);
-		return (int*)((byte*)memmove((void*)_Dest, (void*)_First, num) + num);
+		uint byteCount = (uint)((int)(((byte*)_Last - (byte*)_First) >> 2) * 4);
+		return (int*)((byte*)memmove((void*)_Dest, (void*)_First, byteCount) + byteCount);
 	}
 
 	internal unsafe static std.NarrowString* NullRecordPointer(std.NarrowString* value)
@@ -435,7 +435,7 @@ internal partial class Module1
 		return true;
 	}
 
-	internal unsafe static void DestroyVectorElements(dz_vector_t* _First, dz_vector_t* _Last, std.ia* _Al)
+	internal unsafe static void DestroyVectorElements(dz_vector_t* _First, dz_vector_t* _Last, std.DzVectorAllocator* _Al)
 	{
 	}
 
@@ -533,7 +533,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void DestroyVectorRangeTagged(dz_vector_t* _First, dz_vector_t* _Last, std.ia* _Al, std._Nonscalar_ptr_iterator_tag tag)
+	internal unsafe static void DestroyVectorRangeTagged(dz_vector_t* _First, dz_vector_t* _Last, std.DzVectorAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
 	{
 	}
 
@@ -717,11 +717,11 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static void ReleaseVectorSlot(std.ia* _Alval, dz_vector_t* _Pdest)
+	internal unsafe static void ReleaseVectorSlot(std.DzVectorAllocator* _Alval, dz_vector_t* _Pdest)
 	{
 	}
 
-	internal unsafe static void DisposeVector(std.ia* self, dz_vector_t* _Ptr)
+	internal unsafe static void DisposeVector(std.DzVectorAllocator* self, dz_vector_t* _Ptr)
 	{
 	}
 
