@@ -68,14 +68,16 @@ namespace Tekla.Reviewer.Tests.EldanixSchemaIFC
         {
             var definitions = ReadWriteRead<Definitions>(
                 "<definitions id='d1' name='Build'><process id='p1'><startEvent id='s'/><task id='t' name='Pour'/>" +
-                "<sequenceFlow id='f' sourceRef='s' targetRef='t'/></process><message id='m' />" +
+                "<sequenceFlow id='f' sourceRef='s' targetRef='t'/>" +
+                "<endEvent id='e'><dataInputAssociations><DataInputAssociation id='a1'/><DataInputAssociation id='a2'/></dataInputAssociations></endEvent></process><message id='m' />" +
                 "<BPMNDiagram xmlns='http://www.omg.org/spec/BPMN/20100524/DI' name='Plan'><BPMNPlane bpmnElement='p1'>" +
                 "<BPMNShape bpmnElement='t'><Bounds xmlns='http://www.omg.org/spec/DD/20100524/DC' x='10' y='20' width='100' height='80'/></BPMNShape>" +
                 "</BPMNPlane></BPMNDiagram></definitions>");
             Assert.Equal("d1", definitions.id);
             var process = (Process)definitions.rootElements[0];
-            Assert.Equal(new[] { "s", "t", "f" }, process.flowElements.Select(e => e.id));
+            Assert.Equal(new[] { "s", "t", "f", "e" }, process.flowElements.Select(e => e.id));
             Assert.Equal("Pour", process.flowElements.OfType<Task>().Single().name);
+            Assert.Equal(new[] { "a1", "a2" }, process.flowElements.OfType<EndEvent>().Single().dataInputAssociations.Select(a => a.id));
             Assert.IsType<Message>(definitions.rootElements[1]);
             var shape = (BPMNShape)((BPMNPlane)definitions.diagrams.Single().rootElement).planeElement.Single();
             Assert.Equal(100f, shape.bounds.width);

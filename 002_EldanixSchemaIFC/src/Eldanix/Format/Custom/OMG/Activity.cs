@@ -257,7 +257,7 @@ namespace Eldanix.Format.Custom.OMG
 	{
 		public EventDefinition[] eventDefinitionRefs = null;
 		public EventDefinition[] eventDefinitions = null;
-		public DataInputAssociation dataInputAssociations = null;
+		public DataInputAssociation[] dataInputAssociations = null;
 		public DataInput[] dataInputs = null;
 		public InputSet inputSet = null;
 	}
