@@ -41,7 +41,7 @@ namespace Eldanix.Schema.IFC {
         /// Operating ranges are lower and upper bounds rather than single ratings.
         /// </summary>
         PBound<IfcVolumetricFlowRateMeasure> PrimaryAirflowRateRange { get; }
-        PBound<IfcPressureMeasure> SecondaryAirflowRateRange { get; }
+        PBound<IfcVolumetricFlowRateMeasure> SecondaryAirflowRateRange { get; }
         /// <summary>
         /// Weight is the only member here that is a plain mass rather than a bound, enumeration,
         /// material or flag.

@@ -15,7 +15,7 @@ namespace Eldanix.Schema.IFC {
         /// </summary>
         PTimeSeries<IfcThermodynamicTemperatureMeasure> LogarithmicMeanTemperatureDifference { get; }
         IfcTimeSeries UAcurves { get; }
-        PTimeSeries<IfcThermodynamicTemperatureMeasure> CompressorCondenserHeatGain { get; }
+        PTimeSeries<IfcPowerMeasure> CompressorCondenserHeatGain { get; }
         PTimeSeries<IfcPressureMeasure> CompressorCondenserPressureDrop { get; }
         IfcTimeSeries CondenserMeanVoidFraction { get; }
         IfcTimeSeries WaterFoulingResistance { get; }
