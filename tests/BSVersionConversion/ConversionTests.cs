@@ -65,7 +65,9 @@ namespace Tekla.Reviewer.Tests.BSVersionConversion
             var second = new V1.Comment { Note = note.Identifier, Created = new DateTime(2020, 1, 2), Text = "second", Presentation = new Presentation(), SchemaVersion = 1 };
             Write(V1.Note.LibraryName, note);
             Write(V1.Comment.LibraryName, second, first);
-            Write(Association.LibraryName, new Association { Items = new[] { first.Identifier, "modelfiles/a/2", "modelfiles/b/1", "modelfiles/a/1" }, SchemaVersion = 1 });
+            var ofSecond = new Association { Items = new[] { second.Identifier }, SchemaVersion = 1 };
+            var empty = new Association { Items = new string[0], SchemaVersion = 1 };
+            Write(Association.LibraryName, new Association { Items = new[] { first.Identifier, "modelfiles/a/2", "modelfiles/b/1", "modelfiles/a/1" }, SchemaVersion = 1 }, ofSecond, empty);
             var objectB = "modelfiles/b/00000000-0000-0000-0000-000000000009";
             var criteria = new ClashingObjectsCriteria { EntitySets = new[] { new EntitySelector { Terms = new SearchTerm[] { new IdentifierSearchTerm { Identifiers = new[] { "modelfiles/a/0" } } } } } };
             var issue = new Issue { Details = new ClashDetails { Clash = new Clash { FirstEntity = "modelfiles/a/1", SecondEntity = objectB } }, Entities = new[] { objectB } };
@@ -90,7 +92,11 @@ namespace Tekla.Reviewer.Tests.BSVersionConversion
             Assert.Equal(new[] { new byte[] { 2 }, new byte[] { 4 } }, convertedSnapshot.VisibleParts);
             var comment = Assert.Single(libraries[Comment.LibraryName].Cast<Comment>());
             Assert.Equal(new[] { "second", note.Identifier }, new[] { comment.Text, comment.ParentId });
-            Assert.Equal(new[] { note.Identifier, V2("a", '2'), V2("b", '8'), V2("a", '1') }, Assert.Single(libraries[Association.LibraryName].Cast<Association>()).Items);
+            var associations = libraries[Association.LibraryName].Cast<Association>().ToList();
+            Assert.Equal(new[] { note.Identifier, V2("a", '2'), V2("b", '8'), V2("a", '1') }, associations.Single(p => p.Items.Length == 4).Items);
+            // Only the first comment became the note: the second keeps its association.
+            Assert.Equal(new[] { second.Identifier }, associations.Single(p => p.Identifier == ofSecond.Identifier).Items);
+            Assert.Empty(associations.Single(p => p.Identifier == empty.Identifier).Items);
             var constrain = Assert.Single(libraries[Constrain.LibraryName].Cast<Constrain>());
             var clash = ((ClashDetails)constrain.Issues[0].Details).Clash;
             var identifiers = ((IdentifierSearchTerm)((ClashingObjectsCriteria)constrain.Criteria).EntitySets[0].Terms[0]).Identifiers;
@@ -99,7 +105,7 @@ namespace Tekla.Reviewer.Tests.BSVersionConversion
             Assert.Equal("Models", group.Name);
             Assert.Equal(new[] { "modelfiles/a", "modelfiles/b" }, group.ModelFiles);
             var primitives = libraries.Values.SelectMany(p => p.Cast<Primitive>()).Concat(new[] { converted.Presentation, comment.Presentation }).ToList();
-            Assert.Equal(9, primitives.Count);
+            Assert.Equal(11, primitives.Count);
             Assert.All(primitives, p => Assert.Equal(2, p.SchemaVersion));
             Assert.Equal(2, convertedSnapshot.SchemaVersion);
 

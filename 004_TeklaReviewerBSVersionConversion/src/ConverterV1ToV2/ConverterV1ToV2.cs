@@ -318,12 +318,13 @@ namespace Tekla.Reviewer.BSVersionConversion.ConverterV1ToV2
                 IEnumerable<object> associations;
                 if (_libraries.TryGetValue(Association.LibraryName, out associations) && associations.Any())
                 {
-                    // Associations that pointed at a comment now point at its note, because the
-                    // first comment is merged into the note. This must run before the Association
-                    // library is converted, since identifiers already rewritten would not match.
-                    foreach (var noteComment in noteComments)
+                    // Associations that pointed at the first comment now point at its note, because
+                    // that comment is merged into the note; later comments stay comments and keep
+                    // theirs. This must run before the Association library is converted, since
+                    // identifiers already rewritten would not match.
+                    foreach (var noteComment in noteComments.Take(1))
                     {
-                        var relatedAssociations = associations.OfType<Association>().Where(p => p.Items.First().Equals(noteComment.Identifier));
+                        var relatedAssociations = associations.OfType<Association>().Where(p => p.Items != null && p.Items.Any() && p.Items.First().Equals(noteComment.Identifier));
                         foreach (var item in relatedAssociations)
                         {
                             item.Items[0] = note.Identifier;
