@@ -397,9 +397,9 @@ internal partial class NativeModule
     }
 
     /// <summary>
-    /// Removes the plane (the interop layer calls this when a plane is deleted).
+    /// Removes the plane.
     /// </summary>
-    internal static unsafe void EnableClippingPlane(ZKitClippingPlanes* planes, int id)
+    internal static unsafe void DeleteClippingPlane(ZKitClippingPlanes* planes, int id)
     {
         NativeObject<ClippingPlanes>(planes).Planes.Remove(id);
     }

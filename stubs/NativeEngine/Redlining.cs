@@ -175,7 +175,7 @@ internal partial class NativeModule
     /// <summary>
     /// Sets the placement bitmap of a style (width × height colours, bottom row first).
     /// </summary>
-    internal static unsafe void GetVisualStyleColors(RedliningZkit* redliningZkit, RedliningZkit.VisualStyle_e style, int width, int height, dz_color_t* colors)
+    internal static unsafe void SetVisualStyleColors(RedliningZkit* redliningZkit, RedliningZkit.VisualStyle_e style, int width, int height, dz_color_t* colors)
     {
         RedlineStyle redlineStyle = GetRedlining(redliningZkit).Style(style);
         redlineStyle.PlacementBitmap = new dz_color_t[width * height];
@@ -249,10 +249,9 @@ internal partial class NativeModule
     }
 
     /// <summary>
-    /// Releases a symbol and its window styles (the interop layer calls it when it drops a symbol
-    /// id); false when there was no such symbol.
+    /// Deletes a symbol and its window styles; false when there was no such symbol.
     /// </summary>
-    internal static unsafe bool IsRedlineIdValid(RedliningZkit* redliningZkit, RedlineZkitID id)
+    internal static unsafe bool DeleteRedlineId(RedliningZkit* redliningZkit, RedlineZkitID id)
     {
         Redlining redlining = GetRedlining(redliningZkit);
         if (redlining == null || !redlining.Symbols.Remove(id))

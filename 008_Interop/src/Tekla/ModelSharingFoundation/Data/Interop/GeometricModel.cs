@@ -136,7 +136,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
     {
       // Passes the same plane id that the caller asks to delete; nothing is removed on the managed
       // side.
-      NativeModule.EnableClippingPlane(NativeModule.GetClippingPlanes(m_pZKitModel), dynamicClippingPlaneId);
+      NativeModule.DeleteClippingPlane(NativeModule.GetClippingPlanes(m_pZKitModel), dynamicClippingPlaneId);
     }
 
     /// <summary>

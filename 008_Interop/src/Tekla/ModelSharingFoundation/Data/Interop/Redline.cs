@@ -116,11 +116,11 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         if (m_pRedliningZkit != null)
         {
           var redlineZkitID = m_redlineSymbolID;
-          // A symbol id is checked only when one was created; the id is then reset so it is never
+          // A symbol is deleted only when one was created; the id is then reset so it is never
           // handled twice.
           if (redlineZkitID != (global::RedlineZkitID)0)
           {
-            NativeModule.IsRedlineIdValid(m_pRedliningZkit, redlineZkitID);
+            NativeModule.DeleteRedlineId(m_pRedliningZkit, redlineZkitID);
             m_redlineSymbolID = (global::RedlineZkitID)0;
           }
         }
@@ -169,7 +169,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       var redlineID = m_redlineSymbolID;
       if (redlineID != (global::RedlineZkitID)0)
       {
-        NativeModule.IsRedlineIdValid(m_pRedliningZkit, redlineID);
+        NativeModule.DeleteRedlineId(m_pRedliningZkit, redlineID);
       }
 
       // The new id must exist before the styles below, which are all keyed by it.
@@ -347,12 +347,12 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
         return false;
       }
 
-      // A style change resets the current symbol id to 0, so CreateRedlineSymbol must be called
-      // again for the new style to take effect.
+      // A style change deletes the current symbol and resets its id to 0, so CreateRedlineSymbol
+      // must be called again for the new style to take effect.
       var redlineID = m_redlineSymbolID;
       if (redlineID != (global::RedlineZkitID)0)
       {
-        NativeModule.IsRedlineIdValid(m_pRedliningZkit, redlineID);
+        NativeModule.DeleteRedlineId(m_pRedliningZkit, redlineID);
         m_redlineSymbolID = (global::RedlineZkitID)0;
       }
 
@@ -401,7 +401,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
       var redlineID = m_redlineSymbolID;
       if (redlineID != (global::RedlineZkitID)0)
       {
-        NativeModule.IsRedlineIdValid(m_pRedliningZkit, redlineID);
+        NativeModule.DeleteRedlineId(m_pRedliningZkit, redlineID);
         m_redlineSymbolID = (global::RedlineZkitID)0;
       }
 

@@ -181,7 +181,7 @@ namespace Tekla.ModelSharingFoundation.Data.Interop
                     style = RedliningZkit.VisualStyle_e.REDLINE_SYMBOL_Selected;
                     break;
             }
-            NativeModule.GetVisualStyleColors(this.m_redliningZkit, style, (int)width, (int)height, aColors);
+            NativeModule.SetVisualStyleColors(this.m_redliningZkit, style, (int)width, (int)height, aColors);
             NativeModule.DetachRedliningFromScene(this.m_redliningZkit, this.m_sceneID, this.m_sceneContextID);
             return true;
         }
