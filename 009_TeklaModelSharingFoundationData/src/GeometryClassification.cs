@@ -308,7 +308,12 @@ namespace Tekla.ModelSharingFoundation.Data
         public bool Equals(GeometryClassification other)
         {
             // Every stored double is compared exactly, so use Similarity for tolerance-based
-            // matching. The receiver's type decides which groups are compared.
+            // matching. Different types are never equal; the type decides which groups are compared.
+            if (_geometryClassificationType != other._geometryClassificationType)
+            {
+                return false;
+            }
+
             switch (_geometryClassificationType)
             {
                 case GeometryClassificationType.Invalid:

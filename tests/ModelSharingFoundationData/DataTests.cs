@@ -29,6 +29,9 @@ namespace Tekla.Reviewer.Tests.ModelSharingFoundationData
             var solid = new GeometryClassification(size, Distances, 1000, new Vector3(1, 2, 3));
             Assert.Equal(0.9, solid.Similarity(new GeometryClassification(size, Distances, 990, new Vector3(1, 2, 3))), 12);
             Assert.Equal(0.0, solid.Similarity(before));
+            // Equality is symmetric: an unset or a bounding-box classification equals no other kind.
+            Assert.False(default(GeometryClassification).Equals(before));
+            Assert.False(new GeometryClassification(size).Equals(before));
         }
 
         [Fact]
