@@ -3,6 +3,7 @@ using System;
 namespace Tekla.ModelSharingFoundation.Data
 {
 	/// <summary>
+	/// Class to identify a reference object format type.
 	/// Base for per-format type tags. Each subclass fixes Format and returns its own enum through
 	/// TypeInFormat.
 	/// </summary>
@@ -16,6 +17,11 @@ namespace Tekla.ModelSharingFoundation.Data
 		/// <summary>
 		/// Gets the object type within the <see cref="Format"/>, expressed as an <see cref="System.Enum"/>.
 		/// </summary>
-		public abstract Enum TypeInFormat { get; }
+		public abstract Enum TypeInFormat
+		{
+			// This is a boxed value of the format's own enum, for example ReferenceObjectTypeDgn
+			// when Format is Dgn.
+			get;
+		}
 	}
 }
