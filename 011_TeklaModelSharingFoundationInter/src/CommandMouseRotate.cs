@@ -45,7 +45,7 @@ namespace Tekla.ModelSharingFoundation.Interactor
         /// Tracks whether the mouse handlers are attached, so Activate can reattach them after a
         /// suspend without subscribing twice.
         /// </summary>
-        private bool _listening;
+        protected bool _listening;
 
         public override void OnStart()
         {

@@ -20,6 +20,10 @@ namespace Tekla.ModelSharingFoundation.Interactor
 				throw new ArgumentNullException("interactorCamera");
 			}
 
+			// As in the base: reattach the mouse handlers if suspended, before the cursor is set.
+			if (!_listening)
+				OnContinue();
+
 			Interactor.UpdateCursorLines(Cursor2D.RotateCameraActive, new List<Segment3>());
 
 			RollOverHighlightState = Interactor.RollOverHightlightEnabled;
