@@ -42,19 +42,17 @@ namespace Tekla.WPF
 		/// <remarks>
 		/// Keeping uniqueness of set makes event action ambiguous. <see cref="NotifyCollectionChangedAction.Reset"/> 
 		/// doesn't work for several listeners e.g. ListBox. Partial reset (range) is not supported by WPF so event contains 
-		/// list of set items as it is. Listener should parse list and pick out range.
+		/// list of the items that were new to the set, with no index. Listener should parse list and pick out range.
 		/// </remarks>
 		public void AddRange(IEnumerable<TItem> items)
 		{
-			// items is enumerated here and again by Count() below, so it must yield the same
-			// elements each time.
-			_set.UnionWith(items);
-			// Because items is typed IEnumerable and not IList, this binds to the single-item
-			// constructor. Listeners receive the whole sequence as one changed item, with
-			// items.Count() as its index. The event is raised even when every item was already
-			// present.
-			CollectionChanged.Raise(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, items, items.Count()));
-			PropertyChanged.Raise(this, "Count");
+			// items is enumerated once; nothing is raised when every item was already present.
+			var added = items.Where(item => _set.Add(item)).ToList();
+			if (added.Count > 0)
+			{
+				CollectionChanged.Raise(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, added));
+				PropertyChanged.Raise(this, "Count");
+			}
 		}
 
 		/// <summary>

@@ -40,6 +40,21 @@ namespace Tekla.Reviewer.Tests.TeklaWPF
         }
 
         [Fact]
+        public void AddRangeReportsOnlyTheNewItemsAndNothingWhenAllWereThere()
+        {
+            var set = new ObservableSet<int>(new[] { 1 });
+            var changes = new List<NotifyCollectionChangedEventArgs>();
+            set.CollectionChanged += (s, e) => changes.Add(e);
+
+            set.AddRange(new[] { 1, 2, 3, 3 });
+            set.AddRange(new[] { 2 });
+
+            var change = changes.Single();
+            Assert.Equal(new[] { 2, 3 }, change.NewItems.Cast<int>());
+            Assert.Equal(-1, change.NewStartingIndex);
+        }
+
+        [Fact]
         public void ASymmetricExceptThatKeepsTheCountStillRaisesTheChange()
         {
             var set = new ObservableSet<string>(new[] { "a" });
